@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Declares no fields, so assets of this type carry no data.
+/// </summary>
+public class RewiredActionsData : ScriptableObject
+{
+}

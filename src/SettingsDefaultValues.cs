@@ -1,0 +1,68 @@
+using UnityEngine;
+
+public class SettingsDefaultValues
+{
+	/// <summary>
+	/// These are the values used when settings are reset. Being static readonly rather than const,
+	/// they are read at runtime instead of being copied into the code that uses them.
+	/// </summary>
+	public static readonly int
+		QUALITY_LEVEL = 2,
+		FULLSCREEN = 1,
+		VSYNC = 1,
+		AA = 0,
+		SSAO = 0,
+		BLOOM = 0,
+		DISTANCEBLUR = 0,
+		FILMGRAIN = 0,
+		VOLUMETRIC_LIGHT = 0,
+		SHADOW_RESOLUTION = 0,
+		SHADOW_DISTANCE = 0,
+
+		SPLASHSCREEN = 1,
+
+		CAMERA_FOV = 4,
+		CAMERA_PRESET = 0,
+
+		MENU_MUSIC_VOLUME = 5,
+		EFFECTS_VOLUME = 10,
+		ENGINE_VOLUME = 10,
+		MASTERVOLUME = 10,
+
+		VIBRATION = 5,
+		STEERINGSENSITIVITY = 10,
+		THROTTLESENSITIVITY = 10,
+		BRAKESENSITIVITY = 10,
+		STEERINGDEADZONE = 0,
+		THROTTLEDEADZONE = 0,
+		BRAKEDEADZONE = 0,
+		STEERASSIST = 1,
+		TRANSMISSION = 0,
+
+		DIFFICULTY = 0,
+		LANGUAGE = 0,
+		SPEEDUNITS = 0,
+
+		SPEEDOMETER = 1,
+		ACTUAL_SPEEDOMETER = 0,
+		STAGE_PROGRESS = 1,
+		SETTINGS_TIMERS = 1,
+		SPLITTIMES = 0,
+
+		COUNTRY = 0,
+
+		ABS = 5,
+		STABILITYASSIST = 10,
+		STEERCORRECTION = 4,
+		SPEED_SENSITIVITY = 5,
+		FREEROAM_PROGRESS = 1,
+		BLOODTYPE = 0,
+
+		CAMERAROTATIONDAMPING = 3,
+		HORN = 0,
+		CAMERASHAKE = 5,
+		CAREER_AI_DIFFICULTY = 2,
+		SETTINGS_CAREER_DAMAGE_LEVEL = 2,
+		SETTINGS_CUSTOM_RALLY_AI_DIFFICULTY = 2,
+		SETTINGS_CUSTOM_RALLY_DAMAGE_LEVEL = 2;
+}

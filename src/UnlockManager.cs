@@ -1,0 +1,6 @@
+/// <summary>
+/// Has no members. The unlocks shown here go through CarManager.
+/// </summary>
+public class UnlockManager
+{
+}
