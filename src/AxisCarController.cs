@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using Cinemachine;
 using EasyRoads3Dv3;
-using EventStatusEnums;
 using Newtonsoft.Json;
 using Rewired;
 using TMPro;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Car;
+using static Car;
 
 /// <summary>
 /// Owns every menu car model in the scene. It groups them per class in scene order and decides

@@ -1,4 +1,3 @@
-using Helpers;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -44,7 +43,7 @@ public class CrowdSFXManager
         string resourcePath = "crowd" + val;
 
         // special case for long beach
-        if (GameModeManager.GetRallyDataCurrentGameMode().CurrentArea == AreaManager.Areas.LONG_BEACH)
+        if (GameModeManager.GetRallyDataCurrentGameMode().CurrentArea.ToString() == "LONG_BEACH")
         {
             // A value from 1 to 4 that is at most 2 gives a 50% chance.
             int percentChanceToUse = UnityEngine.Random.Range(1, 5);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Controller;
 using UnityEngine;
 using UnityEngine.EventSystems;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Controller;
 using UnityEngine;
 using UnityEngine.EventSystems;
 

@@ -328,5 +328,10 @@ public abstract class EventManager
         playerManager.dirtynessManager.SetCarDirtinessToEndOfStage();
     }
 
+    public virtual bool isStageForward()
+    {
+        return true;
+    }
+
     public abstract void OnDestroy();
 }

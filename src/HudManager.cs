@@ -68,7 +68,7 @@ public class HudManager : MonoBehaviour
         replayControlsOverlay.Disable();
         CheckDepthOfFieldOff();
 
-        if (GameModeManager.GameMode == GameModeConstants.GameMode.FREEROAM)
+        if (GameModeManager.GameMode == GameModeManager.GAME_MODES.FREEROAM)
         {
             isTimeHiddenThisScene = true;
         }
@@ -332,11 +332,11 @@ public class HudManager : MonoBehaviour
         {
             LeanTween.alphaCanvas(TimeHudGroup, 1, 0.3f).setEaseOutSine().setIgnoreTimeScale(true);
         }
-        if (SaveGame.GetInt(SaveConstants.SETTINGS_STAGE_PROGRESS, SettingsDefaultValues.STAGE_PROGRESS) == 1 && GameModeManager.GameMode != GameModeConstants.GameMode.FREEROAM)
+        if (SaveGame.GetInt(SaveConstants.SETTINGS_STAGE_PROGRESS, SettingsDefaultValues.STAGE_PROGRESS) == 1 && GameModeManager.GameMode != GameModeManager.GAME_MODES.FREEROAM)
         {
             LeanTween.alphaCanvas(StageProgressGroup, 1, 0.3f).setEaseOutSine().setIgnoreTimeScale(true);
         }
-        if (SaveGame.GetInt(SaveConstants.SETTINGS_FREEROAM_PROGRESS, SettingsDefaultValues.FREEROAM_PROGRESS) == 1 && GameModeManager.GameMode == GameModeConstants.GameMode.FREEROAM)
+        if (SaveGame.GetInt(SaveConstants.SETTINGS_FREEROAM_PROGRESS, SettingsDefaultValues.FREEROAM_PROGRESS) == 1 && GameModeManager.GameMode == GameModeManager.GAME_MODES.FREEROAM)
         {
             // The freeroam data is refreshed before the fade-in so the panel appears with current
             // values.

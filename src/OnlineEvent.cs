@@ -419,7 +419,7 @@ public class OnlineEvent : MonoBehaviour
             case GameModeManager.GAME_MODES.WEEKLY:
                     if (SaveManager.DoesSaveFileExist(SaveManager.GetWeeklyFilePath())) {
                         print("RallyManager.LoadNextStage() for Weekly Event");
-                        GameModeManager.RallyManager.LoadNextStage();
+                        GameModeManager.RallyManager.LoadNextStage(true, false);
                     }
                     else {
                         print("RallyManager.LoadFirstStage() for Weekly Event");

@@ -135,7 +135,7 @@ public class OutOfBoundsManager : MonoBehaviour
                 return;
             }
             
-            if (GameModeManager.GameMode == GameModeEnums.GameMode.RALLY_SCHOOL)
+            if (GameEntryPoint.EventManager is RallySchoolSceneManager)
             {
                 // Rally school searches every waypoint each frame because the car roams freely.
                 // Other modes only step to a neighbour.
@@ -150,7 +150,7 @@ public class OutOfBoundsManager : MonoBehaviour
 
             
             // code for off-track only stuff to contain the player to the track
-            if (GameModeManager.GameMode != GameModeEnums.GameMode.RALLY_SCHOOL && CurrentWaypointIndex <= PrevWaypointIndex)
+            if (!(GameEntryPoint.EventManager is RallySchoolSceneManager) && CurrentWaypointIndex <= PrevWaypointIndex)
             {
                 GameEntryPoint.EventManager.hudManager.ShowOffTrackWarning();
             }
@@ -158,7 +158,7 @@ public class OutOfBoundsManager : MonoBehaviour
             {
                 GameEntryPoint.EventManager.hudManager.HideOffTrackWarning();
             }
-            if (distanceBetweenPlayerAndClosestWaypoint >= RESET_DISTANCE && GameModeManager.GameMode != GameModeEnums.GameMode.RALLY_SCHOOL)
+            if (distanceBetweenPlayerAndClosestWaypoint >= RESET_DISTANCE && !(GameEntryPoint.EventManager is RallySchoolSceneManager))
             {
                 // Set before the coroutine starts, so later frames skip these checks until
                 // ResetProperties clears it.
@@ -167,7 +167,7 @@ public class OutOfBoundsManager : MonoBehaviour
             }
             
             // hard reset for the player when the player goes too off track that thye have taken a wrong turn   
-            if ( GameModeManager.GameMode != GameModeEnums.GameMode.RALLY_SCHOOL && CurrentWaypointIndex < StartingWaypointIndex )
+            if ( !(GameEntryPoint.EventManager is RallySchoolSceneManager) && CurrentWaypointIndex < StartingWaypointIndex )
             {                
                 isShowingOutOfBoundsAnimation = true;
                 GameEntryPoint.EventManager.hudManager.HideOffTrackWarning();
@@ -221,7 +221,7 @@ public class OutOfBoundsManager : MonoBehaviour
         GameEntryPoint.EventManager.playerManager.ClearSkidmarks();
 
         yield return new WaitForSeconds(0.5f);
-        if (GameModeManager.GameMode != GameModeEnums.GameMode.RALLY_SCHOOL)
+        if (!(GameEntryPoint.EventManager is RallySchoolSceneManager))
         {
             GameEntryPoint.EventManager.hudManager.DisplayCarReset();
             GameEntryPoint.EventManager.stageTimerManager.AddTimePenalty(timePenalty);

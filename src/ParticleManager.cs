@@ -299,8 +299,8 @@ public class ParticleManager : MonoBehaviour
 		BrakeRotorSparksList = new List<ParticleSystem>();
 		// The brake spark emitters attach to the first grandchild of each front wheel's transform,
 		// and the right one is flipped.
-		BrakeRotorSparksList.Add(CarEffectPrefabSpawner.InstantiateBrakeSparksParticleSystem("BrakeRotorSparks", axles.frontAxle.leftWheel.transform.GetChild(0).GetChild(0)));
-		BrakeRotorSparksList.Add(CarEffectPrefabSpawner.InstantiateBrakeSparksParticleSystem("BrakeRotorSparks", axles.frontAxle.rightWheel.transform.GetChild(0).GetChild(0), isFlipped: true));
+		BrakeRotorSparksList.Add(CarEffectPrefabSpawner.InstantiateBrakeSparksParticleSystem("BrakeRotorSparks", axles.frontAxle.leftWheel.transform.GetChild(0).GetChild(0), false));
+		BrakeRotorSparksList.Add(CarEffectPrefabSpawner.InstantiateBrakeSparksParticleSystem("BrakeRotorSparks", axles.frontAxle.rightWheel.transform.GetChild(0).GetChild(0), flipYRotation: true));
 	}
 
 	private void SpawnTireRoostParticles(bool isRaining)
@@ -438,7 +438,7 @@ public class ParticleManager : MonoBehaviour
 		// In rally mode, effects play only while waiting to begin or underway, so replays and the
 		// finishing animation show none. Other modes also keep them during replay and the
 		// finishing animation, unless a reset is in progress.
-		if (GameModeManager.GameMode == GameModes.RALLY)
+		if (GameModeManager.GameMode != GameModeManager.GAME_MODES.FREEROAM)
 		{
 			if (GameEntryPoint.EventManager.status == EventStatusEnums.EventStatus.WAITING_TO_BEGIN || GameEntryPoint.EventManager.status == EventStatusEnums.EventStatus.UNDERWAY)
 			{
@@ -678,9 +678,9 @@ public class ParticleManager : MonoBehaviour
 		Vector3 roostOffset = new Vector3(0f, (0f - axles.frontAxle.leftWheel.radius) / 2f, (0f - axles.frontAxle.leftWheel.radius) / 2f);
 		PuddleSplashList.Add(CarEffectPrefabSpawner.InstantiateWheelRoostParticleSystem("WaterPuddleSpray", DustPosition, frontLeftPosition, roostOffset));
 		// Right-side emitters are flipped so spray leaves outward on each side.
-		PuddleSplashList.Add(CarEffectPrefabSpawner.InstantiateWheelRoostParticleSystem("WaterPuddleSpray", DustPosition, frontRightPosition, roostOffset, isFlipped: true));
+		PuddleSplashList.Add(CarEffectPrefabSpawner.InstantiateWheelRoostParticleSystem("WaterPuddleSpray", DustPosition, frontRightPosition, roostOffset, rotate180: true));
 		PuddleSplashList.Add(CarEffectPrefabSpawner.InstantiateWheelRoostParticleSystem("WaterPuddleSpray", DustPosition, rearLeftPosition, roostOffset));
-		PuddleSplashList.Add(CarEffectPrefabSpawner.InstantiateWheelRoostParticleSystem("WaterPuddleSpray", DustPosition, rearRightPosition, roostOffset, isFlipped: true));
+		PuddleSplashList.Add(CarEffectPrefabSpawner.InstantiateWheelRoostParticleSystem("WaterPuddleSpray", DustPosition, rearRightPosition, roostOffset, rotate180: true));
 	}
 
 	private void UpdateBrakeSparkParticles()

@@ -155,7 +155,7 @@ public class PerformanceDamageManager
         do
         {
             randomIndex = UnityEngine.Random.Range(0, DamageablePartsList.Count);
-            if (CarManager.GetCarStatsForCar(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar).Aspiration != CarManager.Aspirations.NATURALLY_ASPIRATED)
+            if (CarManager.GetCarStatsForCar(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar).Aspiration != CarSpecs.EngineAspiration.NATURAL)
             {
                 DamageComponenent(DamageAmountToAdd, randomIndex);
                 return;
@@ -198,7 +198,7 @@ public class PerformanceDamageManager
         float EnginePerformanceDamageMultiplier = (1f - enginePerformanceDamage.PerformanceCondition) * maxEnginePerformanceDamagePercentageReduction;
         float RadiatorPerformanceDamageMultiplier = (1f - radiatorPerformanceDamage.PerformanceCondition) * maxRadiatorPerformanceDamagePercentageReduction;
         float TurboPerformanceDamageMultiplier = 0;
-        if (CarManager.GetCarStatsForCar(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar).Aspiration != CarManager.Aspirations.NATURALLY_ASPIRATED)
+        if (CarManager.GetCarStatsForCar(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar).Aspiration != CarSpecs.EngineAspiration.NATURAL)
         {
             TurboPerformanceDamageMultiplier = (1f - turboPerformanceDamage.PerformanceCondition) * maxTurboPerformanceDamagePercentageReduction; //Turbo penalty is half of others
         }

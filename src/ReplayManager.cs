@@ -535,7 +535,7 @@ public class ReplayManager : MonoBehaviour
         // scaled wait would never finish under it.
         yield return new WaitForSecondsRealtime(1f);
         print("---------------TOGGLING PAUSE REPLAY----------------");
-        GameEntryPoint.EventManager.pauseScreen.EnterPhotoMode();
+        GameEntryPoint.EventManager.pauseScreen.EnterPhotoMode(true);
     }
 
     private void ExitPhotoMode()
@@ -771,13 +771,13 @@ public class ReplayManager : MonoBehaviour
 
             GameEntryPoint.EventManager.hudManager.HideReplayHud();
 
-            ControlSchemeManager.EnableUIMap();
+            ControlSchemeManager.EnableUIMap(true);
         }
         else
         {
             GameEntryPoint.EventManager.hudManager.ShowReplayHud();
 
-            ControlSchemeManager.EnableReplayMap();
+            ControlSchemeManager.EnableReplayMap(true);
         }
     }
     System.Collections.IEnumerator EnableReplayCameraAfterOneFrame()

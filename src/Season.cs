@@ -68,7 +68,7 @@ public class Season
             GenerateRalliesForAllAreas(); 
         }
     }
-    public Season(bool isCareerSeason)
+    public Season(bool isCareerSeason = false)
     {
         Year = 0;
         CarClass = Car.CarClass.GROUP_2;

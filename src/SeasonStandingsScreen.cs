@@ -63,7 +63,7 @@ public class SeasonStandingsScreen : MonoBehaviour
 	{
 		if (SkipSeasonCompleteScreen)
 		{
-			GameModeManager.RallyManager.LoadNextStage(skipSeasonComplete: true, needToWarn: false);
+			GameModeManager.RallyManager.LoadNextStage(isLoadingFromMainMenu: true, IncrementStageIndex: false);
 		}
 		else
 		{

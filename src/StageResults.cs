@@ -97,7 +97,7 @@ public class StageResults : MonoBehaviour
 	{
 		ShowLeaderboardFilterButton(false);
 
-		List<Driver> standings = DriverManager.CalculateRallyStandings(GameModeManager.RallyManager.RallyData.CurrentStageIndex, GameModeManager.GetSeasonDataCurrentGameMode().DriverList);
+		List<Driver> standings = DriverManager.CalculateRallyStandings(GameModeManager.RallyManager.RallyData.CurrentStageIndex, GameModeManager.GetSeasonDataCurrentGameMode().DriverList, false);
 		int stageIndex = GameModeManager.GetRallyDataCurrentGameMode().CurrentStageIndex;
 
 		// After this sort, row 0 holds the lowest total time, which GetFastestRallyTime depends

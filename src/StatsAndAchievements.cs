@@ -80,7 +80,7 @@ public class StatsAndAchievements : MonoBehaviour
         for (int i = 0; i < GameStatNames.allStats.Length; ++i)
         {
             var curStat = GameStatNames.allStats[i];
-            if (curStat.type == GameStatNames.StatType.Integer)
+            if (curStat.type == GameStatNames.StatType.Int)
             {
                 CacheStatFromPlatform_INT(curStat.id);
             }
@@ -97,7 +97,7 @@ public class StatsAndAchievements : MonoBehaviour
         for (int i = 0; i < GameStatNames.allStats.Length; ++i)
         {
             var curStat = GameStatNames.allStats[i];
-            if (curStat.type == GameStatNames.StatType.Integer)
+            if (curStat.type == GameStatNames.StatType.Int)
             {
                 SetPlatformStat_INT(curStat.id);
             }

@@ -24,7 +24,7 @@ public class TimeChaserModeSetup : MonoBehaviour
 		// UpdateInfo saves the configuration, which overwrites the stored indexes with the button
 		// values just refreshed.
 		UpdateInfo();
-		LeaderboardScreenUpdater.Instance(shouldIgnoreGameMode: true).ChangeTextToTimeChaserScreen();
+		LeaderboardScreenUpdater.Instance(spawnIfNeeded: true).ChangeTextToTimeChaserScreen();
 	}
 
 	public void RefreshStagesAndWeather()
@@ -83,7 +83,7 @@ public class TimeChaserModeSetup : MonoBehaviour
 		// Saving first rebuilds LeaderboardString before it is used to pick the leaderboard.
 		SaveStageConfiguration();
 
-		LeaderboardScreenUpdater.Instance(shouldIgnoreGameMode: true).SetCurrentLeaderboardByName(GameModeManager.GetRallyDataCurrentGameMode().StageList[0].LeaderboardString);
+		LeaderboardScreenUpdater.Instance(spawnIfNeeded: true).SetCurrentLeaderboardByName(GameModeManager.GetRallyDataCurrentGameMode().StageList[0].LeaderboardString);
 	}
 }
 

@@ -1,0 +1,4 @@
+public enum CarIDsEnum
+{
+    NotYetAssigned = -1,
+}

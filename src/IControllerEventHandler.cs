@@ -1,0 +1,8 @@
+using UnityEngine.EventSystems;
+
+public interface IControllerEventHandler : IEventSystemHandler
+{
+    void LeftSelectedEvent();
+    void RightSelectedEvent();
+    void ShuffleButtonEvent();
+}

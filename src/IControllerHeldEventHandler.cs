@@ -1,0 +1,7 @@
+using UnityEngine.EventSystems;
+
+public interface IControllerHeldEventHandler : IControllerEventHandler
+{
+    void LeftHeldEvent();
+    void RightHeldEvent();
+}

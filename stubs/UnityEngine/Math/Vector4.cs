@@ -1,0 +1,64 @@
+// Stand-in for UnityEngine.Vector4: a 4D vector with Unity's formulas and tolerances.
+using System;
+using Newtonsoft.Json;
+
+namespace UnityEngine
+{
+    [Serializable]
+    [JsonObject(MemberSerialization.Fields)]
+    public struct Vector4 : IEquatable<Vector4>
+    {
+        public float x;
+        public float y;
+        public float z;
+        public float w;
+
+        public Vector4(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
+
+        public Vector4(float x, float y, float z) : this(x, y, z, 0f)
+        {
+        }
+
+        public static Vector4 zero => new Vector4(0f, 0f, 0f, 0f);
+
+        public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z + w * w);
+
+        public Vector4 normalized
+        {
+            get
+            {
+                float mag = magnitude;
+                return mag > 1E-05f ? this / mag : zero;
+            }
+        }
+
+        public static Vector4 operator +(Vector4 a, Vector4 b) => new Vector4(a.x + b.x, a.y + b.y, a.z + b.z, a.w + b.w);
+        public static Vector4 operator -(Vector4 a, Vector4 b) => new Vector4(a.x - b.x, a.y - b.y, a.z - b.z, a.w - b.w);
+        public static Vector4 operator *(Vector4 a, float d) => new Vector4(a.x * d, a.y * d, a.z * d, a.w * d);
+        public static Vector4 operator /(Vector4 a, float d) => new Vector4(a.x / d, a.y / d, a.z / d, a.w / d);
+        public static bool operator ==(Vector4 lhs, Vector4 rhs)
+        {
+            Vector4 d = lhs - rhs;
+            return d.x * d.x + d.y * d.y + d.z * d.z + d.w * d.w < 9.99999944E-11f;
+        }
+        public static bool operator !=(Vector4 lhs, Vector4 rhs) => !(lhs == rhs);
+
+        public static implicit operator Vector4(Vector3 v) => new Vector4(v.x, v.y, v.z, 0f);
+        public static implicit operator Vector3(Vector4 v) => new Vector3(v.x, v.y, v.z);
+
+        public bool Equals(Vector4 other) => x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w);
+        public override bool Equals(object other) => other is Vector4 v && Equals(v);
+        public override int GetHashCode() => HashCode.Combine(x, y, z, w);
+
+        public override string ToString()
+        {
+            return "(" + Mathf.Show("F2", x, y, z, w) + ")";
+        }
+    }
+}
