@@ -104,5 +104,36 @@ namespace UnityEngine
             }
             return value;
         }
+
+        // As Unity's serializer does for a new script: serialized fields left null get an empty string, array or
+        // list, or a new instance of their [Serializable] class (UnityEvent included).
+        internal static void InitSerializedFields(object target, int depth = 0)
+        {
+            for (Type t = target.GetType(); t != null && !engineBaseTypes.Contains(t) && t != typeof(object); t = t.BaseType)
+            {
+                if (t.Assembly == typeof(Object).Assembly && target is Object)
+                    return;
+                foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsInitOnly || f.IsNotSerialized || f.GetValue(target) != null)
+                        continue;
+                    Type ft = f.FieldType;
+                    object value = null;
+                    if (ft == typeof(string))
+                        value = "";
+                    else if (ft.IsArray && ft.GetArrayRank() == 1)
+                        value = Array.CreateInstance(ft.GetElementType(), 0);
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+                        value = Activator.CreateInstance(ft);
+                    else if (depth < 7 && ft.IsClass && !ft.IsAbstract && !typeof(Object).IsAssignableFrom(ft) && ft.IsSerializable && ft.GetConstructor(Type.EmptyTypes) != null)
+                    {
+                        value = Activator.CreateInstance(ft);
+                        InitSerializedFields(value, depth + 1);
+                    }
+                    if (value != null)
+                        f.SetValue(target, value);
+                }
+            }
+        }
     }
 }

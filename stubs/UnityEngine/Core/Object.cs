@@ -214,6 +214,7 @@ namespace UnityEngine
                     if (t != null && GetComponent(t) == null)
                         AddComponent(t);
             Component c = (Component)Activator.CreateInstance(componentType, true);
+            Engine.InitSerializedFields(c);
             Attach(c);
             if (activeInHierarchy)
                 Engine.Activate(c);
