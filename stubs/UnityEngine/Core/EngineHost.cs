@@ -79,6 +79,7 @@ namespace UnityEngine
                 fixedSteps++;
                 phase = FramePhase.Fixed;
                 SendToAll("FixedUpdate");
+                Physics.DetectContacts();
                 RunCoroutines();
             }
             phase = FramePhase.Update;
@@ -127,7 +128,8 @@ namespace UnityEngine
                     co.Advance();
         }
 
-        internal static object Send(Component c, string message)
+        // A message with an argument (OnTrigger.../OnCollision...) may also be declared without parameters.
+        internal static object Send(Component c, string message, object arg = null)
         {
             if (!(c is MonoBehaviour))
                 return null;
@@ -135,14 +137,15 @@ namespace UnityEngine
             if (!messages.TryGetValue((type, message), out MethodInfo method))
             {
                 for (Type t = type; method == null && t != typeof(MonoBehaviour); t = t.BaseType)
-                    method = t.GetMethod(message, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+                    method = t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                        .FirstOrDefault(m => m.Name == message && m.GetParameters().Length <= 1 && m.GetParameters().All(p => p.ParameterType.IsInstanceOfType(arg)));
                 messages[(type, message)] = method;
             }
             if (method == null)
                 return null;
             try
             {
-                return method.Invoke(c, null);
+                return method.Invoke(c, method.GetParameters().Length == 0 ? null : new[] { arg });
             }
             catch (TargetInvocationException e)
             {
