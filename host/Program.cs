@@ -12,6 +12,7 @@ public static class Program
 
         new GameObject("EntryPoint").AddComponent<EntryPoint>();
         Debug.Log("Host: Application.targetFrameRate = " + Application.targetFrameRate);
+        Debug.Log("Host: " + BaselineLeaderboardTimes.LeaderboardTimeDict.Count + " baseline times loaded");
         Debug.Log("Host: SceneLoader fading = " + SceneLoader.Fading + ", NavigateToScene = " + SceneLoader.m_Instance.NavigateToScene);
 
         EngineHost.RunFrames(120);
