@@ -61,6 +61,12 @@ public class AxisCarController : CarController {
         return Mathf.Abs(input) > deadzone ? input : 0f;
     }
 
+    // Hands this step's inputs to the replay recorder (there is none in the menu scenes).
+    protected override void FixedUpdate() {
+        base.FixedUpdate();
+        if (ReplayManager.Instance() != null && drivetrain != null) ReplayManager.Instance().UpdatePlayerInputs(this, throttleInput, steerInput, brakeInput, handbrakeInput, drivetrain.gear);
+    }
+
     protected override void GetInput(out float throttleInput, out float brakeInput, out float steerInput, out float handbrakeInput, out float clutchInput, out bool startEngineInput, out int targetGear) {
         if (GameEntryPoint.EventManager.status == EventStatusEnums.EventStatus.FINISHING_STAGE_ANIMATION) {
             // The chained assignment zeroes everything, then the next line overrides brake to full

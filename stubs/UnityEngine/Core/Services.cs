@@ -25,7 +25,7 @@ namespace UnityEngine
 
         public static float timeScale { get; set; } = 1f;
 
-        public static float fixedDeltaTime { get; set; } = 0.02f;
+        public static float fixedDeltaTime { get; set; } = 1f / 60f;
 
         public static int frameCount { get; internal set; }
 
@@ -35,7 +35,7 @@ namespace UnityEngine
         {
             scaledDelta = time = unscaledDeltaTime = unscaledTime = realtimeSinceStartup = 0f;
             timeScale = 1f;
-            fixedDeltaTime = 0.02f;
+            fixedDeltaTime = 1f / 60f;
             frameCount = 0;
         }
     }
