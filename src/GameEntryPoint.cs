@@ -46,8 +46,18 @@ public class GameEntryPoint : MonoBehaviour
             if (GameEntryPoint.eventManager == null)
             {
                 // pick the type of stage
-
-                eventManager = new StageSceneManager();
+                if (GameObject.Find("RallySchool") != null)
+                {
+                    eventManager = new RallySchoolSceneManager();
+                }
+                else if (GameModeManager.GameMode == GameModeManager.GAME_MODES.FREEROAM)
+                {
+                    eventManager = new FreeroamSceneManager();
+                }
+                else
+                {
+                    eventManager = new StageSceneManager();
+                }
             }
             return GameEntryPoint.eventManager;
         }
@@ -60,7 +70,7 @@ public class GameEntryPoint : MonoBehaviour
     private static EventManager eventManager;
 
     /// <summary>
-    /// Clearing the field makes the next access build a new StageSceneManager.
+    /// Clearing the field makes the next access build a new manager for the scene.
     /// </summary>
     public static void DestroyStageManager()
     {
