@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Collectable progress lives in SaveGame under keys of the form "FREEROAM_{area}_{type}_{index}".
+/// Collectable progress lives in SaveGame under keys of the form "FREEROAM_{area}_{type}_{index}"
+/// (without "_{index}" for a type of one item, as CollectableControl writes it).
 /// Values are summed against the type count, so each key should hold 0 or 1. For example, 5 tapes
 /// with 1 each gives 5.
 /// </summary>
@@ -54,7 +55,7 @@ public class CollectableManager
 		int unlocks = 0;
 		for (int i = 0; i < total; i++)
 		{
-			string key = string.Format("FREEROAM_{0}_{1}_{2}", area, type, i);
+			string key = string.Format("FREEROAM_{0}_{1}", area, type) + (total > 1 ? string.Format("_{0}", i) : "");
 			unlocks += GetCollectableUnlocked(key);
 		}
 		return unlocks;
@@ -79,7 +80,7 @@ public class CollectableManager
 		int sum = 0;
 		for (int i = 0; i < total; i++)
 		{
-			string key = string.Format("FREEROAM_{0}_{1}_{2}", area, type, i);
+			string key = string.Format("FREEROAM_{0}_{1}", area, type) + (total > 1 ? string.Format("_{0}", i) : "");
 			sum += SaveGame.GetInt(key, 0);
 		}
 

@@ -30,7 +30,7 @@ public class CustomButtonFreeRoam : MultiGraphicCustomButton, IControllerEventHa
         switch (settingsType)
         {
             case RallySettingsType_v3.Area:
-                foreach (FreeroamLocation location in FreeroamLocationManager.Locations)
+                foreach (FreeroamLocation location in FreeroamLocationManager.Locations.FindAll(l => AreaManager.AreaDictionary.ContainsKey(l.Area)))
                 {
                     stringList.Add(location.Name.ToLower());
                     if (onlyRefreshStrings == false)
