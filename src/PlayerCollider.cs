@@ -159,6 +159,7 @@ public class PlayerCollider : MonoBehaviour
                 }
             }
 
+            CollisionSoundEffects.OnImpact(collInfo.relativeVelocity.magnitude, collInfo.gameObject.tag, collInfo.transform);
             //If hit a terminal crash object, dont do crash reset and dont do damage
             if (!CollisionSoundEffects.CheckIfShouldIgnoreDamage(collInfo.gameObject.tag))
             {
