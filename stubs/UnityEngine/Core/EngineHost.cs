@@ -18,6 +18,18 @@ namespace UnityEngine
                 Engine.Frame(deltaTime);
         }
 
+        // Hands the engine an asset for a Resources path, as the project's asset would hold it. A GameObject
+        // asset leaves the scene (no frames, not found) and its root is set active, as a prefab is stored.
+        public static void AddResource(string path, Object asset)
+        {
+            if (asset is GameObject go)
+            {
+                Engine.objects.RemoveAll(g => go.transform.Descendants().Contains(g.transform));
+                go.active = true;
+            }
+            Engine.resources[path] = asset;
+        }
+
         public static void Quit()
         {
             Engine.SendToAll("OnApplicationQuit");
@@ -33,6 +45,7 @@ namespace UnityEngine
             Engine.coroutines.Clear();
             Engine.pendingDestroy.Clear();
             Engine.fixedSteps = 0;
+            Engine.resources.Clear();
             Engine.fixedAccumulator = 0f;
             Time.Reset();
             SceneManager.Reset();
@@ -49,6 +62,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Object> pendingDestroy = new List<Object>();
+        internal static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
         internal static FramePhase phase;
         internal static int fixedSteps;
         internal static float fixedAccumulator;

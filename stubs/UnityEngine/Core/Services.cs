@@ -200,6 +200,9 @@ namespace UnityEngine
         // Text data is read from disk; prefabs are not shipped; art comes back as a blank placeholder.
         public static Object Load(string path, Type systemTypeInstance)
         {
+            // An asset handed in with EngineHost.AddResource (host and tests) comes first.
+            if (Engine.resources.TryGetValue(path, out Object asset) && systemTypeInstance.IsInstanceOfType(asset))
+                return asset;
             if (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset))
                 return ReadText(FindFile(path));
             if (systemTypeInstance == typeof(GameObject) || systemTypeInstance.IsAbstract || typeof(Component).IsAssignableFrom(systemTypeInstance))

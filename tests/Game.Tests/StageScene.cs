@@ -1,0 +1,317 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Cinemachine;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.Rendering.PostProcessing;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+// The stage scene and the car prefab, made at the names and paths the game looks up, with the game's own
+// components and their serialized fields wired as the scene holds them. Build() makes every root inactive,
+// wires it, then activates the roots as a scene load does; Add...() parts can be called before Build() by
+// tests of other stage kinds. Frames then run GameEntryPoint, which builds the StageSceneManager.
+public class StageScene
+{
+    public static readonly string[] ParticleEffects = { "GravelDust", "TarmacSmoke", "GravelWetMist", "TarmacWetMist",
+        "CarDebris", "SnowCrashDust", "SnowCrashBalls", "EngineSteam", "EngineFire", "EngineFireSmoke", "Exhaust",
+        "BackfireEffect", "GrassRoost", "GravelRoost", "SnowDust", "SnowRoost", "Sparks", "TarmacRoost", "WaterSplash",
+        "BrakeRotorSparks", "GravelTireRoost", "TarmacTireRoost", "TarmacWetTireRoost", "SnowTireRoost", "WaterPuddleSpray" };
+    public static readonly string[] LightEffects = { "HeadLightStock", "NightLight", "BackfireLight", "SparksLight", "BrakeLight" };
+
+    public readonly List<GameObject> Roots = new List<GameObject>();
+    public GameObject StageConfig, UI, Panels, StageCamera, Gates;
+
+    // A custom rally of one stage on Finland's first stage in the first Group 2 car, as the menus leave it.
+    public static void SetUpCustomRally(ConditionTypes.Weather weather = ConditionTypes.Weather.Morning)
+    {
+        SaveGame.SetInt(SaveConstants.HAS_PLAYED_INTRODUCTION, 1);
+        GameModeManager.SetGameMode(GameModeManager.GAME_MODES.CUSTOM);
+        CarManager.SetChosenClass(Car.CarClass.GROUP_2);
+        CarManager.SetChosenCar(0);
+        RallyData rally = GameModeManager.GetRallyDataCurrentGameMode();
+        rally.SetStageCount(1);
+        rally.SetStage(0, AreaManager.GetStagesForArea(AreaManager.Areas.FINLAND)[0]);
+        rally.SetWeatherForStage(0, weather);
+        GameModeManager.RallyManager.SetLeaderboardStringsForStages();
+        GameModeManager.RallyManager.isRallyInProgress = true;
+        GameModeManager.GetSeasonDataCurrentGameMode().DriverList = DriverManager.GenerateDrivers(RallyData.NUM_AI_DRIVERS, 1, 1,
+            GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.name, Car.CarClass.GROUP_2, DriverSkillTables.AI_Skill.NORMAL);
+    }
+
+    // Puts back the game's statics that a stage run changes.
+    public static void PutBackStatics()
+    {
+        foreach (Type type in new[] { typeof(GameModeManager), typeof(CarManager) })
+            foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
+                if (!f.IsInitOnly && !f.IsLiteral)
+                    f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+        typeof(AreaManager).GetField("areaDictionary", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+    }
+
+    // Loads the current stage's scene, then makes its objects.
+    public static StageScene Build()
+    {
+        SceneManager.LoadScene(GameModeManager.GetRallyDataCurrentGameMode().GetCurrentStage().SceneConstant);
+        EngineHost.RunFrames(1);
+        StageScene scene = new StageScene();
+        scene.AddCarPrefab(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.prefabName);
+        scene.AddStageConfig();
+        scene.AddCamera();
+        scene.AddUI();
+        scene.AddCourse();
+        scene.Root("EventSystem").AddComponent<EventSystem>();
+        scene.Root("Terrain").AddComponent<Terrain>();
+        scene.Root("GameEntryPoint").AddComponent<GameEntryPoint>();
+        scene.Root("VibrationSingleton").AddComponent<VibrationSingleton>();
+        scene.Activate();
+        return scene;
+    }
+
+    public void Activate()
+    {
+        foreach (GameObject root in Roots)
+            root.SetActive(true);
+    }
+
+    public GameObject Root(string name)
+    {
+        GameObject go = new GameObject(name);
+        go.SetActive(false);
+        Roots.Add(go);
+        return go;
+    }
+
+    // A child at a path below parent (made as needed), optionally with components.
+    public static GameObject Child(GameObject parent, string path, params Type[] components)
+    {
+        Transform t = parent.transform;
+        foreach (string part in path.Split('/'))
+        {
+            Transform next = t.Find(part);
+            if (next == null)
+            {
+                next = new GameObject(part).transform;
+                next.parent = t;
+                next.localPosition = Vector3.zero;
+            }
+            t = next;
+        }
+        foreach (Type c in components)
+            t.gameObject.AddComponent(c);
+        return t.gameObject;
+    }
+
+    public static T Add<T>(GameObject parent, string path) where T : Component
+    {
+        return Wire(Child(parent, path).AddComponent<T>());
+    }
+
+    // Fills the serialized fields that the scene holds as plain engine objects (texts, images, groups, buttons,
+    // transforms, objects) and panels with children named after the fields; game components are wired by hand.
+    public static T Wire<T>(T component) where T : Component
+    {
+        for (Type t = component.GetType(); t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
+            foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+                bool engineType = f.FieldType.Assembly == typeof(GameObject).Assembly || f.FieldType == typeof(Panel);
+                if (!serialized || f.IsDefined(typeof(HideInInspector), false) || !engineType || f.GetValue(component) as UnityEngine.Object != null)
+                    continue;
+                if (f.FieldType == typeof(GameObject))
+                    f.SetValue(component, Child(component.gameObject, f.Name));
+                else if (typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract)
+                {
+                    GameObject child = Child(component.gameObject, f.Name);
+                    f.SetValue(component, child.GetComponents<Component>().FirstOrDefault(f.FieldType.IsInstanceOfType) ?? child.AddComponent(f.FieldType));
+                }
+            }
+        return component;
+    }
+
+    public void AddStageConfig()
+    {
+        StageConfig = Root("StageConfig");
+        StageConfig.AddComponent<StageTimerManager>();
+        StageConfig.AddComponent<RigidbodyResetManager>();
+        StageConfig.AddComponent<OutOfBoundsManager>();
+        SceneryManager scenery = Add<SceneryManager>(StageConfig, "SceneryManager");
+        GameObject weather = Root("Weather");
+        foreach (string w in new[] { "Morning", "Afternoon", "Sunset", "Rain", "Night", "Fog" })
+        {
+            CustomEffectsForWeather effects = Child(weather, "General/" + w).AddComponent<CustomEffectsForWeather>();
+            effects.SkyboxMaterial = new Material();
+            typeof(SceneryManager).GetField("General" + w).SetValue(scenery, effects.gameObject);
+        }
+        GameObject road = Root("Road Network");
+        Child(road, "Road Objects/1", typeof(MeshRenderer)).GetComponent<MeshRenderer>().sharedMaterial = new Material();
+        Child(road, "Connection Objects");
+    }
+
+    public void AddCamera()
+    {
+        StageCamera = Root("Stage Camera");
+        StageCamera.AddComponent<CarCameras>();
+        StageCamera.AddComponent<CinemachineBrain>();
+        GameObject main = Child(StageCamera, "Camera Main", typeof(Camera));
+        main.tag = "MainCamera";
+        PostProcessVolume volume = main.AddComponent<PostProcessVolume>();
+        volume.sharedProfile = new PostProcessProfile();
+        foreach (Type setting in typeof(PostProcessVolume).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(PostProcessEffectSettings))))
+            volume.sharedProfile.settings.Add((PostProcessEffectSettings)Activator.CreateInstance(setting));
+        CameraQualitySettings quality = main.AddComponent<CameraQualitySettings>();
+        quality.MainLayer = main.AddComponent<PostProcessLayer>();
+        quality.MainVolume = volume;
+        quality.amplifyOcclusion = main.AddComponent<AmplifyOcclusionEffect>();
+        quality.HxVolumetricCamera = main.AddComponent<HxVolumetricCamera>();
+        quality.beautify = main.AddComponent<BeautifyEffect.Beautify>();
+        GameObject replayCameras = Root("ReplayCameras");
+        foreach (ReplayCameraType.CameraTypeBehaviour type in Enum.GetValues(typeof(ReplayCameraType.CameraTypeBehaviour)))
+            Child(replayCameras, type.ToString(), typeof(CinemachineVirtualCamera), typeof(ReplayCameraType))
+                .GetComponent<ReplayCameraType>().cameraTypeBehaviour = type;
+        foreach (string effect in new[] { "RainParticles", "SnowParticles", "AirborneDust" })
+            Child(StageCamera, "WeatherParticleEffects/" + effect, typeof(ParticleSystem));
+    }
+
+    public void AddUI()
+    {
+        UI = Root("UI");
+        HudManager hud = Add<HudManager>(UI, "HUD");
+        hud.replayControlsOverlay = Add<ReplayControlsOverlay>(UI, "HUD/ReplayControls");
+        hud.replayControlsOverlay.gameObject.AddComponent<CanvasGroup>();
+        Child(UI, "HUD/ReplayControls/Progress", typeof(Slider));
+        hud.photoModeEffectsManager = Add<PhotoModeEffectsManager>(UI, "HUD/PhotoModeEffects");
+        Child(UI, "HUD/TimeHud/StageTime", typeof(Text));
+        Child(UI, "HUD/Warnings/ResetCar/Text", typeof(Text));
+
+        Panels = UI.transform.Find("Panels")?.gameObject ?? Child(UI, "Panels");
+        PanelManager panelManager = Wire(Panels.AddComponent<PanelManager>());
+        Child(Panels, "Settings");
+        Child(Panels, "Main Menu");
+        Child(Panels, "Stage/Intro/Intro Cinematic", typeof(Panel));
+        panelManager.StageIntroCinematic = Add<StageIntroCinematic>(Panels, "Stage/Intro/Intro Cinematic");
+
+        PreStageScreen preStage = Add<PreStageScreen>(Panels, "Stage/Intro/PreStageScreen");
+        preStage.gameObject.AddComponent<Panel>();
+        preStage.countdownTimer = Add<CountdownTimer>(Panels, "Stage/Intro/Countdown");
+        PauseScreen pause = Add<PauseScreen>(Panels, "Stage/PauseScreen");
+        pause.gameObject.AddComponent<Panel>();
+        Child(pause.RestartButton.gameObject, "LabelTextRestartsLeft", typeof(Text));
+        PostStageScreen post = Add<PostStageScreen>(Panels, "Stage/StageOver/PostStageScreen");
+        post.gameObject.AddComponent<Panel>();
+        Child(post.RestartButton.gameObject, "LabelTextRestartsLeft", typeof(Text));
+        Child(post.ContinueButton.gameObject, "Label", typeof(Text));
+        Wire(Entries(Child(Panels, "Stage/StageOver/ResultsScreen")).AddComponent<StageResults>());
+        Entries(Child(Panels, "Leaderboard"));
+    }
+
+    // A results board: ten rows of texts and a flag, and the offline text beside it.
+    public static GameObject Entries(GameObject screen)
+    {
+        Child(screen, "LeaderboardsOfflineText", typeof(Text));
+        GameObject results = Child(screen, "Results");
+        for (int i = 1; i <= 10; i++)
+        {
+            foreach (string text in new[] { "Rank", "Name", "Car", "Time", "TimeGap", "Notes" })
+                Child(results, "Entry" + i + "/" + text, typeof(Text));
+            Child(results, "Entry" + i + "/Country", typeof(Image));
+        }
+        return results;
+    }
+
+    // Spawn points, the intro camera points, the timing gates 400 m apart on the z axis and waypoints between.
+    public void AddCourse()
+    {
+        GameObject spawns = Root("SpawnPositions");
+        Child(spawns, "SpawnPositionForward");
+        Child(spawns, "SpawnPositionReverse").transform.position = new Vector3(0f, 0f, 400f);
+        Child(spawns, "InitialCinematicCamera");
+        for (int i = 1; i <= 5; i++)
+            Child(spawns, "DollyCamera" + i);
+        Gates = Root("TimingGateSensors");
+        for (int i = 1; i <= 2; i++)
+        {
+            GameObject gate = Child(Gates, "TimingGateSensor" + i, typeof(BoxCollider), typeof(TimingGate));
+            gate.GetComponent<BoxCollider>().isTrigger = true;
+            gate.GetComponent<BoxCollider>().size = new Vector3(20f, 5f, 1f);
+            gate.transform.position = new Vector3(0f, 0f, i == 1 ? 10f : 390f);
+        }
+        GameObject waypoints = Root("Waypoints Parent");
+        for (int i = 0; i <= 40; i++)
+            Child(waypoints, "Waypoint " + i).transform.position = new Vector3(0f, 0f, i * 10f);
+    }
+
+    // The car prefab, as the asset holds it: body, physics parts, controller, collider, wheels, headlight and
+    // effects, with the effect prefabs its managers load.
+    public void AddCarPrefab(string name)
+    {
+        GameObject car = new GameObject(name);
+        car.SetActive(false);
+        car.tag = "Car";
+        car.layer = 9;
+        car.AddComponent<Rigidbody>();
+        car.AddComponent<BoxCollider>().size = new Vector3(2f, 1.5f, 4f);
+        Type[] parts = { typeof(Axles), typeof(Drivetrain), typeof(CarDynamics), typeof(AerodynamicResistance), typeof(Setup),
+            typeof(SoundController), typeof(AxisCarController), typeof(Arcader), typeof(SkidmarksManager), typeof(PlayerCollider),
+            typeof(ResetCar), typeof(PlayerVibrator) };
+        foreach (Type part in parts)
+            car.AddComponent(part);
+        Material body = new Material { shader = Shader.Find("Custom/CarShader1") };
+        Child(car, "Body", typeof(MeshRenderer)).GetComponent<MeshRenderer>().sharedMaterials = new[] { body, new Material { name = "BrakeLightEmissive" } };
+        Child(car, "Collider");
+        Axles axles = car.GetComponent<Axles>();
+        Wheel[] wheels = new Wheel[4];
+        string[] corners = { "FL", "FR", "RL", "RR" };
+        for (int i = 0; i < 4; i++)
+        {
+            GameObject wheel = Child(car, "Wheels/Wheel" + corners[i], typeof(Wheel));
+            wheel.transform.localPosition = new Vector3(i % 2 == 0 ? -0.8f : 0.8f, 0f, i < 2 ? 1.3f : -1.3f);
+            Child(wheel, "Wheel" + corners[i] + "/w" + i, typeof(MeshRenderer)).GetComponent<MeshRenderer>().sharedMaterial = body;
+            wheels[i] = wheel.GetComponent<Wheel>();
+        }
+        axles.frontAxle = new Axle { leftWheel = wheels[0], rightWheel = wheels[1] };
+        axles.rearAxle = new Axle { leftWheel = wheels[2], rightWheel = wheels[3] };
+        car.GetComponent<PlayerVibrator>().axles = axles;
+        car.GetComponent<SkidmarksManager>().skidmarks = new GameObject("Skidmarks").AddComponent<Skidmarks>();
+        // The skid marks prefab that the manager references (an asset, not a scene object).
+        EngineHost.AddResource("Skidmarks", car.GetComponent<SkidmarksManager>().skidmarks.gameObject);
+        Wire(Child(car, "Lights/Headlight").AddComponent<HeadlightManager>());
+        Child(car, "Lights/NightLight");
+        ParticleManager particles = Wire(Child(car, "Effects").AddComponent<ParticleManager>());
+        particles.EngineSteamPosition = Child(car, "Effects/Positions/EngineSteam").transform;
+        Wire(Child(car, "Effects/Brakes/Front").AddComponent<BrakeEffects>());
+        EngineHost.AddResource("Prefabs/Cars/" + name + "/" + name, car);
+
+        foreach (string effect in ParticleEffects)
+            AddEffect("Prefabs/CarEffects/Particles/" + effect, typeof(ParticleSystem));
+        foreach (string effect in LightEffects)
+            AddEffect("Prefabs/CarEffects/Lights/" + effect, typeof(Light), typeof(HxVolumetricLight));
+        AddEffect("Prefabs/CarEffects/TouchReact/TrailRenderer_TouchReact", typeof(TrailRenderer));
+    }
+
+    public static void AddEffect(string path, params Type[] components)
+    {
+        GameObject effect = new GameObject(path.Split('/').Last());
+        effect.SetActive(false);
+        foreach (Type c in components)
+            effect.AddComponent(c);
+        EngineHost.AddResource(path, effect);
+    }
+}
+
+// A test in the stage scene: the game's statics that a stage run changes are put back before and after.
+public abstract class StageTest : GameTest, IDisposable
+{
+    protected StageTest()
+    {
+        StageScene.PutBackStatics();
+    }
+
+    public new void Dispose()
+    {
+        base.Dispose();
+        StageScene.PutBackStatics();
+    }
+}
