@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Calvoria;
 using Cinemachine;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.Playables;
 using UnityEngine.Rendering.PostProcessing;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -143,6 +145,8 @@ public class StageScene
         {
             CustomEffectsForWeather effects = Child(weather, "General/" + w).AddComponent<CustomEffectsForWeather>();
             effects.SkyboxMaterial = new Material();
+            PostProcessVolume volume = Child(effects.gameObject, "PostProcessing").AddComponent<PostProcessVolume>();
+            volume.sharedProfile = new PostProcessProfile { settings = { new ColorGrading() } };
             typeof(SceneryManager).GetField("General" + w).SetValue(scenery, effects.gameObject);
         }
         GameObject road = Root("Road Network");
@@ -169,8 +173,10 @@ public class StageScene
         quality.beautify = main.AddComponent<BeautifyEffect.Beautify>();
         GameObject replayCameras = Root("ReplayCameras");
         foreach (ReplayCameraType.CameraTypeBehaviour type in Enum.GetValues(typeof(ReplayCameraType.CameraTypeBehaviour)))
-            Child(replayCameras, type.ToString(), typeof(CinemachineVirtualCamera), typeof(ReplayCameraType))
+            Child(replayCameras, type + "/Camera", typeof(CinemachineVirtualCamera), typeof(ReplayCameraType), typeof(PlayableDirector))
                 .GetComponent<ReplayCameraType>().cameraTypeBehaviour = type;
+        Child(replayCameras, "DOLLY/Path", typeof(CinemachineSmoothPath));
+        StageCamera.AddComponent<CalvoriaPhotoMode>();
         foreach (string effect in new[] { "RainParticles", "SnowParticles", "AirborneDust" })
             Child(StageCamera, "WeatherParticleEffects/" + effect, typeof(ParticleSystem));
     }
@@ -182,7 +188,14 @@ public class StageScene
         hud.replayControlsOverlay = Add<ReplayControlsOverlay>(UI, "HUD/ReplayControls");
         hud.replayControlsOverlay.gameObject.AddComponent<CanvasGroup>();
         Child(UI, "HUD/ReplayControls/Progress", typeof(Slider));
-        hud.photoModeEffectsManager = Add<PhotoModeEffectsManager>(UI, "HUD/PhotoModeEffects");
+        PhotoModeEffectsManager effects = hud.photoModeEffectsManager = Add<PhotoModeEffectsManager>(UI, "HUD/PhotoModeEffects");
+        effects.effectsProfile = new PostProcessProfile();
+        foreach (FieldInfo f in typeof(PhotoModeEffectsManager).GetFields().Where(f => f.FieldType == typeof(PhotoEffectsSelectable)))
+        {
+            PhotoEffectsSelectable row = MenuScene.Row<PhotoEffectsSelectable>(f.Name, Child(effects.gameObject, "Effects").transform);
+            row.effectsType = (PhotoEffectsSelectable.EffectsType)Enum.Parse(typeof(PhotoEffectsSelectable.EffectsType), f.Name.Replace("Selectable", ""));
+            f.SetValue(effects, row);
+        }
         Child(UI, "HUD/TimeHud/StageTime", typeof(Text));
         Child(UI, "HUD/Warnings/ResetCar/Text", typeof(Text));
 

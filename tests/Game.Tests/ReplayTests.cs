@@ -1,0 +1,77 @@
+using Cinemachine;
+using Rewired;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.Rendering.PostProcessing;
+using Xunit;
+using Status = EventStatusEnums.EventStatus;
+
+public class ReplayTests : StageTest
+{
+    private static float PathX(float z)
+    {
+        return 3f * System.MathF.Sin(z / 20f);
+    }
+
+    private static void Press(KeyCode key, int frames = 1)
+    {
+        ReInput.SetInput(ControllerType.Keyboard, 0, (int)key, 1f);
+        EngineHost.RunFrames(frames);
+        ReInput.SetInput(ControllerType.Keyboard, 0, (int)key, 0f);
+        EngineHost.RunFrames(1);
+    }
+
+    [Fact]
+    public void StageIsRecordedAndPlayedBackAlongItsPathThenPhotoModeChangesAnEffect()
+    {
+        StageScene.SetUpCustomRally();
+        StageScene.Build();
+        EngineHost.RunFrames(60);
+        EventManager stage = GameEntryPoint.EventManager;
+        stage.EndIntroCinematic();
+        stage.preStageScreen.StartStage();
+        EngineHost.RunFrames(60 * 4);
+        Transform car = stage.playerManager.PlayerObject.transform;
+        while (stage.status == Status.UNDERWAY)
+        {
+            float z = car.position.z + 1f;
+            car.position = new Vector3(PathX(z), 0f, z);
+            EngineHost.RunFrames(1);
+        }
+        EngineHost.RunFrames(120);
+        Assert.Equal(Status.REPLAY, stage.status);
+        Assert.True(ReplayManager.Instance().CurrentReplayDataRecording().keys.Count > 50);
+
+        // Played back as driven: on the path, a metre a frame.
+        EngineHost.RunFrames(60);
+        for (int i = 0; i < 60; i++)
+        {
+            float z = car.position.z;
+            EngineHost.RunFrames(1);
+            Assert.InRange(car.position.z - z, 0.95f, 1.05f);
+            Assert.InRange(car.position.x - PathX(car.position.z), -0.05f, 0.05f);
+        }
+
+        stage.postStageScreen.ViewReplay();
+        EngineHost.RunFrames(60);
+        CanvasGroup overlay = stage.hudManager.replayControlsOverlay.GetComponent<CanvasGroup>();
+        Assert.Equal(1f, overlay.alpha);
+        Press(KeyCode.H);
+        EngineHost.RunFrames(60);
+        Assert.Equal(0f, overlay.alpha);
+        Press(KeyCode.C);
+        Press(KeyCode.C);
+        Assert.Equal(1, GameObject.Find("ReplayCameras/GAMEPLAY/Camera").GetComponent<CinemachineVirtualCamera>().Priority);
+        Press(KeyCode.P);
+        EngineHost.RunFrames(90);
+        Assert.True(ReplayManager.Instance().isInPhotoMode);
+        Assert.Equal(1f, stage.pauseScreen.PhotoModePanel.GetComponent<CanvasGroup>().alpha);
+        stage.hudManager.ShowPhotoModeEffects();
+        PhotoModeEffectsManager effects = stage.hudManager.photoModeEffectsManager;
+        Vignette vignette = Camera.main.GetComponent<PostProcessVolume>().profile.GetSetting<Vignette>();
+        float before = vignette.intensity.value;
+        EventSystem.current.SetSelectedGameObject(effects.VignetteSelectable.gameObject);
+        Press(KeyCode.RightArrow, 30);
+        Assert.True(vignette.intensity.value > before);
+    }
+}
