@@ -197,11 +197,21 @@ namespace UnityEngine
             return (T)Load(path, typeof(T));
         }
 
+        // Art loaded untyped is shipped as a blank file with the art's extension, which names its type.
+        private static readonly Dictionary<string, Type> artTypes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase)
+        {
+            { ".mp4", typeof(Video.VideoClip) }, { ".wav", typeof(AudioClip) }, { ".ogg", typeof(AudioClip) },
+        };
+
         // Text data is read from disk; prefabs are not shipped; art comes back as a blank placeholder.
         public static Object Load(string path, Type systemTypeInstance)
         {
             if (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset))
-                return ReadText(FindFile(path));
+            {
+                string file = FindFile(path);
+                if (systemTypeInstance == typeof(TextAsset) || file == null || !artTypes.TryGetValue(Path.GetExtension(file), out systemTypeInstance))
+                    return ReadText(file);
+            }
             if (systemTypeInstance == typeof(GameObject) || systemTypeInstance.IsAbstract || typeof(Component).IsAssignableFrom(systemTypeInstance))
                 return null;
             Object placeholder = (Object)Activator.CreateInstance(systemTypeInstance, true);
