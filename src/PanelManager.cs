@@ -470,7 +470,7 @@ public class PanelManager : MonoBehaviour
             panelStack.Peek().Hide();
         }
 
-        if (panel.gameObject.activeInHierarchy)
+        if (panel.gameObject.activeInHierarchy && showPanel)
         {
             panelStack.Push(panel);
             panelStack.Peek().Show();

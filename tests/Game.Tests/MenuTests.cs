@@ -1,6 +1,7 @@
 using Rewired;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 public class MenuTests : GameTest
@@ -16,6 +17,30 @@ public class MenuTests : GameTest
     private static GameObject Selected
     {
         get { return EventSystem.current.currentSelectedGameObject; }
+    }
+
+    [Fact]
+    public void LoadingScreenLoadsTheSplashWhichReachesTheMenuAtTheVideoEndOrOnAKey()
+    {
+        foreach (bool skip in new[] { false, true })
+        {
+            SceneLoader.LoadLevel(2);
+            EngineHost.RunFrames(40);
+            IntroScenes.Loading();
+            EngineHost.RunFrames(70);
+            Assert.Equal(2, SceneManager.GetActiveScene().buildIndex);
+
+            IntroScenes.Splash();
+            if (skip)
+            {
+                Input.PressKey(KeyCode.Space);
+            }
+            EngineHost.RunFrames(40);
+            Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+            IntroScenes.Loading();
+            EngineHost.RunFrames(70);
+            Assert.Equal(3, SceneManager.GetActiveScene().buildIndex);
+        }
     }
 
     [Fact]
@@ -40,5 +65,11 @@ public class MenuTests : GameTest
         Press(KeyCode.Escape);
         Assert.Equal(2, panels.GetPanelStackCount());
         Assert.Same(panels.ExitPanel.FirstSelected, Selected);
+
+        panels.AddPanelAddToHistory(panels.CarChooserPanel, false);
+        EngineHost.RunFrames(30);
+        Assert.Equal(3, panels.GetPanelStackCount());
+        Assert.Same(panels.ExitPanel.FirstSelected, Selected);
+        Assert.Equal(0f, panels.CarChooserPanel.GetComponent<CanvasGroup>().alpha);
     }
 }
