@@ -169,12 +169,12 @@ public class ControlsRemapper : MonoBehaviour
     switch(controlType)
     {
       case (ControlType.KEYBOARD):
-        // get the keyboard maps with the id of the current joystick
+        // get the keyboard maps with the keyboard's own id
         // will use the default id if only keyboard is attached
         int id = 0;
-        // Falls back to id 0 when no joystick is assigned to the player.
-        if(joystick!=null)
-          id = joystick.id;
+        // Falls back to id 0 when no keyboard is assigned to the player.
+        if(player.controllers.Keyboard!=null)
+          id = player.controllers.Keyboard.id;
         foreach(KeyboardMap map in player.controllers.maps.GetMaps<KeyboardMap>(id)){
           RefreshDisplayedMaps(map);
         }

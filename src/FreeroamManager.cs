@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Free-roam session state, usable only in CAREER mode. Every property throws in any other mode.
+/// Free-roam session state, usable in CAREER and FREEROAM only. Every property throws in any other mode.
 /// </summary>
 public class FreeroamManager
 {
@@ -14,6 +14,7 @@ public class FreeroamManager
 			switch (GameModeManager.GameMode)
 			{
 				case GameModeManager.GAME_MODES.CAREER:
+				case GameModeManager.GAME_MODES.FREEROAM:
 					// Created lazily with new Season(false) on the first read in career mode.
 					if (seasonData == null)
 						seasonData = new Season(false);
@@ -29,6 +30,7 @@ public class FreeroamManager
 			switch (GameModeManager.GameMode)
 			{
 				case GameModeManager.GAME_MODES.CAREER:
+				case GameModeManager.GAME_MODES.FREEROAM:
 					seasonData = value;
 					break;
 				default:
@@ -46,6 +48,7 @@ public class FreeroamManager
 			switch (GameModeManager.GameMode)
 			{
 				case GameModeManager.GAME_MODES.CAREER:
+				case GameModeManager.GAME_MODES.FREEROAM:
 					// Get returns the rally at CurrentRallyIndex, and set replaces that same slot.
 					return SeasonData.Rallies[SeasonData.CurrentRallyIndex];
 				default:
@@ -59,6 +62,7 @@ public class FreeroamManager
 			switch (GameModeManager.GameMode)
 			{
 				case GameModeManager.GAME_MODES.CAREER:
+				case GameModeManager.GAME_MODES.FREEROAM:
 					SeasonData.Rallies[SeasonData.CurrentRallyIndex] = value;
 					break;
 				default:
@@ -87,7 +91,7 @@ public class FreeroamManager
 	int SceneConstant;
 
 	/// <summary>
-	/// Requires GameMode CAREER, since the RallyData setter throws otherwise. Sets up a one-stage
+	/// Requires GameMode CAREER or FREEROAM, since the RallyData setter throws otherwise. Sets up a one-stage
 	/// rally on FINLAND's first stage with location 0's weather, then selects location 0.
 	/// </summary>
 	public FreeroamManager()

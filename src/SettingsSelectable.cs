@@ -173,8 +173,10 @@ public class SettingsSelectable : CustomSelectable, IControllerEventHandler
     /// </summary>
     public int InitButtons(bool updateLocalizationOnly = false)
     {
-        // Reset on every call. A type that sets no default here, such as Gamma, gets 0.
-        defaultValue = 0;
+        // Reset on a full setup only; a localization refresh keeps the row's default. A type that
+        // sets no default here, such as Gamma, gets 0.
+        if (!updateLocalizationOnly)
+            defaultValue = 0;
 
         // On a localization refresh the list is rebuilt in the new language. Resolution is not
         // cleared because its case returns before adding anything and its entries stay as built.
