@@ -206,6 +206,9 @@ namespace UnityEngine
         // Text data is read from disk; prefabs are not shipped; art comes back as a blank placeholder.
         public static Object Load(string path, Type systemTypeInstance)
         {
+            // An asset handed in with EngineHost.AddResource (host and tests) comes first.
+            if (Engine.resources.TryGetValue(path, out Object asset) && systemTypeInstance.IsInstanceOfType(asset))
+                return asset;
             if (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset))
             {
                 string file = FindFile(path);
