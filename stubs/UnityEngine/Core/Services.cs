@@ -200,7 +200,7 @@ namespace UnityEngine
         // Art loaded untyped is shipped as a blank file with the art's extension, which names its type.
         private static readonly Dictionary<string, Type> artTypes = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase)
         {
-            { ".mp4", typeof(Video.VideoClip) }, { ".wav", typeof(AudioClip) }, { ".ogg", typeof(AudioClip) },
+            { ".mp4", typeof(Video.VideoClip) }, { ".wav", typeof(AudioClip) },
         };
 
         // Text data is read from disk; prefabs are not shipped; art comes back as a blank placeholder.
