@@ -304,6 +304,35 @@ public class StageScene
         AddEffect("Prefabs/CarEffects/TouchReact/TrailRenderer_TouchReact", typeof(TrailRenderer));
     }
 
+    // Free roam's parts: no timing gates; the mode's manager with its view events, the HUD's collectable counts and popups.
+    public void AddFreeroam()
+    {
+        Roots.Remove(Gates);
+        UnityEngine.Object.Destroy(Gates);
+        Root("GameModeManager").AddComponent<GameModeManager>().ViewEventManager = Roots.Last().AddComponent<ViewEventManager>();
+        HudManager hud = UI.transform.Find("HUD").GetComponent<HudManager>();
+        FreeroamHudManager counts = Add<FreeroamHudManager>(hud.FreeroamHudGroup.gameObject, "Collectables");
+        counts.Tapes = Enumerable.Range(0, 5).Select(i => Child(counts.gameObject, "Tape" + i, typeof(Image)).GetComponent<Image>()).ToArray();
+        counts.Viewpoints = Enumerable.Range(0, 5).Select(i => Child(counts.gameObject, "View" + i, typeof(Image)).GetComponent<Image>()).ToArray();
+        counts.RALLY = Enumerable.Range(0, 5).Select(i => Child(counts.gameObject, "Letter" + i, typeof(Text)).GetComponent<Text>()).ToArray();
+        Add<FreeroamPopups>(hud.FreeroamPopups.gameObject, "Popups");
+        hud.FreeroamViewHUD = Add<FreeroamViewHUD>(hud.FreeroamViewHUDGroup.gameObject, "Popups");
+    }
+
+    // A collectable of the type and index, its trigger across the road at z.
+    public T AddCollectable<T>(CollectableManager.Collectables type, int index, float z) where T : CollectableControl
+    {
+        GameObject go = Root(type + "_" + index);
+        go.transform.position = new Vector3(0f, 0f, z);
+        BoxCollider box = go.AddComponent<BoxCollider>();
+        box.isTrigger = true;
+        box.size = new Vector3(20f, 5f, 1f);
+        T collectable = Wire(go.AddComponent<T>());
+        collectable.type = type;
+        collectable.index = index;
+        return collectable;
+    }
+
     public static void AddEffect(string path, params Type[] components)
     {
         GameObject effect = new GameObject(path.Split('/').Last());
