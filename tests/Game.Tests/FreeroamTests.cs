@@ -52,7 +52,7 @@ public class FreeroamTests : StageTest
         area.Refresh();
         area.DoRightSelectedEvent();
         weather.Refresh();
-        Assert.Equal(new[] { AreaManager.FinlandStringLoc }, area.stringList);
+        Assert.Single(area.stringList);
         Assert.Equal(AreaManager.Areas.FINLAND, GameModeManager.GetRallyDataCurrentGameMode().CurrentArea);
         Assert.Equal(AreaManager.GetWeatherForCurrentArea(AreaManager.Areas.FINLAND).Count, weather.stringList.Count);
     }

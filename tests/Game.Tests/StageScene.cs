@@ -319,6 +319,28 @@ public class StageScene
         hud.FreeroamViewHUD = Add<FreeroamViewHUD>(hud.FreeroamViewHUDGroup.gameObject, "Popups");
     }
 
+    // The rally school's parts: the statue cutscene and its HUD, each lesson with its spawn point, the slides, a cone
+    // beside the road, the cone reset and the out-of-bounds cannon at the centre.
+    public void AddRallySchool()
+    {
+        Wire(Root("GameIntroduction").AddComponent<GameIntroduction>());
+        Child(UI, "HUD/Notifications", typeof(CanvasGroup));
+        Child(UI, "HUD/Notifications/Background", typeof(Image));
+        GameObject school = Root("RallySchool");
+        foreach (RallySchoolLesson.LessonType type in Enum.GetValues(typeof(RallySchoolLesson.LessonType)))
+        {
+            Child(school, type.ToString()).AddComponent<RallySchoolLesson>().lessonType = type;
+            Child(school, type + "/SpawnPosition").transform.position = new Vector3(100f * (int)type, 0f, 50f);
+        }
+        Child(school, "Powerpoint").AddComponent<RallySchoolPowerpoint>();
+        Child(school, "Powerpoint/PowerPointText", typeof(Text));
+        GameObject cone = Child(school, "Cone", typeof(Rigidbody), typeof(BoxCollider));
+        cone.tag = "Cone_SFX";
+        cone.transform.position = new Vector3(5f, 0f, 60f);
+        school.AddComponent<RallySchoolConeReset>();
+        school.AddComponent<RallySchoolOutOfBoundsCannon>();
+    }
+
     // A collectable of the type and index, its trigger across the road at z.
     public T AddCollectable<T>(CollectableManager.Collectables type, int index, float z) where T : CollectableControl
     {
