@@ -5,6 +5,7 @@ using System.Reflection;
 using Calvoria;
 using Cinemachine;
 using UnityEngine;
+using UnityEngine.Audio;
 using UnityEngine.EventSystems;
 using UnityEngine.Playables;
 using UnityEngine.Rendering.PostProcessing;
@@ -51,6 +52,7 @@ public class StageScene
                 if (!f.IsInitOnly && !f.IsLiteral)
                     f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
         typeof(AreaManager).GetField("areaDictionary", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        SettingsManager.MasterMixer = null;
     }
 
     // Loads the current stage's scene, then makes its objects.
@@ -68,6 +70,10 @@ public class StageScene
         scene.Root("Terrain").AddComponent<Terrain>();
         scene.Root("GameEntryPoint").AddComponent<GameEntryPoint>();
         scene.Root("VibrationSingleton").AddComponent<VibrationSingleton>();
+        // The audio controller prefab, its categories routed to the game's mixer and its groups.
+        AudioMixer mixer = new AudioMixer("AudioMixer", AudioMixerParameters.EngineGroup, AudioMixerParameters.EffectsGroup);
+        scene.Root("AudioController").AddComponent<AudioController>().AudioCategories = new[] { new AudioCategory
+            { Name = AudioItemIDConstants.Category_Music, audioMixerGroup = mixer.FindMatchingGroups("Master")[0] } };
         scene.Activate();
         return scene;
     }
@@ -339,6 +345,30 @@ public class StageScene
         cone.transform.position = new Vector3(5f, 0f, 60f);
         school.AddComponent<RallySchoolConeReset>();
         school.AddComponent<RallySchoolOutOfBoundsCannon>();
+    }
+
+    // A crowd beside the road at z: its cheering root, a person to hit, a walking agent and the instanced crowd
+    // that its field mapper sets on the ground.
+    public GameObject AddCrowd(float z)
+    {
+        GameObject crowd = Root("Crowd");
+        crowd.tag = "Crowd";
+        crowd.transform.position = new Vector3(3f, 0f, z);
+        GameObject person = Child(crowd, "Person", typeof(BoxCollider));
+        person.tag = "Crowd_SFX";
+        person.transform.position = new Vector3(1.5f, 0f, z);
+        Child(crowd, "Agent").AddComponent<CrowdAgent>().transform.position = new Vector3(8f, 0f, z);
+        CrowdMotivator motivator = Child(crowd, "Motivator").AddComponent<CrowdMotivator>();
+        motivator._mapper = Child(crowd, "Motivator/Field").AddComponent<FieldMapper>();
+        motivator._mapper.transform.position = new Vector3(10f, 0.5f, z - 5f);
+        motivator._crowdPeople = new[] { Child(crowd, "Motivator/People/1"), Child(crowd, "Motivator/People/2") };
+        motivator._crowdPeople[1].transform.position = new Vector3(7f, 3f, z);
+        motivator._mesh = new Mesh();
+        motivator._compute = new ComputeShader();
+        motivator._material = new Material();
+        motivator._settings = new MyCustomSettings();
+        motivator._colorSettings = new CrowdColorSettings();
+        return crowd;
     }
 
     // A collectable of the type and index, its trigger across the road at z.

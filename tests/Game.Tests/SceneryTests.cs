@@ -1,0 +1,53 @@
+using Rewired;
+using UnityEngine;
+using Xunit;
+using Status = EventStatusEnums.EventStatus;
+
+public class SceneryTests : StageTest
+{
+    [Fact]
+    public void WetStageSetsItsWeatherAndLightsTheCrowdReactsAndTheCarGetsDirty()
+    {
+        StageScene.SetUpCustomRally(ConditionTypes.Weather.Rain);
+        StageScene scene = StageScene.Build();
+        Transform crowd = scene.AddCrowd(100f).transform;
+        scene.Activate();
+        EngineHost.RunFrames(60);
+        EventManager stage = GameEntryPoint.EventManager;
+        stage.EndIntroCinematic();
+        stage.preStageScreen.StartStage();
+        EngineHost.RunFrames(60 * 4);
+        Assert.Equal(Status.UNDERWAY, stage.status);
+        Transform car = stage.playerManager.PlayerObject.transform;
+
+        Assert.True(stage.sceneryManager.GeneralRain.activeSelf);
+        Assert.False(stage.sceneryManager.GeneralMorning.activeSelf);
+        Assert.True(GameObject.Find("Road Network/Road Objects/1").GetComponent<Renderer>().material.IsKeywordEnabled("_RAIN_ON"));
+        Assert.True(GameObject.Find("WeatherParticleEffects/RainParticles").GetComponent<ParticleSystem>().isPlaying);
+        Assert.NotNull(car.Find("Effects/GravelWetMist(Clone)"));
+        Light headlight = car.Find("Lights/Headlight").GetComponentInChildren<Light>();
+        Assert.True(headlight.enabled);
+        Assert.Equal(1.7f, headlight.intensity);
+
+        stage.playerManager.playerRigidBody.velocity = new Vector3(0f, 0f, 30f);
+        while (car.position.z < 120f)
+        {
+            car.position += new Vector3(0f, 0f, 0.5f);
+            EngineHost.RunFrames(1);
+        }
+        Assert.Equal(0.9f, crowd.GetComponentInChildren<AudioSource>().volume, 3);
+        Assert.True(crowd.Find("Agent").position.x > 10f);
+        Transform person = crowd.Find("Motivator/People/2");
+        Assert.False(person.gameObject.activeSelf);
+        Assert.Equal(0.5f, person.position.y);
+        float dirt = stage.playerManager.dirtynessManager.GetDirtyness();
+        Assert.True(dirt > 0f);
+        Assert.Equal(dirt, car.Find("Body").GetComponent<MeshRenderer>().sharedMaterial.GetFloat("_Dirtyness"));
+
+        ReInput.SetInput(ControllerType.Keyboard, 0, (int)KeyCode.S, 1f);
+        ReInput.SetInput(ControllerType.Keyboard, 0, (int)KeyCode.C, 1f);
+        EngineHost.RunFrames(2);
+        Assert.Equal(1.5f, car.Find("Body").GetComponent<MeshRenderer>().sharedMaterials[1].GetColor("_EmissionColor").r);
+        Assert.Equal(1, SaveGame.GetInt(SaveConstants.SETTINGS_CAMERA_PRESET));
+    }
+}
