@@ -1,3 +1,4 @@
+using Rewired;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -5,8 +6,8 @@ using Type = CollectableManager.Collectables;
 
 public class FreeroamTests : StageTest
 {
-    [Fact]
-    public void TwoTapesAndTheVanDrivenIntoAreCountedSavedAndShown()
+    // Free roam in Finland, its intro already seen, in the first Group 2 car, as the menus leave it.
+    private static StageScene Build()
     {
         SaveGame.SetInt(SaveConstants.HAS_PLAYED_INTRODUCTION, 1);
         GameModeManager.SetGameMode(GameModeManager.GAME_MODES.FREEROAM);
@@ -14,15 +15,19 @@ public class FreeroamTests : StageTest
         CarManager.SetChosenCar(0);
         StageScene scene = StageScene.Build();
         scene.AddFreeroam();
+        return scene;
+    }
+
+    [Fact]
+    public void TwoTapesAndTheVanDrivenIntoAreCountedSavedAndShown()
+    {
+        StageScene scene = Build();
         scene.AddCollectable<CollectableControl>(Type.TAPE, 0, 50f);
         scene.AddCollectable<CollectableControl>(Type.TAPE, 3, 100f);
         scene.AddCollectable<CollectableControl>(Type.VAN, 0, 150f);
         scene.Activate();
-        EngineHost.RunFrames(60);
-        EventManager roam = GameEntryPoint.EventManager;
+        EventManager roam = StartStage();
         Assert.IsType<FreeroamSceneManager>(roam);
-        roam.EndIntroCinematic();
-        roam.GiveControlToPlayer(false);
         Transform car = roam.playerManager.PlayerObject.transform;
         for (int i = 0; i < 200; i++)
         {
@@ -55,5 +60,30 @@ public class FreeroamTests : StageTest
         Assert.Single(area.stringList);
         Assert.Equal(AreaManager.Areas.FINLAND, GameModeManager.GetRallyDataCurrentGameMode().CurrentArea);
         Assert.Equal(AreaManager.GetWeatherForCurrentArea(AreaManager.Areas.FINLAND).Count, weather.stringList.Count);
+    }
+
+    [Fact]
+    public void ViewTakenInItsTriggerPausesIntoPhotoModeAtTheViewAndCountsIt()
+    {
+        StageScene scene = Build();
+        scene.AddView(2, 30f);
+        scene.Activate();
+        EventManager roam = StartStage();
+        Transform car = roam.playerManager.PlayerObject.transform;
+        car.position = new Vector3(0f, 0f, 30f);
+        EngineHost.RunFrames(30);
+        Assert.Equal(1f, roam.hudManager.ViewActivatePromptGroup.alpha);
+
+        ReInput.SetInput(ControllerType.Keyboard, 0, (int)KeyCode.F, 1f);
+        EngineHost.RunFrames(60);
+        Assert.Equal(EventStatusEnums.EventStatus.PAUSED, roam.status);
+        Assert.Equal(new Vector3(50f, 0.75f, 30f), car.position);
+        Assert.Equal(new Vector3(55f, 2f, 30f), scene.StageCamera.transform.position);
+        Assert.Equal(1, GameModeManager.FreeroamManager.CollectableManager.GetTotalUnlocksOfTypeInArea(Type.VIEW, AreaManager.Areas.FINLAND));
+        Assert.StartsWith("1 ", roam.hudManager.FreeroamViewHUD.viewCollected.text);
+
+        GameModeManager.instance.ViewEventManager.OnExitViewEvent();
+        EngineHost.RunFrames(60);
+        Assert.Equal(EventStatusEnums.EventStatus.UNDERWAY, roam.status);
     }
 }

@@ -15,11 +15,8 @@ public class RallySchoolTests : StageTest
         StageScene scene = StageScene.Build();
         scene.AddRallySchool();
         scene.Activate();
-        EngineHost.RunFrames(60);
-        EventManager school = GameEntryPoint.EventManager;
+        EventManager school = StartStage();
         Assert.IsType<RallySchoolSceneManager>(school);
-        school.EndIntroCinematic();
-        school.GiveControlToPlayer(false);
         Assert.Equal(Status.UNDERWAY, school.status);
         Transform car = school.playerManager.PlayerObject.transform;
         Assert.Equal(new Vector3(200f, 1f, 50f), car.position);

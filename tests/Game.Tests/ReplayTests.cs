@@ -26,11 +26,7 @@ public class ReplayTests : StageTest
     {
         StageScene.SetUpCustomRally();
         StageScene.Build();
-        EngineHost.RunFrames(60);
-        EventManager stage = GameEntryPoint.EventManager;
-        stage.EndIntroCinematic();
-        stage.preStageScreen.StartStage();
-        EngineHost.RunFrames(60 * 4);
+        EventManager stage = StartStage();
         Transform car = stage.playerManager.PlayerObject.transform;
         while (stage.status == Status.UNDERWAY)
         {

@@ -12,11 +12,7 @@ public class SceneryTests : StageTest
         StageScene scene = StageScene.Build();
         Transform crowd = scene.AddCrowd(100f).transform;
         scene.Activate();
-        EngineHost.RunFrames(60);
-        EventManager stage = GameEntryPoint.EventManager;
-        stage.EndIntroCinematic();
-        stage.preStageScreen.StartStage();
-        EngineHost.RunFrames(60 * 4);
+        EventManager stage = StartStage();
         Assert.Equal(Status.UNDERWAY, stage.status);
         Transform car = stage.playerManager.PlayerObject.transform;
 

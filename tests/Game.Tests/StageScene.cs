@@ -325,10 +325,11 @@ public class StageScene
         hud.FreeroamViewHUD = Add<FreeroamViewHUD>(hud.FreeroamViewHUDGroup.gameObject, "Popups");
     }
 
-    // The rally school's parts: the statue cutscene and its HUD, each lesson with its spawn point, the slides, a cone
-    // beside the road, the cone reset and the out-of-bounds cannon at the centre.
+    // The rally school in Finland's free-roam scene: the statue cutscene and its HUD, each lesson with its spawn
+    // point, the slides, a cone beside the road, the cone reset and the out-of-bounds cannon at the centre.
     public void AddRallySchool()
     {
+        AddFreeroam();
         Wire(Root("GameIntroduction").AddComponent<GameIntroduction>());
         Child(UI, "HUD/Notifications", typeof(CanvasGroup));
         Child(UI, "HUD/Notifications/Background", typeof(Image));
@@ -371,6 +372,19 @@ public class StageScene
         return crowd;
     }
 
+    // A view: its collectable, the trigger beside the road at z where it is taken, and the car's and camera's spots.
+    public ViewCollectableControl AddView(int index, float z)
+    {
+        ViewCollectableControl view = AddCollectable<ViewCollectableControl>(CollectableManager.Collectables.VIEW, index, z);
+        UnityEngine.Object.Destroy(view.GetComponent<BoxCollider>());
+        GameObject trigger = Child(view.gameObject, "Trigger", typeof(BoxCollider), typeof(ViewTrigger));
+        trigger.GetComponent<BoxCollider>().isTrigger = true;
+        trigger.GetComponent<BoxCollider>().size = new Vector3(20f, 5f, 10f);
+        view.viewCarPosition.position = new Vector3(50f, 0f, z);
+        view.viewCameraPosition.position = new Vector3(55f, 2f, z);
+        return view;
+    }
+
     // A collectable of the type and index, its trigger across the road at z.
     public T AddCollectable<T>(CollectableManager.Collectables type, int index, float z) where T : CollectableControl
     {
@@ -407,5 +421,18 @@ public abstract class StageTest : GameTest, IDisposable
     {
         base.Dispose();
         StageScene.PutBackStatics();
+    }
+
+    // Frames from the scene's load through the intro (skipped with a key) and the pre-stage screen to the countdown's end.
+    protected static EventManager StartStage()
+    {
+        EngineHost.RunFrames(60);
+        Rewired.ReInput.SetInput(Rewired.ControllerType.Keyboard, 0, (int)KeyCode.Space, 1f);
+        EngineHost.RunFrames(1);
+        Rewired.ReInput.SetInput(Rewired.ControllerType.Keyboard, 0, (int)KeyCode.Space, 0f);
+        EngineHost.RunFrames(30);
+        GameEntryPoint.EventManager.preStageScreen.StartStage();
+        EngineHost.RunFrames(60 * 4);
+        return GameEntryPoint.EventManager;
     }
 }
