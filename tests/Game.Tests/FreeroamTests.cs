@@ -86,4 +86,43 @@ public class FreeroamTests : StageTest
         EngineHost.RunFrames(60);
         Assert.Equal(EventStatusEnums.EventStatus.UNDERWAY, roam.status);
     }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void StatueCutscenePlaysOnceThroughItsTextsThenHandsOverTheCar(bool gameComplete)
+    {
+        if (gameComplete)
+        {
+            SaveGame.SetInt(SaveConstants.HAS_PLAYED_INTRODUCTION, 1);
+            SaveGame.SetInt(SaveConstants.PLAY_COMPLETE_CUTSCENE, 1);
+            GameCompleteDataSetup.GoToGameCompleteCutscene(CarManager.SixtiesCarList[0]);
+        }
+        else
+        {
+            MenuScene.NewButton<CustomButtonFreeRoamIntro>("Introduction", null).BeginIntro();
+            CarManager.SetChosenCar(0);
+        }
+        EngineHost.RunFrames(120);
+        StageScene scene = StageScene.Build();
+        scene.AddFreeroam();
+        scene.Activate();
+        EngineHost.RunFrames(60);
+        Text text = GameObject.Find("UI/Panels/IntroductionCutscene/Text").GetComponent<Text>();
+        var shown = new System.Collections.Generic.HashSet<string>();
+        for (int i = 0; i < 100 && GameEntryPoint.EventManager.status != EventStatusEnums.EventStatus.UNDERWAY; i++)
+        {
+            ReInput.SetInput(ControllerType.Keyboard, 0, (int)KeyCode.Space, 1f);
+            EngineHost.RunFrames(1);
+            ReInput.SetInput(ControllerType.Keyboard, 0, (int)KeyCode.Space, 0f);
+            EngineHost.RunFrames(20);
+            shown.Add(text.text);
+        }
+        Assert.Equal(EventStatusEnums.EventStatus.UNDERWAY, GameEntryPoint.EventManager.status);
+        Assert.Equal(gameComplete ? 11 : 16, shown.Count);
+        Assert.False(Object.FindObjectOfType<GameIntroduction>().Buddha.activeSelf);
+        ResetPlatform();
+        Assert.Equal(1, SaveGame.GetInt(SaveConstants.HAS_PLAYED_INTRODUCTION));
+        Assert.Equal(0, SaveGame.GetInt(SaveConstants.PLAY_COMPLETE_CUTSCENE));
+    }
 }

@@ -8,7 +8,7 @@ public class RallySchoolTests : StageTest
     [Fact]
     public void SchoolSpawnsAtTheSavedLessonShowsItsSlidesAndPutsBackAKnockedCone()
     {
-        new GameObject("Introduction").AddComponent<CustomButtonFreeRoamIntro>().BeginIntro();
+        MenuScene.NewButton<CustomButtonFreeRoamIntro>("Introduction", null).BeginIntro();
         CarManager.SetChosenCar(0);
         SaveGame.SetInt(SaveConstants.HAS_PLAYED_INTRODUCTION, 1);
         SaveGame.SetInt(SaveConstants.TUTORIAL_NUMBER, (int)RallySchoolLesson.LessonType.Braking);

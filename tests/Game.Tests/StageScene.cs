@@ -310,7 +310,8 @@ public class StageScene
         AddEffect("Prefabs/CarEffects/TouchReact/TrailRenderer_TouchReact", typeof(TrailRenderer));
     }
 
-    // Free roam's parts: no timing gates; the mode's manager with its view events, the HUD's collectable counts and popups.
+    // Free roam's parts: no timing gates; the mode's manager with its view events, the HUD's collectable counts and
+    // popups, and the statue cutscene with its texts, letterbox and notification.
     public void AddFreeroam()
     {
         Roots.Remove(Gates);
@@ -323,16 +324,18 @@ public class StageScene
         counts.RALLY = Enumerable.Range(0, 5).Select(i => Child(counts.gameObject, "Letter" + i, typeof(Text)).GetComponent<Text>()).ToArray();
         Add<FreeroamPopups>(hud.FreeroamPopups.gameObject, "Popups");
         hud.FreeroamViewHUD = Add<FreeroamViewHUD>(hud.FreeroamViewHUDGroup.gameObject, "Popups");
+        Wire(Root("GameIntroduction").AddComponent<GameIntroduction>()).Buddha.transform.position = new Vector3(0f, 0f, 30f);
+        Child(UI, "HUD/Notifications", typeof(CanvasGroup));
+        Child(UI, "HUD/Notifications/Background", typeof(Image));
+        Child(Panels, "IntroductionCutscene", typeof(Panel));
+        Child(Panels, "IntroductionCutscene/Text", typeof(Text));
+        Child(Panels, "Letterbox", typeof(CanvasGroup));
     }
 
-    // The rally school in Finland's free-roam scene: the statue cutscene and its HUD, each lesson with its spawn
-    // point, the slides, a cone beside the road, the cone reset and the out-of-bounds cannon at the centre.
+    // The rally school in Finland's free-roam scene: each lesson with its spawn point, the slides, a cone beside the road, the cone reset and the out-of-bounds cannon at the centre.
     public void AddRallySchool()
     {
         AddFreeroam();
-        Wire(Root("GameIntroduction").AddComponent<GameIntroduction>());
-        Child(UI, "HUD/Notifications", typeof(CanvasGroup));
-        Child(UI, "HUD/Notifications/Background", typeof(Image));
         GameObject school = Root("RallySchool");
         foreach (RallySchoolLesson.LessonType type in Enum.GetValues(typeof(RallySchoolLesson.LessonType)))
         {
