@@ -21,8 +21,8 @@ public class ReplayTests : StageTest
         EngineHost.RunFrames(1);
     }
 
-    [Fact]
-    public void StageIsRecordedAndPlayedBackAlongItsPathThenPhotoModeChangesAnEffect()
+    // A custom stage driven along the path at a metre a frame, then the frames to its replay.
+    private static EventManager DriveStage()
     {
         StageScene.SetUpCustomRally();
         StageScene.Build();
@@ -35,6 +35,14 @@ public class ReplayTests : StageTest
             EngineHost.RunFrames(1);
         }
         EngineHost.RunFrames(120);
+        return stage;
+    }
+
+    [Fact]
+    public void StageIsRecordedAndPlayedBackAlongItsPathThenPhotoModeChangesAnEffect()
+    {
+        EventManager stage = DriveStage();
+        Transform car = stage.playerManager.PlayerObject.transform;
         Assert.Equal(Status.REPLAY, stage.status);
         Assert.True(ReplayManager.Instance().CurrentReplayDataRecording().keys.Count > 50);
 
@@ -69,5 +77,28 @@ public class ReplayTests : StageTest
         EventSystem.current.SetSelectedGameObject(effects.VignetteSelectable.gameObject);
         Press(KeyCode.RightArrow, 30);
         Assert.True(vignette.intensity.value > before);
+    }
+
+    [Fact]
+    public void ReplayPausesRewindsAndEndsFromItsControls()
+    {
+        EventManager stage = DriveStage();
+        Transform car = stage.playerManager.PlayerObject.transform;
+        stage.postStageScreen.ViewReplay();
+        EngineHost.RunFrames(120);
+        Press(KeyCode.Space);
+        float z = car.position.z;
+        EngineHost.RunFrames(30);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(z, car.position.z);
+
+        Press(KeyCode.Space);
+        Press(KeyCode.LeftArrow, 30);
+        Assert.True(car.position.z < z - 10f);
+
+        Press(KeyCode.Escape);
+        EngineHost.RunFrames(60);
+        Assert.Equal(0f, stage.hudManager.ReplayHudGroup.GetComponent<CanvasGroup>().alpha);
+        Assert.Equal(1f, stage.postStageScreen.GetComponent<CanvasGroup>().alpha);
     }
 }

@@ -219,7 +219,8 @@ public class StageScene
         pause.gameObject.AddComponent<Panel>();
         Child(pause.RestartButton.gameObject, "LabelTextRestartsLeft", typeof(Text));
         PostStageScreen post = Add<PostStageScreen>(Panels, "Stage/StageOver/PostStageScreen");
-        post.gameObject.AddComponent<Panel>();
+        // The results are the stage's base panel: back from the replay HUD (the replay and the panel manager both go back) stops there.
+        post.gameObject.AddComponent<Panel>().IsBasePanel = true;
         Child(post.RestartButton.gameObject, "LabelTextRestartsLeft", typeof(Text));
         Child(post.ContinueButton.gameObject, "Label", typeof(Text));
         Wire(Entries(Child(Panels, "Stage/StageOver/ResultsScreen")).AddComponent<StageResults>());
