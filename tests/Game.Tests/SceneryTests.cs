@@ -46,4 +46,21 @@ public class SceneryTests : StageTest
         Assert.Equal(1.5f, car.Find("Body").GetComponent<MeshRenderer>().sharedMaterials[1].GetColor("_EmissionColor").r);
         Assert.Equal(1, SaveGame.GetInt(SaveConstants.SETTINGS_CAMERA_PRESET));
     }
+
+    [Theory]
+    [InlineData(ConditionTypes.Weather.Night, true, 1f)]
+    [InlineData(ConditionTypes.Weather.Fog, true, 0.4f)]
+    [InlineData(ConditionTypes.Weather.Morning, false, 1f)]
+    public void HeadlightsShineInTheDarkDimmedInFogAndFadeWithEachKnock(ConditionTypes.Weather weather, bool on, float intensity)
+    {
+        StageScene.SetUpCustomRally(weather);
+        StageScene.AddEffect("Prefabs/CarEffects/Lights/HeadLightStock", typeof(Light), typeof(HxVolumetricLight));
+        HeadlightManager headlights = StageScene.Wire(new GameObject("Headlight").AddComponent<HeadlightManager>());
+        headlights.Init(weather);
+        Light light = headlights.GetComponentInChildren<Light>();
+        Assert.Equal(on, light.enabled);
+        Assert.Equal(intensity, light.intensity);
+        headlights.ReduceHeadlightStrength();
+        Assert.Equal(on ? intensity * 0.9f : intensity, light.intensity, 5);
+    }
 }
