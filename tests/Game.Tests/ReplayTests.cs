@@ -77,6 +77,10 @@ public class ReplayTests : StageTest
         EventSystem.current.SetSelectedGameObject(effects.VignetteSelectable.gameObject);
         Press(KeyCode.RightArrow, 30);
         Assert.True(vignette.intensity.value > before);
+        Press(KeyCode.Escape);
+        Press(KeyCode.Escape);
+        Assert.False(ReplayManager.Instance().isInPhotoMode);
+        Assert.False(stage.pauseScreen.calvoriaPhotoMode.enabled);
     }
 
     [Fact]

@@ -217,6 +217,10 @@ public class StageScene
         preStage.countdownTimer = Add<CountdownTimer>(Panels, "Stage/Intro/Countdown");
         PauseScreen pause = Add<PauseScreen>(Panels, "Stage/PauseScreen");
         pause.gameObject.AddComponent<Panel>();
+        // The replay's and photo mode's panels call back when popped, as the scene wires them.
+        hud.ReplayHudGroup.OnPanelPoppedEvent.AddListener(hud.replayControlsOverlay.ResolveOnPanelPopped);
+        hud.PhotoModeEffectsPanel.OnPanelPoppedEvent.AddListener(effects.OnPanelPopped);
+        pause.PhotoModePanel.OnPanelPoppedEvent.AddListener(pause.ResolveOnPanelPoppedForPhotoMode);
         Child(pause.RestartButton.gameObject, "LabelTextRestartsLeft", typeof(Text));
         PostStageScreen post = Add<PostStageScreen>(Panels, "Stage/StageOver/PostStageScreen");
         // The results are the stage's base panel: back from the replay HUD (the replay and the panel manager both go back) stops there.
