@@ -46,6 +46,7 @@ public class FreeroamTests : StageTest
         CollectableManager collectables = GameModeManager.FreeroamManager.CollectableManager;
         Assert.Equal(2, collectables.GetTotalUnlocksOfTypeInArea(Type.TAPE, AreaManager.Areas.FINLAND));
         Assert.Equal(1, collectables.GetTotalUnlocksOfTypeInArea(Type.VAN, AreaManager.Areas.FINLAND));
+        Assert.True(collectables.AreAllCollectablesOfTypeCollected(AreaManager.Areas.FINLAND, Type.VAN));
     }
 
     [Fact]
