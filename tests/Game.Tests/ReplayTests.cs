@@ -45,6 +45,7 @@ public class ReplayTests : StageTest
         Transform car = stage.playerManager.PlayerObject.transform;
         Assert.Equal(Status.REPLAY, stage.status);
         Assert.True(ReplayManager.Instance().CurrentReplayDataRecording().keys.Count > 50);
+        Assert.False(stage.cameraManager.stageCamera.enabled);
 
         // Played back as driven: on the path, a metre a frame.
         EngineHost.RunFrames(60);

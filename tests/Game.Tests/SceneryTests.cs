@@ -45,6 +45,8 @@ public class SceneryTests : StageTest
         EngineHost.RunFrames(2);
         Assert.Equal(1.5f, car.Find("Body").GetComponent<MeshRenderer>().sharedMaterials[1].GetColor("_EmissionColor").r);
         Assert.Equal(1, SaveGame.GetInt(SaveConstants.SETTINGS_CAMERA_PRESET));
+        Assert.True(stage.cameraManager.stageCamera.enabled);
+        Assert.False(scene.StageCamera.GetComponent<Cinemachine.CinemachineBrain>().enabled);
     }
 
     [Theory]
