@@ -67,7 +67,7 @@ public class FreeroamTests : StageTest
     public void ViewTakenInItsTriggerPausesIntoPhotoModeAtTheViewAndCountsIt()
     {
         StageScene scene = Build();
-        scene.AddView(2, 30f);
+        scene.AddCollectable<ViewCollectableControl>(Type.VIEW, 2, 30f);
         scene.Activate();
         EventManager roam = StartStage();
         Transform car = roam.playerManager.PlayerObject.transform;

@@ -223,7 +223,8 @@ public class StageScene
         pause.PhotoModePanel.OnPanelPoppedEvent.AddListener(pause.ResolveOnPanelPoppedForPhotoMode);
         Child(pause.RestartButton.gameObject, "LabelTextRestartsLeft", typeof(Text));
         PostStageScreen post = Add<PostStageScreen>(Panels, "Stage/StageOver/PostStageScreen");
-        // The results are the stage's base panel: back from the replay HUD (the replay and the panel manager both go back) stops there.
+        // The results are the stage's base panel: back from the replay HUD (the replay and the panel manager both go
+        // back) stops there.
         post.gameObject.AddComponent<Panel>().IsBasePanel = true;
         Child(post.RestartButton.gameObject, "LabelTextRestartsLeft", typeof(Text));
         Child(post.ContinueButton.gameObject, "Label", typeof(Text));
@@ -321,7 +322,8 @@ public class StageScene
     {
         Roots.Remove(Gates);
         UnityEngine.Object.Destroy(Gates);
-        Root("GameModeManager").AddComponent<GameModeManager>().ViewEventManager = Roots.Last().AddComponent<ViewEventManager>();
+        GameObject modes = Root("GameModeManager");
+        modes.AddComponent<GameModeManager>().ViewEventManager = modes.AddComponent<ViewEventManager>();
         HudManager hud = UI.transform.Find("HUD").GetComponent<HudManager>();
         FreeroamHudManager counts = Add<FreeroamHudManager>(hud.FreeroamHudGroup.gameObject, "Collectables");
         counts.Tapes = Enumerable.Range(0, 5).Select(i => Child(counts.gameObject, "Tape" + i, typeof(Image)).GetComponent<Image>()).ToArray();
@@ -337,7 +339,8 @@ public class StageScene
         Child(Panels, "Letterbox", typeof(CanvasGroup));
     }
 
-    // The rally school in Finland's free-roam scene: each lesson with its spawn point, the slides, a cone beside the road, the cone reset and the out-of-bounds cannon at the centre.
+    // The rally school in Finland's free-roam scene: each lesson with its spawn point, the slides, a cone beside the
+    // road, the cone reset and the out-of-bounds cannon at the centre.
     public void AddRallySchool()
     {
         AddFreeroam();
@@ -380,30 +383,23 @@ public class StageScene
         return crowd;
     }
 
-    // A view: its collectable, the trigger beside the road at z where it is taken, and the car's and camera's spots.
-    public ViewCollectableControl AddView(int index, float z)
-    {
-        ViewCollectableControl view = AddCollectable<ViewCollectableControl>(CollectableManager.Collectables.VIEW, index, z);
-        UnityEngine.Object.Destroy(view.GetComponent<BoxCollider>());
-        GameObject trigger = Child(view.gameObject, "Trigger", typeof(BoxCollider), typeof(ViewTrigger));
-        trigger.GetComponent<BoxCollider>().isTrigger = true;
-        trigger.GetComponent<BoxCollider>().size = new Vector3(20f, 5f, 10f);
-        view.viewCarPosition.position = new Vector3(50f, 0f, z);
-        view.viewCameraPosition.position = new Vector3(55f, 2f, z);
-        return view;
-    }
-
-    // A collectable of the type and index, its trigger across the road at z.
+    // A collectable of the type and index, its trigger across the road at z (a view's on its child, where it is
+    // taken; the car's and camera's spots for the view to the side).
     public T AddCollectable<T>(CollectableManager.Collectables type, int index, float z) where T : CollectableControl
     {
         GameObject go = Root(type + "_" + index);
         go.transform.position = new Vector3(0f, 0f, z);
-        BoxCollider box = go.AddComponent<BoxCollider>();
-        box.isTrigger = true;
-        box.size = new Vector3(20f, 5f, 1f);
         T collectable = Wire(go.AddComponent<T>());
         collectable.type = type;
         collectable.index = index;
+        BoxCollider box = (collectable is ViewCollectableControl ? Child(go, "Trigger", typeof(ViewTrigger)) : go).AddComponent<BoxCollider>();
+        box.isTrigger = true;
+        box.size = new Vector3(20f, 5f, 2f);
+        if (collectable is ViewCollectableControl view)
+        {
+            view.viewCarPosition.position = new Vector3(50f, 0f, z);
+            view.viewCameraPosition.position = new Vector3(55f, 2f, z);
+        }
         return collectable;
     }
 
