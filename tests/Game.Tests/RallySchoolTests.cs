@@ -6,7 +6,7 @@ using Status = EventStatusEnums.EventStatus;
 public class RallySchoolTests : StageTest
 {
     [Fact]
-    public void SchoolSpawnsAtTheSavedLessonShowsItsSlidesAndPutsBackAKnockedCone()
+    public void SchoolSpawnsAtTheSavedLessonCyclesItsSlidesPutsBackAKnockedConeAndShootsTheStrayCarBack()
     {
         MenuScene.NewButton<CustomButtonFreeRoamIntro>("Introduction", null).BeginIntro();
         CarManager.SetChosenCar(0);
@@ -25,6 +25,10 @@ public class RallySchoolTests : StageTest
         slides.NextSlide();
         slides.NextSlide();
         Assert.Equal(I2.Loc.ScriptLocalization.rallyschool2, slides.GetComponentInChildren<Text>().text);
+        slides.NextSlide();
+        slides.NextSlide();
+        slides.NextSlide();
+        Assert.Equal(I2.Loc.ScriptLocalization.rallyschool1, slides.GetComponentInChildren<Text>().text);
 
         Transform cone = GameObject.Find("RallySchool/Cone").transform;
         cone.position += new Vector3(3f, 0f, 4f);
