@@ -6,8 +6,8 @@ using UnityEngine;
 public class AreaManager
 {
     /// <summary>
-    /// COUNT must stay last and equal the number of real areas, because GetRandomAreaList draws
-    /// from 0 up to but not including COUNT.
+    /// COUNT must stay last and equal the number of real areas. GetRandomAreaList draws only the
+    /// areas registered in AreaDictionary.
     /// </summary>
     public enum Areas
     {
@@ -172,7 +172,8 @@ public class AreaManager
     }
 
     /// <summary>
-    /// Returns distinct areas in random order. Zero or negative numAreas gives an empty list.
+    /// Returns registered areas in random order, distinct until all are used, then repeating. Zero
+    /// or negative numAreas gives an empty list.
     /// </summary>
     public static List<Areas> GetRandomAreaList(int numAreas)
     {
@@ -181,9 +182,9 @@ public class AreaManager
 
         while (numAreas > 0)
         {
-            Areas randomArea = (Areas) Random.Range(0, (int) Areas.COUNT);
+            Areas randomArea = new List<Areas>(AreaDictionary.Keys)[Random.Range(0, AreaDictionary.Count)];
 
-            if (!areaList.Contains(randomArea))
+            if (!areaList.Contains(randomArea) || areaList.Count >= AreaDictionary.Count)
             {
                 areaList.Add(randomArea);
                 arrayIndex++;

@@ -40,7 +40,7 @@ public class CustomButtonFreeRoam : MultiGraphicCustomButton, IControllerEventHa
                         GameModeManager.GetRallyDataCurrentGameMode().SetArea(index);
                         GameModeManager.GetRallyDataCurrentGameMode().SetStageCount(1);
                         // Free roam runs a single stage: the first stage of the current area.
-                        GameModeManager.GetRallyDataCurrentGameMode().SetStage(0, AreaManager.AreaDictionary[GameModeManager.GetRallyDataCurrentGameMode().CurrentArea].stageList[0]);
+                        GameModeManager.GetRallyDataCurrentGameMode().SetStage(0, AreaManager.AreaDictionary[GameModeManager.GetRallyDataCurrentGameMode().CurrentArea].stageList[0].Copy());
                     }
                 }
                 break;

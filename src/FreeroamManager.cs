@@ -111,7 +111,7 @@ public class FreeroamManager
 	{
 		SceneConstant = FreeroamLocationManager.Locations[sceneIndex].SceneConstant;
 		// The area is written to both stage 0 and CurrentArea so the two match.
-		RallyData.StageList[0].Area = RallyData.CurrentArea = FreeroamLocationManager.Locations[sceneIndex].Area;
+		(RallyData.StageList[0] = RallyData.StageList[0].Copy()).Area = RallyData.CurrentArea = FreeroamLocationManager.Locations[sceneIndex].Area;
 	}
 
 	/// <summary>

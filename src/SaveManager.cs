@@ -443,6 +443,14 @@ public class Stage : Location {
     }
 
     /// <summary>
+    /// A copy of this stage, so a rally slot can set its own weather and area.
+    /// </summary>
+    public Stage Copy()
+    {
+        return (Stage)MemberwiseClone();
+    }
+
+    /// <summary>
     /// Distance is treated as kilometres. A speed-units setting of 0 selects miles, and when the
     /// setting is missing the default from SettingsDefaultValues applies. For example, Distance 10
     /// gives "6.2" plus the localized miles word in lower case, otherwise "10.0 km". "F1" formats

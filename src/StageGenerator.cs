@@ -15,10 +15,10 @@ public class StageGenerator {
     /// </summary>
     public static Stage GenerateDailyEventStage(int seed, string LeaderboardName) {
         //take an area
-        AreaManager.Areas pickedArea = (AreaManager.Areas)UnityEngine.Random.Range(0, 5);
+        AreaManager.Areas pickedArea = AreaManager.GetRandomAreaList(1)[0];
 
         //pick a stage
-        Stage stageToReturn = AreaManager.AreaDictionary[pickedArea].stageList[UnityEngine.Random.Range(0, AreaManager.AreaDictionary[pickedArea].stageList.Count)];
+        Stage stageToReturn = AreaManager.AreaDictionary[pickedArea].stageList[UnityEngine.Random.Range(0, AreaManager.AreaDictionary[pickedArea].stageList.Count)].Copy();
 
         //pick a weather
         List<ConditionTypes.Weather> weatherInArea = new List<ConditionTypes.Weather>(AreaManager.GetWeatherForCurrentArea(pickedArea));
@@ -27,11 +27,10 @@ public class StageGenerator {
         stageToReturn.Weather = weatherToReturn;
 
         //pick car class
-        GameModeManager.GetSeasonDataCurrentGameMode().CarClass = (Car.CarClass)(UnityEngine.Random.Range(0, 6));
+        GameModeManager.GetSeasonDataCurrentGameMode().CarClass = GetRandomCarClass();
 
         //pick car
         List<Car> carsInCurrentClass = CarManager.GetCurrentCarsListForClass(GameModeManager.GetSeasonDataCurrentGameMode().CarClass);
-        // Range(0, 0) returns 0, so a car class with no cars fails when indexed here.
         GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar = carsInCurrentClass[UnityEngine.Random.Range(0, carsInCurrentClass.Count)];
 
         //pick livery
@@ -46,10 +45,10 @@ public class StageGenerator {
     /// result for a given seed.
     /// </summary>
     public static void GenerateWeeklyEventStages(int seed, string LeaderboardName, int NumberOfStages) {
-        AreaManager.Areas PickedArea = (AreaManager.Areas)UnityEngine.Random.Range(0, 5);
+        AreaManager.Areas PickedArea = AreaManager.GetRandomAreaList(1)[0];
 
         //pick car class
-        GameModeManager.GetSeasonDataCurrentGameMode().CarClass = (Car.CarClass)(UnityEngine.Random.Range(0, 6));
+        GameModeManager.GetSeasonDataCurrentGameMode().CarClass = GetRandomCarClass();
 
         //pick car
         List<Car> carsInCurrentClass = CarManager.GetCurrentCarsListForClass(GameModeManager.GetSeasonDataCurrentGameMode().CarClass);
@@ -68,11 +67,22 @@ public class StageGenerator {
     }
 
     /// <summary>
-    /// stageIndex must be below the area's stageList count.
+    /// The six car classes (bonus classes left out) that hold a registered car.
     /// </summary>
-    private static Stage GenerateStage(AreaManager.Areas Area, RallyData rallydata, int stageIndex) {
-        Stage stageToReturn = AreaManager.AreaDictionary[Area].stageList[stageIndex];
-        stageToReturn.Weather = GenerateNextStageWeather(Area, rallydata);
+    private static Car.CarClass GetRandomCarClass() {
+        List<Car.CarClass> classes = new List<Car.CarClass>();
+        for (int i = 0; i < 6; i++)
+            if (CarManager.GetCurrentCarsListForClass((Car.CarClass)i).Count > 0)
+                classes.Add((Car.CarClass)i);
+        return classes[UnityEngine.Random.Range(0, classes.Count)];
+    }
+
+    /// <summary>
+    /// stageIndex must be below the area's stageList count. The slot gets its own copy of the stage.
+    /// </summary>
+    private static Stage GenerateStage(AreaManager.Areas Area, RallyData rallydata, int stageIndex, int slot) {
+        Stage stageToReturn = AreaManager.AreaDictionary[Area].stageList[stageIndex].Copy();
+        stageToReturn.Weather = GenerateNextStageWeather(Area, rallydata, slot);
         return stageToReturn;
     }
 
@@ -80,14 +90,14 @@ public class StageGenerator {
     /// Two independent draws in 0–100. The first decides whether to keep or start a weather, the
     /// second decides which change applies.
     /// </summary>
-    private static ConditionTypes.Weather GenerateNextStageWeather(AreaManager.Areas Area, RallyData rallydata) {
+    private static ConditionTypes.Weather GenerateNextStageWeather(AreaManager.Areas Area, RallyData rallydata, int slot) {
         var WeatherForArea = AreaManager.GetWeatherForCurrentArea(Area);
         ConditionTypes.Weather weatherToReturn = ConditionTypes.Weather.None;
         var randomNumberWeather = UnityEngine.Random.Range(0f, 100f);
         var randomNumberShouldChangeWeather = UnityEngine.Random.Range(0f, 100f);
 
         // No previous stage, or a previous weather of None, falls back to the base table below.
-        if (rallydata.StageList.Count == 0 || rallydata.StageList[rallydata.StageList.Count - 1].Weather == ConditionTypes.Weather.None) //If the first stage, pick any weather
+        if (slot == 0 || rallydata.StageList[slot - 1].Weather == ConditionTypes.Weather.None) //If the first stage, pick any weather
         {
             if (randomNumberWeather < 5) //5% Chance of this
                 weatherToReturn = ConditionTypes.Weather.Fog;
@@ -115,7 +125,7 @@ public class StageGenerator {
             // Keep the last weather with its listed chance. Otherwise 70% of the rest goes to the
             // named change and 30% to unfavourable weather. Example for Morning: 0.3 × 0.7 = 21%
             // and 0.3 × 0.3 = 9%. Sunset has no branch here, so it logs an error and returns None.
-            ConditionTypes.Weather LastStageWeather = rallydata.StageList[rallydata.StageList.Count - 1].Weather;
+            ConditionTypes.Weather LastStageWeather = rallydata.StageList[slot - 1].Weather;
             //desired weather
 
             if (LastStageWeather == ConditionTypes.Weather.Morning) {
@@ -201,25 +211,26 @@ public class StageGenerator {
     /// Imagines a line of each index in list, remove the indices randomly
     /// </summary>
     public static RallyData GenerateRallyData(RallyData rallyData) {
-        // Draws stage indices like a bag. No index repeats until all NUM_STAGES_PER_LOCATION have
-        // been used, then the bag refills. Example: with 5 per location and 4 stages, the result
-        // is 4 distinct indices from 0–4.
+        // Draws stage indices like a bag. No index repeats until all the area's stages (at most
+        // NUM_STAGES_PER_LOCATION) have been used, then the bag refills. Example: with 5 stages in
+        // the area and 4 to draw, the result is 4 distinct indices from 0–4.
+        int stageCount = AreaManager.AreaDictionary[rallyData.CurrentArea].stageList.Count;
         List<int> AllStages = new List<int>();
-        RefillStages(AllStages);
+        RefillStages(AllStages, stageCount);
         int randomIndex = 0;
         
         // StageList is indexed, not appended to, so it must already hold StageCount entries.
         for (int i = 0; i < rallyData.StageCount; i++) {
-            randomIndex = PickIndex(AllStages);
-            rallyData.StageList[i] = GenerateStage(rallyData.CurrentArea, rallyData, randomIndex);
+            randomIndex = PickIndex(AllStages, stageCount);
+            rallyData.StageList[i] = GenerateStage(rallyData.CurrentArea, rallyData, randomIndex, i);
         }
         return rallyData;
     }
 
-    private static int PickIndex(List<int> AllStages) {
+    private static int PickIndex(List<int> AllStages, int stageCount) {
         // Refills an empty bag, so rallies longer than one location's stage count reuse indices.
         if (AllStages.Count <= 0)
-            RefillStages(AllStages);
+            RefillStages(AllStages, stageCount);
 
         int randomIndex = UnityEngine.Random.Range(0, AllStages.Count);
         int randomPickedInt = AllStages[randomIndex];
@@ -228,9 +239,9 @@ public class StageGenerator {
         return randomPickedInt;
     }
 
-    private static void RefillStages(List<int> AllStages) {
+    private static void RefillStages(List<int> AllStages, int stageCount) {
         AllStages.Clear();
-        for (int stageToAdd = 0; stageToAdd < AreaManager.NUM_STAGES_PER_LOCATION; stageToAdd++)
+        for (int stageToAdd = 0; stageToAdd < Mathf.Min(AreaManager.NUM_STAGES_PER_LOCATION, stageCount); stageToAdd++)
             AllStages.Add(stageToAdd);
     }
 }

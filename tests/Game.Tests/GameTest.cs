@@ -17,6 +17,22 @@ public abstract class GameTest : IDisposable
         Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", dataPath);
         EngineHost.Reset();
         ResetPlatform();
+        ResetGameStatics();
+    }
+
+    // The game's own statics that tests set, put back to their first (default) values.
+    protected static void ResetGameStatics()
+    {
+        foreach (Type type in new[] { typeof(GameModeManager), typeof(CarManager), typeof(GameEntryPoint) })
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
+            {
+                if (!field.IsInitOnly && !field.IsLiteral)
+                {
+                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+                }
+            }
+        }
     }
 
     protected static void ResetPlatform()
@@ -30,6 +46,7 @@ public abstract class GameTest : IDisposable
     {
         EngineHost.Reset();
         ResetPlatform();
+        ResetGameStatics();
         Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", null);
         if (Directory.Exists(dataPath))
         {
