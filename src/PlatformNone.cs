@@ -139,7 +139,7 @@ public class PlatformNone : MonoBehaviour, IPlatform
             // An empty file leaves the current values untouched.
             if (bytes.Length != 0)
             {
-                cloudSaveKeys = SaveGame.ConvertByteArrayToDictionary(bytes);
+                cloudSaveKeys = SaveGame.ConvertByteArrayToDictionary(bytes) ?? new Dictionary<string, int>();
             }
         }
         else

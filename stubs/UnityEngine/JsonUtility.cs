@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 
@@ -34,6 +35,17 @@ namespace UnityEngine
                 property.Readable = true;
                 property.Writable = true;
                 return property;
+            }
+
+            // A class with no parameterless constructor is made without running one, as Unity does.
+            protected override JsonObjectContract CreateObjectContract(Type objectType)
+            {
+                JsonObjectContract contract = base.CreateObjectContract(objectType);
+                if (contract.DefaultCreator == null && !objectType.IsAbstract)
+                {
+                    contract.DefaultCreator = () => RuntimeHelpers.GetUninitializedObject(objectType);
+                }
+                return contract;
             }
         }
 

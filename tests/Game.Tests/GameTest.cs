@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 
@@ -20,10 +21,10 @@ public abstract class GameTest : IDisposable
         ResetGameStatics();
     }
 
-    // The game's own statics that tests set, put back to their first (default) values.
+    // The game's own statics that tests set, put back to their first values (paths follow the fresh persistentDataPath).
     protected static void ResetGameStatics()
     {
-        foreach (Type type in new[] { typeof(GameModeManager), typeof(CarManager), typeof(GameEntryPoint) })
+        foreach (Type type in new[] { typeof(GameModeManager), typeof(CarManager), typeof(GameEntryPoint), typeof(SaveManager), typeof(AreaManager) })
         {
             foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
             {
@@ -31,6 +32,14 @@ public abstract class GameTest : IDisposable
                 {
                     field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
                 }
+            }
+            if (type.TypeInitializer != null)
+            {
+                // Reflection no longer reruns a type initializer; a call emitted to it does.
+                DynamicMethod rerun = new DynamicMethod("rerun", null, null, type, true);
+                rerun.GetILGenerator().Emit(OpCodes.Call, type.TypeInitializer);
+                rerun.GetILGenerator().Emit(OpCodes.Ret);
+                rerun.Invoke(null, null);
             }
         }
     }
