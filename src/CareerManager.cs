@@ -335,30 +335,31 @@ public class CareerManager
     {
         //Code to unlock next seasons in this group or the next group
         List<List<Season>> LastUnlockedList = new List<List<Season>>();
-        if (CheckIfContainsSeasonAndUnlockNextOnes(season, Group2Season, Group3Season) != null)
+        List<Season> Unlocked;
+        if ((Unlocked = CheckIfContainsSeasonAndUnlockNextOnes(season, Group2Season, Group3Season)).Count > 0)
         {
-            LastUnlockedList.Add(CheckIfContainsSeasonAndUnlockNextOnes(season, Group2Season, Group3Season));
+            LastUnlockedList.Add(Unlocked);
         }
-        if (CheckIfContainsSeasonAndUnlockNextOnes(season, Group3Season, Group4Season) != null)
+        if ((Unlocked = CheckIfContainsSeasonAndUnlockNextOnes(season, Group3Season, Group4Season)).Count > 0)
         {
-            LastUnlockedList.Add(CheckIfContainsSeasonAndUnlockNextOnes(season, Group3Season, Group4Season));
+            LastUnlockedList.Add(Unlocked);
         }
-        if (CheckIfContainsSeasonAndUnlockNextOnes(season, Group4Season, GroupBSeason) != null)
+        if ((Unlocked = CheckIfContainsSeasonAndUnlockNextOnes(season, Group4Season, GroupBSeason)).Count > 0)
         {
-            LastUnlockedList.Add(CheckIfContainsSeasonAndUnlockNextOnes(season, Group4Season, GroupBSeason));
+            LastUnlockedList.Add(Unlocked);
         }
-        if (CheckIfContainsSeasonAndUnlockNextOnes(season, GroupBSeason, GroupSSeason) != null)
+        if ((Unlocked = CheckIfContainsSeasonAndUnlockNextOnes(season, GroupBSeason, GroupSSeason)).Count > 0)
         {
-            LastUnlockedList.Add(CheckIfContainsSeasonAndUnlockNextOnes(season, GroupBSeason, GroupSSeason));
+            LastUnlockedList.Add(Unlocked);
         }
-        if (CheckIfContainsSeasonAndUnlockNextOnes(season, GroupSSeason, GroupASeason) != null)
+        if ((Unlocked = CheckIfContainsSeasonAndUnlockNextOnes(season, GroupSSeason, GroupASeason)).Count > 0)
         {
-            LastUnlockedList.Add(CheckIfContainsSeasonAndUnlockNextOnes(season, GroupSSeason, null));
+            LastUnlockedList.Add(Unlocked);
         }
         //Last season in the career
-        if (CheckIfContainsSeasonAndUnlockNextOnes(season, GroupASeason, null) != null)
+        if ((Unlocked = CheckIfContainsSeasonAndUnlockNextOnes(season, GroupASeason, null)).Count > 0)
         {
-            LastUnlockedList.Add(CheckIfContainsSeasonAndUnlockNextOnes(season, GroupASeason, null));
+            LastUnlockedList.Add(Unlocked);
         }
 
         //Update the variable with the last unlocked seasons

@@ -58,7 +58,7 @@ public class CustomButtonCars : MultiGraphicCustomButton, IControllerEventHandle
 		{
 			case CarSettingsType.Class:						//Car Class
 				{	//update the text and strings
-					index = (int)GameModeManager.GetSeasonDataCurrentGameMode().CarClass;
+					index = GameModeManager.GetSeasonDataCurrentGameMode().CarClass == Car.CarClass.GROUP_B ? 1 : 0;	// position in GetClassStrings
 					stringList = CarManager.GetClassStrings();
 					carChooserManager.InitForClassChooser ();
 

@@ -197,9 +197,7 @@ public class DriverManager {
     public static int GetPlayerRallyOverallRank(List<Driver> DriverList) {
         foreach (Driver Driver in DriverList) {
             if (Driver.isPlayer == true) {
-                foreach (DriverRallyResults Results in Driver.RallyResults) {
-                    return Results.OverallRallyStanding;
-                }
+                return Driver.GetResultsForCurrentRally().OverallRallyStanding;
             }
         }
         Debug.LogWarning("Error: Can't find player rank");
@@ -351,7 +349,6 @@ public class DriverManager {
         // Clears this stage's slot and restores the stage-start condition, so the stage reruns
         // from the same state.
         foreach (Driver Driver in DriverList) {
-            Driver.GetResultsForCurrentRally().StageRanks[currentStageIndex] = 0;
             Driver.GetResultsForCurrentRally().StageTimes[currentStageIndex] = 0;
             Driver.GetResultsForCurrentRally().StageTimesGap[currentStageIndex] = 0;
 
@@ -360,13 +357,14 @@ public class DriverManager {
 
             if (Driver.isPlayer == true) {
                 if (Driver.GetResultsForCurrentRally().StageRanks[currentStageIndex] == 1) {
-                    GameModeManager.CareerManager.GetCurrentSeason().StageWins -= 1;
-                    if (GameModeManager.CareerManager.GetCurrentSeason().StageWins < 0) {
-                        GameModeManager.CareerManager.GetCurrentSeason().StageWins = 0;
-                        Debug.LogWarning("Warning: " + GameModeManager.CareerManager.GetCurrentSeason().StageWins + " is < 0");
+                    GameModeManager.GetSeasonDataCurrentGameMode().StageWins -= 1;
+                    if (GameModeManager.GetSeasonDataCurrentGameMode().StageWins < 0) {
+                        GameModeManager.GetSeasonDataCurrentGameMode().StageWins = 0;
+                        Debug.LogWarning("Warning: " + GameModeManager.GetSeasonDataCurrentGameMode().StageWins + " is < 0");
                     }
                 }
             }
+            Driver.GetResultsForCurrentRally().StageRanks[currentStageIndex] = 0;
         }
         return DriverList;
     }

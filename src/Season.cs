@@ -229,9 +229,9 @@ public class Season
     // How many stage wins were achieved in the rally as a percentage. Useful for post-race animation
     public int GetRallyStageWinsPercentage()
     {
-        // Divides the current rally's wins by the stages of the whole season. For example, 3 wins
-        // with 4 stages over 6 rallies gives 3 / 24, shown as 12.
-        return Mathf.Clamp((int)(((float)GetStageWinsForCurrentRally() / (float)GetNumberOfStagesInSeason()) * 100), 0, 100);
+        // Divides the current rally's wins by that rally's stages. For example, 3 wins of 4 stages
+        // give 75.
+        return Mathf.Clamp((int)(((float)GetStageWinsForCurrentRally() / (float)Rallies[CurrentRallyIndex].StageCount) * 100), 0, 100);
     }
 
     // How many stage wins were achieved in the season. 

@@ -32,8 +32,8 @@ public class SeasonStandingsScreen : MonoBehaviour
 				Driver.Find("Name").GetComponent<Text>(),
 				Driver.Find("Country").GetComponent<Image>(),
 				Driver.Find("Car").GetComponent<Text>(),
-				Driver.Find("OverallStanding").GetComponent<Text>(),
 				Driver.Find("Standings").GetComponent<Text>(),
+				Driver.Find("OverallStanding").GetComponent<Text>(),
 				Driver.Find("Points").GetComponent<Text>()));
 		}
 	}
