@@ -220,6 +220,21 @@ public class PanelManager : MonoBehaviour
                 {
                     carChooserManager = GameObject.Find("CarChooser").GetComponent<CarChooserManager>();
                 }
+
+                // Back from a career or custom rally's last stage: its rally-complete screen plays, and
+                // after a season's last rally the standings lead on to the season-complete screen.
+                if ((GameModeManager.GameMode == GameModeManager.GAME_MODES.CAREER && GameModeManager.CareerManager.CheckDisplayEndOfRallyAnimation())
+                    || (GameModeManager.GameMode == GameModeManager.GAME_MODES.CUSTOM && GameModeManager.GetRallyDataCurrentGameMode().CheckDisplayEndOfRallyAnimation()))
+                {
+                    SeasonStandingsScreen.Init();
+                    SeasonStandingsScreen.SkipSeasonCompleteScreen = GameModeManager.GameMode != GameModeManager.GAME_MODES.CAREER || !GameModeManager.CareerManager.CheckDisplayEndOfSeasonAnimation();
+                    AddPanelAddToHistory(RallyCompleteScreen.GetComponent<Panel>());
+                    RallyCompleteScreen.ShowRallyCompleteScreen();
+                    if (GameModeManager.GameMode == GameModeManager.GAME_MODES.CAREER)
+                    {
+                        GameModeManager.CareerManager.ResetRallyOverData();
+                    }
+                }
                 break;
 
             default:
