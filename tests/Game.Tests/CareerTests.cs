@@ -1,9 +1,83 @@
 using System.Collections.Generic;
 using System.Linq;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 public class CareerTests : GameTest
 {
+    private static void Submit(string path)
+    {
+        ExecuteEvents.Execute(GameObject.Find(MenuScene.Panels + "/Main Menu/" + path), new BaseEventData(EventSystem.current), ExecuteEvents.submitHandler);
+    }
+
+    private static string Text(string path)
+    {
+        return GameObject.Find(MenuScene.Panels + "/Main Menu/" + path).GetComponent<Text>().text;
+    }
+
+    // Through the loading scene to the scene that SceneLoader was asked for.
+    private static void Travel(int scene)
+    {
+        EngineHost.RunFrames(40);
+        IntroScenes.Loading();
+        EngineHost.RunFrames(70);
+        Assert.Equal(scene, SceneManager.GetActiveScene().buildIndex);
+    }
+
+    [Fact]
+    public void SeasonStartedFromTheDashboardsRunsItsRalliesAndCompletesWithItsUnlocksShown()
+    {
+        BaselineLeaderboardTimes.LoadTimes();
+        SaveGame.SetInt(SaveConstants.SHOW_INTRO_MAIN_MENU, 1);
+        List<Season> group2 = GameModeManager.CareerManager.Group2Season;
+        group2.Take(4).ToList().ForEach(s => s.Status = Season.STATUS.COMPLETED);
+        group2[4].Status = Season.STATUS.UNLOCKED;
+        GameModeManager.CareerManager.Save();
+
+        PanelManager panels = MenuScene.Load();
+        panels.AddCareerPanel();
+        Submit("ClassesDashboard/Group2");
+        Submit("SeasonDashboard/Group2/Seasons/Season5");
+        Submit("CareerDifficultySettings/Continue");
+        GameObject.Find(MenuScene.Panels + "/Main Menu/Choose Car/Buttons/Livery (Selectable)").GetComponent<CustomButtonCars>().BeginEvent();
+        Season season = GameModeManager.CareerManager.GetCurrentSeason();
+        Assert.Equal(1971, season.Year);
+        Assert.Equal(2, season.Rallies.Count);
+
+        for (int rally = 0; rally < 2; rally++)
+        {
+            for (int stage = 0; stage < 4; stage++)
+            {
+                Travel(4);
+                StageScene.Wire(StageScene.Entries(StageScene.Child(new GameObject("StageOver"), "ResultsScreen")).AddComponent<StageResults>());
+                EngineHost.RunFrames(1);
+                // At the finish: every driver's time (the AI's from the stage scene), ranks and gaps, then Continue.
+                GameModeManager.RallyManager.OnStageStart();
+                season.DriverList.ForEach(d => d.GetResultsForCurrentRally().StageTimes[stage] = d.isPlayer ? 100f : 200f + season.DriverList.IndexOf(d));
+                season.DriverList = DriverManager.CalculateStageRank(stage, season.DriverList);
+                season.DriverList = DriverManager.CalculateStageTimeGaps(stage, season.DriverList);
+                GameModeManager.RallyManager.LoadNextStage(false, true);
+            }
+            Travel(3);
+            panels = MenuScene.Load();
+            EngineHost.RunFrames(60 * 7);
+            Assert.Equal("100 % ", panels.RallyCompleteScreen.StageWinsText.text);
+            GameEntryPoint.StageResults.OnRallyCompleteButtonSubmit();
+            Assert.Equal("1", Text("SeasonStandings/Drivers/Driver1/OverallStanding"));
+            Assert.Equal(rally == 0 ? " 1 / ---" : " 1 / 1", Text("SeasonStandings/Drivers/Driver1/Standings").TrimEnd(' '));
+            panels.SeasonStandingsScreen.DecideOnNavigation();
+        }
+
+        EngineHost.RunFrames(60 * 10);
+        Assert.Equal(Season.STATUS.COMPLETED, GameModeManager.CareerManager.Group2Season[4].Status);
+        Assert.Equal(Season.STATUS.UNLOCKED, GameModeManager.CareerManager.Group3Season[0].Status);
+        Assert.False(GameObject.Find(MenuScene.Panels + "/Main Menu/ClassesDashboard/Group3/LockedIcon").GetComponent<Image>().enabled);
+        Assert.False(GameModeManager.CareerManager.CheckDisplayEndOfSeasonAnimation());
+    }
+
     [Fact]
     public void GeneratorDrawsOnlyRegisteredDataAndGivesEachSlotItsOwnStage()
     {

@@ -184,15 +184,7 @@ public static class MenuScene
         manager.ExitPanel = NewPanel("Exit", menu);
         manager.ExitPanel.FirstSelected = NewButton<CustomButton>("No", manager.ExitPanel.transform).gameObject;
         manager.CarChooserPanel = ChooseCar(menu);
-        manager.CarUnlockedPanel = NewPanel("CarUnlocked", menu);
-        manager.BonusUnlockedPanel = NewPanel("BonusUnlocked", menu);
-        manager.CareerClassesDashboardPanel = NewPanel("ClassesDashboard", menu);
-        manager.Group2CareerDashboardPanel = NewPanel("Group2Dashboard", menu);
-        manager.Group3CareerDashboardPanel = NewPanel("Group3Dashboard", menu);
-        manager.Group4CareerDashboardPanel = NewPanel("Group4Dashboard", menu);
-        manager.GroupBCareerDashboardPanel = NewPanel("GroupBDashboard", menu);
-        manager.GroupSCareerDashboardPanel = NewPanel("GroupSDashboard", menu);
-        manager.GroupACareerDashboardPanel = NewPanel("GroupADashboard", menu);
+        Career(manager, menu);
         manager.CareerSeasonInProgressPanel = NewPanel("SeasonInProgress", menu);
         localization.ContinueSeasonScreen = Add<ContinueSeasonScreen>("ContinueSeason", manager.CareerSeasonInProgressPanel.transform);
         localization.ContinueSeasonScreen.SeasonText = Label("SeasonText", localization.ContinueSeasonScreen.transform);
@@ -201,6 +193,52 @@ public static class MenuScene
         Panel leaderboards = NewPanel("Leaderboards", menu);
         localization.CustomButtonLeaderboardFilter = Row<CustomButtonLeaderboardFilter>("Filter (Button)", leaderboards.transform);
         localization.CustomSelectableLeaderboardFilter = Row<CustomSelectableLeaderboardFilter>("Filter", leaderboards.transform);
+    }
+
+    // Career: the classes dashboard beside SeasonDashboardUI, whose Group<X>/Seasons hold a button per
+    // season; the difficulty settings that lead to the car chooser; the unlock, rally-complete,
+    // results and standings screens that follow a rally.
+    public static void Career(PanelManager manager, Transform menu)
+    {
+        manager.CareerClassesDashboardPanel = NewPanel("ClassesDashboard", menu);
+        SeasonDashboardUI dashboard = manager.SeasonDashboardUI = Add<SeasonDashboardUI>("SeasonDashboard", menu);
+        foreach (Car.CarClass carClass in new[] { Car.CarClass.GROUP_2, Car.CarClass.GROUP_3, Car.CarClass.GROUP_4, Car.CarClass.GROUP_B, Car.CarClass.GROUP_S, Car.CarClass.GROUP_A })
+        {
+            string group = "Group" + carClass.ToString().Substring(6);
+            Panel panel = NewPanel(group, dashboard.transform);
+            typeof(PanelManager).GetField(group + "CareerDashboardPanel").SetValue(manager, panel);
+            CustomButtonCareerClass classButton = Add<CustomButtonCareerClass>(group, manager.CareerClassesDashboardPanel.transform);
+            classButton.CarClass = carClass;
+            Array.ForEach(new[] { "Class", "SeasonInProgress" }, text => Label(text, classButton.transform));
+            Array.ForEach(new[] { "LockedIcon", "ClassImage" }, image => Add<Image>(image, classButton.transform));
+            classButton.onClick.AddListener(() => { manager.AddPanelAddToHistory(panel); dashboard.Init(); });
+            for (int i = 1; i <= 5; i++)
+            {
+                GameObject season = StageScene.Child(panel.gameObject, "Seasons/Season" + i, typeof(CustomButtonSeason));
+                Array.ForEach(new[] { "Year", "StageWins", "Restarts", "Standing/OverallStanding", "Standing/OverallStandingShadow" }, text => StageScene.Child(season, text, typeof(Text)));
+                Array.ForEach(new[] { "LockedIcon", "BonusIncomplete", "BonusComplete", "Standing/Wreath", "Standing/WreathShadow" }, image => StageScene.Child(season, image, typeof(Image)));
+            }
+        }
+        Panel difficulty = NewPanel("CareerDifficultySettings", menu);
+        difficulty.FirstSelected = NewButton<CustomButton>("Continue", difficulty.transform).gameObject;
+        difficulty.FirstSelected.GetComponent<CustomButton>().onClick.AddListener(() =>
+        {
+            manager.AddPanelAddToHistory(manager.CarChooserPanel);
+            manager.CarChooserPanel.GetComponent<CarChooserHelper>().InitHideClass();
+        });
+        manager.CarUnlockedPanel = NewPanel("CarUnlocked", menu);
+        dashboard.carUnlockScreen = StageScene.Wire(manager.CarUnlockedPanel.gameObject.AddComponent<CarUnlockScreen>());
+        manager.BonusUnlockedPanel = NewPanel("BonusUnlocked", menu);
+        dashboard.bonusUnlockScreen = StageScene.Wire(manager.BonusUnlockedPanel.gameObject.AddComponent<BonusUnlockScreen>());
+        manager.RallyCompleteScreen = StageScene.Wire(NewPanel("RallyComplete", menu).gameObject.AddComponent<RallyCompleteScreen>());
+        manager.RallyCompleteScreen.StageResultsPanel = NewPanel("StageOver", menu);
+        StageScene.Wire(StageScene.Entries(StageScene.Child(manager.RallyCompleteScreen.StageResultsPanel.gameObject, "ResultsScreen")).AddComponent<StageResults>());
+        manager.SeasonStandingsScreen = StageScene.Wire(NewPanel("SeasonStandings", menu).gameObject.AddComponent<SeasonStandingsScreen>());
+        for (int i = 1; i <= RallyData.NUM_AI_DRIVERS; i++)
+        {
+            Array.ForEach(new[] { "Name", "Car", "OverallStanding", "Standings", "Points" }, text => StageScene.Child(manager.SeasonStandingsScreen.gameObject, "Drivers/Driver" + i + "/" + text, typeof(Text)));
+            StageScene.Child(manager.SeasonStandingsScreen.gameObject, "Drivers/Driver" + i + "/Country", typeof(Image));
+        }
     }
 
     // "Choose Car": class, car and livery selectors under Buttons, the car's specs beside them.
@@ -220,9 +258,10 @@ public static class MenuScene
         helper.CarButton.navigation = new Navigation { mode = Navigation.Mode.Explicit, selectOnUp = helper.ClassButton, selectOnDown = helper.LiveryButton };
         helper.LiveryButton.navigation = new Navigation { mode = Navigation.Mode.Explicit, selectOnUp = helper.CarButton };
         Transform specs = Node("Specs", panel.transform).transform;
+        Transform stats = Node("PerformanceAndStats", specs).transform;
         foreach (string stat in new[] { "Engine", "Aspiration", "Transmission", "Odometer", "Events", "Podiums" })
         {
-            Label("Value", Node(stat, Node("PerformanceAndStats", specs).transform).transform);
+            Label("Value", Node(stat, stats).transform);
         }
         Label("History", specs);
         Add<Image>("CountryImage", specs);
