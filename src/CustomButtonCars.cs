@@ -107,10 +107,10 @@ public class CustomButtonCars : MultiGraphicCustomButton, IControllerEventHandle
 						// missing one and adds nothing to SpriteList.
 						AddCarTextureToRawImageList("Prefabs/Cars/", "/Liveries/" + textureName, GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar);
 					}
-					// This runs with index 0. UpdateIndexOfLivery then replaces index with the
-					// chosen car's stored livery.
-					UpdateTextures();
+					// UpdateIndexOfLivery replaces index with the chosen car's stored livery, which
+					// UpdateTextures then shows.
 					UpdateIndexOfLivery();
+					UpdateTextures();
 					// This sets stringListLength for the livery selector, which is why this case
 					// has no looping line.
 					UpdateLiveryBonus();
