@@ -102,4 +102,43 @@ public class CareerTests : GameTest
             }
         }
     }
+
+    [Fact]
+    public void FinishedSeasonUnlocksAndReportsTheNextSeasonInItsClassOrTheNextClassAndItsBonusOnce()
+    {
+        CareerManager career = GameModeManager.CareerManager;
+        foreach ((Season finished, Season next) in new[] { (career.Group2Season[0], career.Group2Season[1]),
+            (career.Group2Season[4], career.Group3Season[0]), (career.GroupSSeason[4], career.GroupASeason[0]) })
+        {
+            career.UnlockSeasonsForCurrentSeason(finished);
+            Assert.Same(next, Assert.Single(Assert.Single(career.GetLastUnlockedSeasons())));
+            Assert.Equal(Season.STATUS.UNLOCKED, next.Status);
+        }
+        Assert.False(career.GetCareerCarClass(Car.CarClass.GROUP_3).isLocked);
+        Assert.False(career.GetCareerCarClass(Car.CarClass.GROUP_A).isLocked);
+
+        Assert.Null(CarManager.UnlockCar(1968));
+        Assert.Equal("Car_Escort_V1", Assert.Single(CarManager.UnlockBonusForCar(1968)).prefabName);
+        Assert.Empty(CarManager.UnlockBonusForCar(1968));
+        Assert.Equal(1, SaveGame.GetInt(CarManager.SixtiesCarList[0].carStats.BonusUnlockedSaveConstant, 0));
+    }
+
+    [Fact]
+    public void StandingsReadTheCurrentRallyAndARestartTakesBackTheStageWin()
+    {
+        GameModeManager.SetGameMode(GameModeManager.GAME_MODES.CAREER);
+        Season season = GameModeManager.CareerManager.Group2Season[4];
+        GameModeManager.CareerManager.SetSeasonInProgress(season);
+        season.GetFirstRally();
+        CarManager.SetChosenCar(0);
+        season.DriverList = DriverManager.GenerateDrivers(RallyData.NUM_AI_DRIVERS, 2, 4, "the esky v1", Car.CarClass.GROUP_2, DriverSkillTables.AI_Skill.NORMAL);
+        season.CurrentRallyIndex = 1;
+        season.DriverList.ForEach(d => d.GetResultsForCurrentRally().StageTimes[0] = d.isPlayer ? 100f : 200f + season.DriverList.IndexOf(d));
+        season.DriverList = DriverManager.CalculateRallyStandings(0, DriverManager.CalculateStageRank(0, season.DriverList), false);
+        Assert.Equal(1, DriverManager.GetPlayerRallyOverallRank(season.DriverList));
+        Assert.Equal(1, season.StageWins);
+
+        DriverManager.ResetStageData(0, season.DriverList);
+        Assert.Equal(0, season.StageWins);
+    }
 }
