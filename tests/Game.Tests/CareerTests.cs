@@ -141,4 +141,26 @@ public class CareerTests : GameTest
         DriverManager.ResetStageData(0, season.DriverList);
         Assert.Equal(0, season.StageWins);
     }
+
+    [Fact]
+    public void CustomRallysLastStageShowsItsRallyCompleteScreenBackInTheMenu()
+    {
+        BaselineLeaderboardTimes.LoadTimes();
+        StageScene.SetUpCustomRally();
+        Season season = GameModeManager.GetSeasonDataCurrentGameMode();
+        season.DriverList.ForEach(d => d.GetResultsForCurrentRally().StageTimes[0] = d.isPlayer ? 300f : 200f + season.DriverList.IndexOf(d));
+        season.DriverList = DriverManager.CalculateStageRank(0, season.DriverList);
+        StageScene.Wire(StageScene.Entries(StageScene.Child(new GameObject("StageOver"), "ResultsScreen")).AddComponent<StageResults>());
+        EngineHost.RunFrames(1);
+        GameModeManager.RallyManager.LoadNextStage(false, true);
+
+        Travel(3);
+        PanelManager panels = MenuScene.Load();
+        EngineHost.RunFrames(60 * 7);
+        Assert.Equal(RallyData.NUM_AI_DRIVERS.ToString(), panels.RallyCompleteScreen.OverallText.text);
+        GameEntryPoint.StageResults.OnRallyCompleteButtonSubmit();
+        Assert.Equal(1, panels.GetPanelStackCount());
+        Assert.Same(panels.MainPanel.FirstSelected, EventSystem.current.currentSelectedGameObject);
+        Assert.Equal(GameModeManager.GAME_MODES.NULL, GameModeManager.GameMode);
+    }
 }
