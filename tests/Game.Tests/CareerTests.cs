@@ -75,6 +75,8 @@ public class CareerTests : GameTest
         Assert.Equal(Season.STATUS.COMPLETED, GameModeManager.CareerManager.Group2Season[4].Status);
         Assert.Equal(Season.STATUS.UNLOCKED, GameModeManager.CareerManager.Group3Season[0].Status);
         Assert.False(GameObject.Find(MenuScene.Panels + "/Main Menu/ClassesDashboard/Group3/LockedIcon").GetComponent<Image>().enabled);
+        Assert.False(GameObject.Find(MenuScene.Panels + "/Main Menu/SeasonDashboard/Group3/Seasons/Season1/LockedIcon").GetComponent<Image>().enabled);
+        Assert.EndsWith(" | 100 % ", Text("SeasonDashboard/Group2/Seasons/Season5/StageWins"));
         Assert.False(GameModeManager.CareerManager.CheckDisplayEndOfSeasonAnimation());
     }
 
