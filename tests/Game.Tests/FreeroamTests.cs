@@ -50,7 +50,7 @@ public class FreeroamTests : StageTest
     }
 
     [Fact]
-    public void MenuOffersOnlyTheLocationsWhoseAreaIsRegisteredWithTheirWeathers()
+    public void MenuOffersOnlyTheLocationsWhoseAreaIsRegisteredWithTheirWeathersThenLoadsTheChosenOne()
     {
         MenuScene.Load().SetFreeRoamGameMode();
         CustomButtonFreeRoam area = GameObject.Find(MenuScene.Panels + "/Main Menu/Free Roam/Buttons/Area").GetComponent<CustomButtonFreeRoam>();
@@ -61,6 +61,10 @@ public class FreeroamTests : StageTest
         Assert.Single(area.stringList);
         Assert.Equal(AreaManager.Areas.FINLAND, GameModeManager.GetRallyDataCurrentGameMode().CurrentArea);
         Assert.Equal(AreaManager.GetWeatherForCurrentArea(AreaManager.Areas.FINLAND).Count, weather.stringList.Count);
+        weather.DoRightSelectedEvent();
+        Assert.Equal(ConditionTypes.Weather.Afternoon, GameModeManager.GetRallyDataCurrentGameMode().GetCurrentStage().Weather);
+        GameModeManager.FreeroamManager.LoadFreeRoam();
+        Assert.Equal(4, SceneLoader.Instance.NavigateToScene);
     }
 
     [Fact]
