@@ -174,7 +174,8 @@ public class OutOfBoundsManager : MonoBehaviour
                 // The car is placed at the starting waypoint rather than at the waypoint behind
                 // it.
                 CurrentWaypointIndex = StartingWaypointIndex;
-                StartCoroutine(ResetCarOutOfBoundsAnimation());
+                // A reset already showing (started above this frame) now places the car there: no second one.
+                if (!isResettingInProgress) StartCoroutine(ResetCarOutOfBoundsAnimation());
             }
         }
 

@@ -1,4 +1,3 @@
-using Rewired;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -6,23 +5,6 @@ using Status = EventStatusEnums.EventStatus;
 
 public class StageRunTests : StageTest
 {
-    private static void Press(KeyCode key)
-    {
-        ReInput.SetInput(ControllerType.Keyboard, 0, (int)key, 1f);
-        EngineHost.RunFrames(1);
-        ReInput.SetInput(ControllerType.Keyboard, 0, (int)key, 0f);
-    }
-
-    private static void DriveTo(float z)
-    {
-        Transform car = GameEntryPoint.EventManager.playerManager.PlayerObject.transform;
-        while (car.position.z < z)
-        {
-            car.position += new Vector3(0f, 0f, 0.5f);
-            EngineHost.RunFrames(1);
-        }
-    }
-
     [Fact]
     public void StageRunsFromTheIntroThroughBothGatesToTheResults()
     {
@@ -32,7 +14,7 @@ public class StageRunTests : StageTest
         EventManager stage = GameEntryPoint.EventManager;
         Assert.Equal(Status.INTRO_CINEMATIC, stage.status);
 
-        Press(KeyCode.Space);
+        StageScene.Press(KeyCode.Space);
         EngineHost.RunFrames(30);
         Assert.Equal(Status.IN_PRE_STAGE_SCREEN, stage.status);
 
@@ -41,10 +23,10 @@ public class StageRunTests : StageTest
         EngineHost.RunFrames(60 * 4);
         Assert.Equal(Status.UNDERWAY, stage.status);
 
-        DriveTo(200f);
+        StageScene.DriveTo(200f);
         float halfway = stage.stageTimerManager.GetStageTimeMS();
         Assert.True(halfway > 0f);
-        DriveTo(400f);
+        StageScene.DriveTo(400f);
         Assert.Equal(Status.FINISHING_STAGE_ANIMATION, stage.status);
         EngineHost.RunFrames(120);
         Assert.Equal(Status.REPLAY, stage.status);

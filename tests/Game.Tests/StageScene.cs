@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Cinemachine;
+using Rewired;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Rendering.PostProcessing;
@@ -68,6 +69,35 @@ public class StageScene
         scene.Root("VibrationSingleton").AddComponent<VibrationSingleton>();
         scene.Activate();
         return scene;
+    }
+
+    // Skips the intro, starts from the pre-stage screen and runs the countdown: the car is the player's.
+    public static EventManager ToUnderway()
+    {
+        EngineHost.RunFrames(2);
+        Press(KeyCode.Space);
+        EngineHost.RunFrames(30);
+        GameEntryPoint.EventManager.preStageScreen.StartStage();
+        EngineHost.RunFrames(60 * 4);
+        return GameEntryPoint.EventManager;
+    }
+
+    public static void Press(KeyCode key, int frames = 1)
+    {
+        ReInput.SetInput(ControllerType.Keyboard, 0, (int)key, 1f);
+        EngineHost.RunFrames(frames);
+        ReInput.SetInput(ControllerType.Keyboard, 0, (int)key, 0f);
+    }
+
+    // Moves the car along the course, as the physics would, one step a frame.
+    public static void DriveTo(float z, float step = 0.5f)
+    {
+        Transform car = GameEntryPoint.EventManager.playerManager.PlayerObject.transform;
+        while (Math.Abs(car.position.z - z) > step / 2f)
+        {
+            car.position += new Vector3(0f, 0f, Math.Sign(z - car.position.z) * step);
+            EngineHost.RunFrames(1);
+        }
     }
 
     public void Activate()
@@ -221,11 +251,12 @@ public class StageScene
         return results;
     }
 
-    // Spawn points, the intro camera points, the timing gates 400 m apart on the z axis and waypoints between.
+    // Spawn points, the intro camera points, the timing gates on the z axis (start 30, finish 390), waypoints
+    // every 10 m from 0 to 400.
     public void AddCourse()
     {
         GameObject spawns = Root("SpawnPositions");
-        Child(spawns, "SpawnPositionForward");
+        Child(spawns, "SpawnPositionForward").transform.position = new Vector3(0f, 0f, 20f);
         Child(spawns, "SpawnPositionReverse").transform.position = new Vector3(0f, 0f, 400f);
         Child(spawns, "InitialCinematicCamera");
         for (int i = 1; i <= 5; i++)
@@ -236,7 +267,7 @@ public class StageScene
             GameObject gate = Child(Gates, "TimingGateSensor" + i, typeof(BoxCollider), typeof(TimingGate));
             gate.GetComponent<BoxCollider>().isTrigger = true;
             gate.GetComponent<BoxCollider>().size = new Vector3(20f, 5f, 1f);
-            gate.transform.position = new Vector3(0f, 0f, i == 1 ? 10f : 390f);
+            gate.transform.position = new Vector3(0f, 0f, i == 1 ? 30f : 390f);
         }
         GameObject waypoints = Root("Waypoints Parent");
         for (int i = 0; i <= 40; i++)

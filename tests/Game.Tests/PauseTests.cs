@@ -1,0 +1,65 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using Status = EventStatusEnums.EventStatus;
+
+public class PauseTests : StageTest
+{
+    [Fact]
+    public void PauseResumesRestartsAndAHeldRecoverPutsTheCarBackOnTheCourse()
+    {
+        StageScene.SetUpCustomRally();
+        StageScene.Build();
+        EventManager stage = StageScene.ToUnderway();
+        Transform car = stage.playerManager.PlayerObject.transform;
+        StageScene.DriveTo(100f);
+
+        StageScene.Press(KeyCode.Escape);
+        Assert.Equal(Status.PAUSED, stage.status);
+        float paused = stage.stageTimerManager.GetStageTimeMS();
+        EngineHost.RunFrames(30);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(paused, stage.stageTimerManager.GetStageTimeMS());
+        stage.pauseScreen.Resume();
+        EngineHost.RunFrames(1);
+        Assert.Equal(Status.UNDERWAY, stage.status);
+        Assert.True(GameEntryPoint.PanelManager.IsPanelStackEmpty());
+
+        car.position += new Vector3(10f, 0f, 0f);
+        StageScene.Press(KeyCode.R, 70);
+        EngineHost.RunFrames(150);
+        Assert.Equal(new Vector3(0f, 1f, 100f), car.position);
+        Assert.InRange(stage.stageTimerManager.GetStageTimeMS() - paused, 5f, 9f);
+        Assert.Equal("+ 5s", GameObject.Find("HUD/Warnings/ResetCar/Text").GetComponent<UnityEngine.UI.Text>().text);
+
+        StageScene.Press(KeyCode.Escape);
+        stage.pauseScreen.Restart();
+        Assert.Equal(Status.WAITING_TO_BEGIN, stage.status);
+        Assert.Equal(0f, stage.stageTimerManager.GetStageTimeMS());
+        Assert.Equal(new Vector3(0f, 0.75f, 20f), car.position);
+        Assert.True(stage.playerManager.playerRigidBody.isKinematic);
+        EngineHost.RunFrames(60 * 4);
+        Assert.Equal(Status.UNDERWAY, stage.status);
+
+        StageScene.Press(KeyCode.Escape);
+        stage.pauseScreen.Retire();
+        EngineHost.RunFrames(120);
+        Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(3, SceneLoader.Instance.NavigateToScene);
+    }
+
+    [Fact]
+    public void ACarBehindTheStartAndOffTheCourseIsResetOnceWithOnePenalty()
+    {
+        StageScene.SetUpCustomRally();
+        StageScene.Build();
+        EventManager stage = StageScene.ToUnderway();
+        float before = stage.stageTimerManager.GetStageTimeMS();
+
+        stage.playerManager.PlayerObject.transform.position = new Vector3(0f, 1f, -30f);
+        EngineHost.RunFrames(180);
+
+        Assert.Equal(new Vector3(0f, 1f, 20f), stage.playerManager.PlayerObject.transform.position);
+        Assert.InRange(stage.stageTimerManager.GetStageTimeMS() - before, 7.9f, 8.1f);
+    }
+}
