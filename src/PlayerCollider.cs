@@ -195,8 +195,8 @@ public class PlayerCollider : MonoBehaviour
             float magnitude = Mathf.Clamp(collInfo.relativeVelocity.magnitude / MAX_MAGNITUDE, 0f, 1f);
             //controller should vibrate for so many seconds given how much impact the collider had. Mathf.Clamp here is used to ensure that the car hitting the barrier at the max speed doesn't make the controller vibrate for a long time
             float vibrationDuration = magnitude * 1.6f;
-            VibrationSingleton.instance.VibrateLeftMotor(magnitude, vibrationDuration);
-            VibrationSingleton.instance.VibrateRightMotor(magnitude, vibrationDuration);
+            VibrationSingleton.instance.VibrateLeftMotor(vibrationDuration, magnitude);
+            VibrationSingleton.instance.VibrateRightMotor(vibrationDuration, magnitude);
         }
     }
     /// <summary>

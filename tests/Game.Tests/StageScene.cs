@@ -26,19 +26,20 @@ public class StageScene
     public GameObject StageConfig, UI, Panels, StageCamera, Gates;
 
     // A custom rally of one stage on Finland's first stage in the first Group 2 car, as the menus leave it.
-    public static void SetUpCustomRally(ConditionTypes.Weather weather = ConditionTypes.Weather.Morning)
+    public static void SetUpCustomRally(int stages = 1, ConditionTypes.Weather weather = ConditionTypes.Weather.Morning)
     {
         SaveGame.SetInt(SaveConstants.HAS_PLAYED_INTRODUCTION, 1);
         GameModeManager.SetGameMode(GameModeManager.GAME_MODES.CUSTOM);
         CarManager.SetChosenClass(Car.CarClass.GROUP_2);
         CarManager.SetChosenCar(0);
         RallyData rally = GameModeManager.GetRallyDataCurrentGameMode();
-        rally.SetStageCount(1);
-        rally.SetStage(0, AreaManager.GetStagesForArea(AreaManager.Areas.FINLAND)[0]);
+        rally.SetStageCount(stages);
+        for (int i = 0; i < stages; i++)
+            rally.SetStage(i, AreaManager.GetStagesForArea(AreaManager.Areas.FINLAND)[0]);
         rally.SetWeatherForStage(0, weather);
         GameModeManager.RallyManager.SetLeaderboardStringsForStages();
         GameModeManager.RallyManager.isRallyInProgress = true;
-        GameModeManager.GetSeasonDataCurrentGameMode().DriverList = DriverManager.GenerateDrivers(RallyData.NUM_AI_DRIVERS, 1, 1,
+        GameModeManager.GetSeasonDataCurrentGameMode().DriverList = DriverManager.GenerateDrivers(RallyData.NUM_AI_DRIVERS, 1, stages,
             GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.name, Car.CarClass.GROUP_2, DriverSkillTables.AI_Skill.NORMAL);
     }
 
@@ -185,6 +186,7 @@ public class StageScene
         StageCamera = Root("Stage Camera");
         StageCamera.AddComponent<CarCameras>();
         StageCamera.AddComponent<CinemachineBrain>();
+        StageCamera.AddComponent<EZCameraShake.CameraShaker>();
         GameObject main = Child(StageCamera, "Camera Main", typeof(Camera));
         main.tag = "MainCamera";
         PostProcessVolume volume = main.AddComponent<PostProcessVolume>();
@@ -225,6 +227,8 @@ public class StageScene
 
         PreStageScreen preStage = Add<PreStageScreen>(Panels, "Stage/Intro/PreStageScreen");
         preStage.gameObject.AddComponent<Panel>();
+        Panel service = AddServiceScreen();
+        preStage.RepairsButton.onClick.AddListener(() => panelManager.AddPanelAddToHistory(service));
         preStage.countdownTimer = Add<CountdownTimer>(Panels, "Stage/Intro/Countdown");
         PauseScreen pause = Add<PauseScreen>(Panels, "Stage/PauseScreen");
         pause.gameObject.AddComponent<Panel>();
@@ -235,6 +239,27 @@ public class StageScene
         Child(post.ContinueButton.gameObject, "Label", typeof(Text));
         Wire(Entries(Child(Panels, "Stage/StageOver/ResultsScreen")).AddComponent<StageResults>());
         Entries(Child(Panels, "Leaderboard"));
+    }
+
+    // The service screen: a repair wheel per system, the auto-assign button and the time slots; set up when pushed.
+    public Panel AddServiceScreen()
+    {
+        RepairsManagerUI repairs = Add<RepairsManagerUI>(Panels, "Stage/Intro/Repairs");
+        foreach (string system in new[] { "Engine", "Radiator", "Gearbox", "Turbo", "Suspension", "Cleancar" })
+        {
+            CustomButtonRepairs button = Child(repairs.gameObject, "Buttons (VerticalLayout)/" + system + "/LabelText", typeof(Text))
+                .transform.parent.gameObject.AddComponent<CustomButtonRepairs>();
+            for (int i = 0; i < 5; i++)
+                Child(button.gameObject, "Graphics/" + i, typeof(Image));
+            typeof(RepairsManagerUI).GetField(system + "Condition").SetValue(repairs, button);
+        }
+        repairs.AutoAssignRepairsButton = Child(repairs.gameObject, "Buttons (VerticalLayout)/AutoAssign/LabelText", typeof(Text))
+            .transform.parent.gameObject.AddComponent<CustomButtonAutoAssignRepairs>();
+        for (int i = 0; i < 7; i++)
+            Child(repairs.gameObject, "Buttons (VerticalLayout)/Time/Graphics/" + i, typeof(Image));
+        Panel panel = repairs.gameObject.AddComponent<Panel>();
+        panel.OnPanelPushedEvent.AddListener(repairs.Init);
+        return panel;
     }
 
     // A results board: ten rows of texts and a flag, and the offline text beside it.
