@@ -36,6 +36,7 @@ public class VibrationSingleton : MonoBehaviour
         {
             _instance = this;
             DontDestroyOnLoad(this);
+            SceneManager.sceneLoaded += OnSceneLoaded;
 
             ResetMotorValues(); //Ensure there are no motor values when we start
             Init();
@@ -192,6 +193,11 @@ public class VibrationSingleton : MonoBehaviour
     public void UnPause()
     {
         isPaused = false;
+    }
+
+    void OnDestroy()
+    {
+        SceneManager.sceneLoaded -= OnSceneLoaded;
     }
 
     void OnApplicationQuit()

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -53,12 +52,6 @@ public class DamageTests : StageTest
         Assert.Equal(7, used + more);
     }
 
-    private static float LeftMotor()
-    {
-        Rewired.Joystick pad = Rewired.ReInput.players.GetPlayer(0).controllers.Joysticks[0];
-        return (float)typeof(Rewired.Joystick).GetField("leftMotor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pad);
-    }
-
     [Fact]
     public void AKnockOnlyRumblesACrashDamagesAndAVeryHardOneEndsTheStage()
     {
@@ -71,11 +64,11 @@ public class DamageTests : StageTest
 
         HitWallAt(60f, 20f);
         Assert.Equal(5f, Sum(Parts));
-        Assert.Equal(0.2f, LeftMotor(), 3);
+        Assert.Equal(0.2f, StageScene.LeftMotor(), 3);
         EngineHost.RunFrames(30);
-        Assert.Equal(0.2f, LeftMotor(), 3);
+        Assert.Equal(0.2f, StageScene.LeftMotor(), 3);
         EngineHost.RunFrames(15);
-        Assert.Equal(0f, LeftMotor());
+        Assert.Equal(0f, StageScene.LeftMotor());
 
         HitWallAt(120f, 40f);
         Assert.True(Sum(Parts) < 5f);

@@ -101,6 +101,13 @@ public class StageScene
         }
     }
 
+    // The first pad's left motor, as the stand-in holds it.
+    public static float LeftMotor()
+    {
+        Joystick pad = ReInput.players.GetPlayer(0).controllers.Joysticks[0];
+        return (float)typeof(Joystick).GetField("leftMotor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pad);
+    }
+
     public void Activate()
     {
         foreach (GameObject root in Roots)
