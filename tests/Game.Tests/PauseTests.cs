@@ -62,4 +62,27 @@ public class PauseTests : StageTest
         Assert.Equal(new Vector3(0f, 1f, 20f), stage.playerManager.PlayerObject.transform.position);
         Assert.InRange(stage.stageTimerManager.GetStageTimeMS() - before, 7.9f, 8.1f);
     }
+
+    [Fact]
+    public void AHeldPunctureRepairUsesTheSpareAndAStuckCarIsRecovered()
+    {
+        StageScene.SetUpCustomRally();
+        StageScene.Build();
+        EventManager stage = StageScene.ToUnderway();
+        StageScene.DriveTo(100f);
+        Wheel wheel = stage.playerManager.axles.rearAxle.rightWheel;
+        wheel.DoTirePuncture();
+
+        StageScene.Press(KeyCode.T, 70);
+        EngineHost.RunFrames(150);
+        Assert.False(wheel.tirePuncture);
+        Assert.Equal(0, stage.playerManager.GetNumSpareTires());
+        Assert.Equal("+ 15s", GameObject.Find("HUD/Warnings/ResetCar/Text").GetComponent<UnityEngine.UI.Text>().text);
+
+        Transform car = stage.playerManager.PlayerObject.transform;
+        car.position += new Vector3(5f, 0f, 0f);
+        stage.playerManager.axles.frontAxle.leftWheel.onGroundDown = wheel.onGroundDown = false;
+        EngineHost.RunFrames(60 * 8);
+        Assert.Equal(new Vector3(0f, 1f, 100f), car.position);
+    }
 }
