@@ -5,6 +5,7 @@ using System.Reflection;
 using Cinemachine;
 using Rewired;
 using UnityEngine;
+using UnityEngine.Audio;
 using UnityEngine.EventSystems;
 using UnityEngine.Rendering.PostProcessing;
 using UnityEngine.SceneManagement;
@@ -12,8 +13,8 @@ using UnityEngine.UI;
 
 // The stage scene and the car prefab, made at the names and paths the game looks up, with the game's own
 // components and their serialized fields wired as the scene holds them. Build() makes every root inactive,
-// wires it, then activates the roots as a scene load does; Add...() parts can be called before Build() by
-// tests of other stage kinds. Frames then run GameEntryPoint, which builds the StageSceneManager.
+// wires it, then activates the roots as a scene load does (its argument lets tests of other stage kinds add
+// their objects first). Frames then run GameEntryPoint, which builds the EventManager.
 public class StageScene
 {
     public static readonly string[] ParticleEffects = { "GravelDust", "TarmacSmoke", "GravelWetMist", "TarmacWetMist",
@@ -51,14 +52,17 @@ public class StageScene
                 if (!f.IsInitOnly && !f.IsLiteral)
                     f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
         typeof(AreaManager).GetField("areaDictionary", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        SettingsManager.MasterMixer = null;
     }
 
-    // Loads the current stage's scene, then makes its objects.
-    public static StageScene Build()
+    // Loads the current stage's scene, then makes its objects; more (if given) adds or changes objects before
+    // the scene activates.
+    public static StageScene Build(Action<StageScene> more = null)
     {
         SceneManager.LoadScene(GameModeManager.GetRallyDataCurrentGameMode().GetCurrentStage().SceneConstant);
         EngineHost.RunFrames(1);
         StageScene scene = new StageScene();
+        scene.AddAudio();
         scene.AddCarPrefab(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.prefabName);
         scene.AddStageConfig();
         scene.AddCamera();
@@ -68,6 +72,7 @@ public class StageScene
         scene.Root("Terrain").AddComponent<Terrain>();
         scene.Root("GameEntryPoint").AddComponent<GameEntryPoint>();
         scene.Root("VibrationSingleton").AddComponent<VibrationSingleton>();
+        more?.Invoke(scene);
         scene.Activate();
         return scene;
     }
@@ -169,6 +174,18 @@ public class StageScene
         return component;
     }
 
+    // The audio controller prefab (its music category routed to the game's mixer) and the factory that loads it.
+    public void AddAudio()
+    {
+        GameObject prefab = new GameObject("AudioController");
+        prefab.SetActive(false);
+        AudioMixer mixer = new AudioMixer("AudioMixer", AudioMixerParameters.EngineGroup, AudioMixerParameters.EffectsGroup);
+        prefab.AddComponent<AudioController>().AudioCategories = new[]
+            { new AudioCategory { Name = AudioItemIDConstants.Category_Music, audioMixerGroup = mixer.FindMatchingGroups("Master")[0] } };
+        EngineHost.AddResource("Prefabs/Audio/AudioController", prefab);
+        Root("AudioControllerFactory").AddComponent<AudioControllerFactory>();
+    }
+
     public void AddStageConfig()
     {
         StageConfig = Root("StageConfig");
@@ -225,7 +242,7 @@ public class StageScene
         Child(UI, "HUD/TimeHud/StageTime", typeof(Text));
         Child(UI, "HUD/Warnings/ResetCar/Text", typeof(Text));
 
-        Panels = UI.transform.Find("Panels")?.gameObject ?? Child(UI, "Panels");
+        Panels = Child(UI, "Panels");
         PanelManager panelManager = Wire(Panels.AddComponent<PanelManager>());
         Child(Panels, "Settings");
         Child(Panels, "Main Menu");
@@ -283,8 +300,8 @@ public class StageScene
         return results;
     }
 
-    // Spawn points, the intro camera points, the timing gates on the z axis (start 30, finish 390), waypoints
-    // every 10 m from 0 to 400.
+    // Spawn points, the intro camera points, the timing gates on the z axis (start 30, finish 390), a crowd
+    // beside the road, waypoints every 10 m from 0 to 400.
     public void AddCourse()
     {
         GameObject spawns = Root("SpawnPositions");
@@ -301,6 +318,8 @@ public class StageScene
             gate.GetComponent<BoxCollider>().size = new Vector3(20f, 5f, 1f);
             gate.transform.position = new Vector3(0f, 0f, i == 1 ? 30f : 390f);
         }
+        Root("Crowd").tag = "Crowd";
+        Roots.Last().transform.position = new Vector3(15f, 0f, 200f);
         GameObject waypoints = Root("Waypoints Parent");
         for (int i = 0; i <= 40; i++)
             Child(waypoints, "Waypoint " + i).transform.position = new Vector3(0f, 0f, i * 10f);
