@@ -15,9 +15,11 @@ public class DamageTests : StageTest
         return p.Engine + p.Radiator + p.Turbo + p.Transmission + p.Steering;
     }
 
-    // The car meets a wall at z as the physics would: moving at speed into it.
+    // The car meets a wall at z as the physics would: moving at speed into it (the part hit is drawn from a
+    // fixed seed).
     private static void HitWallAt(float z, float speed)
     {
+        Random.InitState(3);
         new GameObject("Wall").AddComponent<BoxCollider>().transform.position = new Vector3(0f, 1f, z);
         GameEntryPoint.EventManager.playerManager.playerRigidBody.velocity = new Vector3(0f, 0f, speed);
         StageScene.DriveTo(z - 2f);
@@ -27,7 +29,6 @@ public class DamageTests : StageTest
     public void AnImpactDamagesAPartThatTheServiceRepairsWithinItsTime()
     {
         SaveGame.SetInt(SaveConstants.SETTINGS_CUSTOM_RALLY_DAMAGE_LEVEL, 2);
-        Random.InitState(3);
         StageScene.SetUpCustomRally(3);
         StageScene.Build();
         StageScene.ToUnderway();
@@ -56,7 +57,6 @@ public class DamageTests : StageTest
     public void AKnockOnlyRumblesACrashDamagesAndAVeryHardOneEndsTheStage()
     {
         SaveGame.SetInt(SaveConstants.SETTINGS_CUSTOM_RALLY_DAMAGE_LEVEL, 2);
-        Random.InitState(3);
         Rewired.ReInput.SetInput(Rewired.ControllerType.Joystick, 0, -1, 1f);
         StageScene.SetUpCustomRally();
         StageScene.Build();
