@@ -225,8 +225,11 @@ public class StageScene
         quality.beautify = main.AddComponent<BeautifyEffect.Beautify>();
         GameObject replayCameras = Root("ReplayCameras");
         foreach (ReplayCameraType.CameraTypeBehaviour type in Enum.GetValues(typeof(ReplayCameraType.CameraTypeBehaviour)))
-            Child(replayCameras, type.ToString(), typeof(CinemachineVirtualCamera), typeof(ReplayCameraType))
+        {
+            Child(replayCameras, type + "/Camera", typeof(CinemachineVirtualCamera), typeof(ReplayCameraType), typeof(UnityEngine.Playables.PlayableDirector))
                 .GetComponent<ReplayCameraType>().cameraTypeBehaviour = type;
+            Child(replayCameras, type + "/Path", typeof(CinemachineSmoothPath));
+        }
         foreach (string effect in new[] { "RainParticles", "SnowParticles", "AirborneDust" })
             Child(StageCamera, "WeatherParticleEffects/" + effect, typeof(ParticleSystem));
     }
