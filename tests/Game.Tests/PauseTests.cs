@@ -41,6 +41,14 @@ public class PauseTests : StageTest
         EngineHost.RunFrames(60 * 4);
         Assert.Equal(Status.UNDERWAY, stage.status);
 
+        StageScene.DriveTo(50f);
+        car.position += new Vector3(10f, 0f, 0f);
+        StageScene.Press(KeyCode.Escape);
+        stage.pauseScreen.RecoverCar();
+        EngineHost.RunFrames(150);
+        Assert.Equal(Status.UNDERWAY, stage.status);
+        Assert.Equal(new Vector3(0f, 1f, 50f), car.position);
+
         StageScene.Press(KeyCode.Escape);
         stage.pauseScreen.Retire();
         EngineHost.RunFrames(120);
