@@ -52,6 +52,8 @@ public class CustomButtonEvents : MultiGraphicCustomButton, IControllerEventHand
                     //update the text and strings
                     stringList.Clear();
                     stringList.Add("1");
+                    // The rally gets the count shown.
+                    Save();
 
                     break;
                 }

@@ -567,9 +567,9 @@ public class GameStatNames
 		PerfectDriftLineCount = "PerfectDriftLineCount";
 		// The explicit length must match the number of entries in the initializer exactly, or the
 		// code does not compile. A stat added to the list needs this number raised as well. Worked
-		// count: 51 per-car groups of three give 153 entries, and 153 plus 10 general counters
-		// gives 163.
-		allStats = new StatInstance[163]
+		// count: 52 per-car groups of three give 156 entries, and 156 plus 10 general counters
+		// gives 166.
+		allStats = new StatInstance[166]
 		{
 			new StatInstance
 			{
@@ -1026,6 +1026,21 @@ public class GameStatNames
 			},
 			new StatInstance
 			{
+				id = speedvan_low_b_odo,
+				type = StatType.Int
+			},
+			new StatInstance
+			{
+				id = speedvan_low_b_pod,
+				type = StatType.Int
+			},
+			new StatInstance
+			{
+				id = speedvan_low_b_events,
+				type = StatType.Int
+			},
+			new StatInstance
+			{
 				id = eibenhammer_odo,
 				type = StatType.Int
 			},
@@ -1251,17 +1266,17 @@ public class GameStatNames
 			},
 			new StatInstance
 			{
-				id = speedvan_low_odo,
+				id = speedvan_high_odo,
 				type = StatType.Int
 			},
 			new StatInstance
 			{
-				id = speedvan_low_pod,
+				id = speedvan_high_pod,
 				type = StatType.Int
 			},
 			new StatInstance
 			{
-				id = speedvan_low_events,
+				id = speedvan_high_events,
 				type = StatType.Int
 			},
 			new StatInstance

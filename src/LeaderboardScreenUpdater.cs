@@ -146,6 +146,7 @@ public class LeaderboardScreenUpdater : MonoBehaviour
             m_CurrentFilter = LeaderboardTypes.LeaderboardFilter.AroundUser;
 
             SetStatusString(null);
+            initialized = true;
         }
     }
     public void OnEnterScreen()
@@ -389,7 +390,7 @@ public class LeaderboardScreenUpdater : MonoBehaviour
                 bestScoreInt = Mathf.Min(bestScoreInt, m_EntryCache.m_Entries[0].score);
             }
 
-            for (int entryIDX = 0; entryIDX < m_EntryCache.m_Entries.Length; entryIDX++)
+            for (int entryIDX = 0; entryIDX < m_EntryCache.m_Entries.Length && entryIDX < LeaderboardEntriesList.Count; entryIDX++)
             {
                 if (m_EntryCache.m_Entries[entryIDX].score == bestScoreInt || m_EntryCache.m_Entries[entryIDX].score == StageTimerManager.DNF_TIME)
                 {

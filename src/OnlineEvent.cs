@@ -152,6 +152,7 @@ public class OnlineEvent : MonoBehaviour
         WaitForRank = true;
         print("RegisterNewLeaderboard");
         LeaderboardTypes.RegisterNewLeaderboard(GetLeaderboardNames());
+        LeaderboardScreenUpdater.Instance().RefreshLeaderboardCounts();
         print("Setting current leaderboard");
         // The last name is the one tracked. For weekly events that is the final stage's board.
         LeaderboardScreenUpdater.Instance().SetCurrentLeaderboardByName(GetLeaderboardNames()[GetLeaderboardNames().Count - 1]);
@@ -255,6 +256,8 @@ public class OnlineEvent : MonoBehaviour
 
     private void ProcessJson(string jsonString) {
         eventFields = JsonUtility.FromJson<DailyEventJSONFields>(jsonString);
+        // The board names are built again from the new event's fields.
+        leaderboardStrings = null;
         // Expiry is in unix seconds and is compared with UtcNow in UpdateTimeLeft.
         ExpiryTimeTicks = eventFields.expiry;
         ShowDebugInfo();
@@ -376,14 +379,13 @@ public class OnlineEvent : MonoBehaviour
     }
 
     /// <summary>
-    /// "dd" is the day of the month of epoch plus the remaining seconds. TrimStart runs before the
-    /// time is appended, so it only strips the day's leading zero, e.g. "05" → "5".
+    /// The whole days are those elapsed since the epoch plus the remaining seconds, e.g. 2 d 3 h
+    /// shows as "2 days 03:00:00".
     /// </summary>
     private void UpdateTimeLeftUIWeekly() {
         var timeSpan = UnixTimeStampToDateTime(TimeLeftTicks);
-        string dayOrDays = timeSpan.Day == 1 ? " day " : " days ";
-        TimeLeftText.text = timeSpan.ToString("dd") + dayOrDays;
-        TimeLeftText.text = TimeLeftText.text.TrimStart('0');
+        string dayOrDays = timeSpan.DayOfYear - 1 == 1 ? " day " : " days ";
+        TimeLeftText.text = (timeSpan.DayOfYear - 1) + dayOrDays;
         TimeLeftText.text += timeSpan.ToString("HH:mm:ss");
         TimeLeftImage.fillAmount = (float)TimeLeftTicks / (float)(ExpiryTimeTicks - eventFields.seed);
     }

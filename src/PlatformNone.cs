@@ -1,5 +1,7 @@
 using System.IO;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -20,6 +22,12 @@ public class PlatformNone : MonoBehaviour, IPlatform
     public static string saveGameFilePath;
     public static string demoDirectoryFilePath;
 
+    /// <summary>
+    /// The store's online services (boards, stats, the user) stand in stubs/StorePlatform. Replies
+    /// come through the callbacks a frame later, as a store's would.
+    /// </summary>
+    StorePlatform.StoreServices store;
+
     public void Initialize(SystemMessage errorCallback)
     {
         UnityEngine.MonoBehaviour.print("Initialize PlatformNone");
@@ -27,6 +35,7 @@ public class PlatformNone : MonoBehaviour, IPlatform
         // persistentDataPath/Demo/SaveGame_Demo.json.
         saveGameFilePath = System.IO.Path.Combine(Application.persistentDataPath, DIRECTORY_NAME, SAVE_FILENAME);
         demoDirectoryFilePath = System.IO.Path.Combine(Application.persistentDataPath, DIRECTORY_NAME);
+        store = StorePlatform.StoreServices.Load();
         LoadLocal();
     }
 
@@ -42,7 +51,7 @@ public class PlatformNone : MonoBehaviour, IPlatform
 
     public int GetIntStat(string statID)
     {
-        return 0;
+        return store.GetIntStat(statID);
     }
 
     public int GetInt(string key, int defaultValue = 0)
@@ -78,12 +87,29 @@ public class PlatformNone : MonoBehaviour, IPlatform
 
     public void GetLeaderboardEntries(string board, LeaderboardTypes.LeaderboardFilter leaderboardType, LeaderboardEntriesFetched onDownloaded, PlatformAPIFailed onFailed)
     {
-
+        // Global is the top rows, AroundUser five either side of the user; the local user has no
+        // friends, so Friends and OnlyMe give the user's own entry.
+        StorePlatform.StoreEntry[] entries;
+        if (leaderboardType == LeaderboardTypes.LeaderboardFilter.Global)
+            entries = store.GetEntries(board, 1, LeaderboardScreenUpdater.NUM_ENTRIES);
+        else if (leaderboardType == LeaderboardTypes.LeaderboardFilter.AroundUser)
+            entries = store.GetEntriesAroundUser(board, store.UserId, 5, 5);
+        else
+            entries = store.GetEntriesAroundUser(board, store.UserId, 0, 0);
+        LeaderboardTypes.LeaderboardEntry[] result = entries.Select(e => new LeaderboardTypes.LeaderboardEntry { platformUserID = e.UserId, platformUserName = e.UserName, rank = e.Rank, score = e.Score, scoreDetails = e.Details }).ToArray();
+        StartCoroutine(Answer(() => onDownloaded(result, board, leaderboardType)));
     }
 
     public void GetNumberOfEntriesInLeaderboard(string boardID, PlatformAPISuccessWithResult<int> numEntries, PlatformAPIFailed onFail)
     {
+        int count = store.CountEntries(boardID);
+        StartCoroutine(Answer(() => numEntries(count)));
+    }
 
+    IEnumerator Answer(System.Action answer)
+    {
+        yield return null;
+        answer();
     }
 
     public string GetPlatformClientLanguage()
@@ -98,7 +124,7 @@ public class PlatformNone : MonoBehaviour, IPlatform
 
     public string GetUserName()
     {
-        throw new System.NotImplementedException();
+        return store.UserName;
     }
 
     public string GetUserPlatformID()
@@ -108,12 +134,12 @@ public class PlatformNone : MonoBehaviour, IPlatform
 
     public void IncrementStat(string statID, int valueAdd)
     {
-
+        store.IncrementStat(statID, valueAdd);
     }
 
     public void IncrementStat(string statID, float valueAdd)
     {
-
+        store.IncrementStat(statID, valueAdd);
     }
 
     public bool IsSaveGameLoaded()
@@ -190,6 +216,7 @@ public class PlatformNone : MonoBehaviour, IPlatform
     public void UploadScore(string leaderboard, int score, int[] details,
                                                             byte[] replayData, PlatformAPISuccessWithResult<bool> onSucccess, PlatformAPIFailed onFail, PlatformAPISuccess onGhostUploaded, PlatformAPIFailed onGhostUploadFailed)
     {
-
+        bool newBest = store.UploadScore(leaderboard, store.UserId, store.UserName, score, details);
+        StartCoroutine(Answer(() => onSucccess(newBest)));
     }
 }

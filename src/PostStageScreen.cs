@@ -168,8 +168,7 @@ public class PostStageScreen : StageScreen
                 break;
 
             case GameModeManager.GAME_MODES.WEEKLY:
-                // Weekly uploads like the one-stage modes but still moves on to its next stage.
-                GameModeManager.RallyManager.UploadStats();
+                // Weekly moves on to its next stage; LoadNextStage uploads the stats.
                 GameModeManager.RallyManager.LoadNextStage(false, true);
                 break;
 

@@ -391,7 +391,6 @@ public class RallyManager{
         // carStats is refreshed from CarManager first, since the stat keys used below are read
         // from it.
         GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats = CarManager.GetCarStatsForCar(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar);
-        Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsOdometer, distanceFoot);
         // Computed once before the switch; only CUSTOM and CAREER count a podium.
         bool didPlayerPodium = GameModeManager.GetSeasonDataCurrentGameMode().DidPlayerPodiumCurrentStage();
         switch (GameModeManager.GameMode)
@@ -439,7 +438,7 @@ public class RallyManager{
                 Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsEvents, 1);
                 break;
 
-            // FREEROAM and unknown modes add nothing beyond the odometer update above.
+            // FREEROAM and unknown modes add nothing.
             case GameModeManager.GAME_MODES.FREEROAM:
                 break;
 

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.Networking.UnityWebRequest: real HTTP through System.Net.Http, sent at once
 // (SendWebRequest returns an operation that is already done, so the coroutine goes on next frame).
+// GAME_HOST_MAP ("host=127.0.0.1:8090;other=...") sends requests for a named host to another address.
 using System;
 using System.Net.Http;
 using System.Text;
@@ -45,11 +46,28 @@ namespace UnityEngine.Networking
             return new UnityWebRequest(uri, "GET") { downloadHandler = new DownloadHandler() };
         }
 
+        static string MapHost(string address)
+        {
+            UriBuilder uri = new UriBuilder(address);
+            foreach (string pair in (Environment.GetEnvironmentVariable("GAME_HOST_MAP") ?? "").Split(';', StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] parts = pair.Split('=');
+                if (parts.Length == 2 && parts[0].Trim() == uri.Host)
+                {
+                    UriBuilder target = new UriBuilder("http://" + parts[1].Trim());
+                    uri.Host = target.Host;
+                    uri.Port = target.Port;
+                    break;
+                }
+            }
+            return uri.Uri.ToString();
+        }
+
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
             try
             {
-                using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod(method), url))
+                using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod(method), MapHost(url)))
                 using (HttpResponseMessage response = client.Send(request))
                 {
                     responseCode = (long)response.StatusCode;
