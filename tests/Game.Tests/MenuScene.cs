@@ -161,6 +161,7 @@ public static class MenuScene
         MainMenu(manager, localization, Node("Main Menu", panels.transform).transform);
         Settings(localization, Node("Settings", panels.transform).transform);
         Stage(localization, Node("Stage", panels.transform).transform);
+        StageScene.Entries(Node("Leaderboard", panels.transform));
         return ui;
     }
 
@@ -198,6 +199,9 @@ public static class MenuScene
         localization.ContinueSeasonScreen.SeasonText = Label("SeasonText", localization.ContinueSeasonScreen.transform);
         localization.CustomButtonFreeRoam = FreeRoam(menu);
         localization.CustomButtonEvents_TimeChaser = TimeAttack(menu);
+        manager.MainPanel.transform.Find("Custom Rally").gameObject.AddComponent<CheckRallyInProgress>().CustomEventPanel = CustomRally(menu);
+        OnlineEvent<DailyEvent>("Daily Event", menu);
+        OnlineEvent<WeeklyEvent>("Weekly Event", menu);
         Panel leaderboards = NewPanel("Leaderboards", menu);
         localization.CustomButtonLeaderboardFilter = Row<CustomButtonLeaderboardFilter>("Filter (Button)", leaderboards.transform);
         localization.CustomSelectableLeaderboardFilter = Row<CustomSelectableLeaderboardFilter>("Filter", leaderboards.transform);
@@ -272,7 +276,51 @@ public static class MenuScene
         setup.WeatherButton = Selector("Weather", CustomButtonEvents_TimeChaser.RallySettingsType_v2.Weather);
         setup.CarClassButton = Selector("Class", CustomButtonEvents_TimeChaser.RallySettingsType_v2.Car_Class);
         panel.FirstSelected = setup.AreaButton.gameObject;
+        StageScene.Entries(panel.gameObject);
         return setup.AreaButton;
+    }
+
+    // "Custom Rally": area, stage-count and first-stage selectors under Buttons, the stage utility
+    // on the panel and the stage's info beside them.
+    public static Panel CustomRally(Transform menu)
+    {
+        Panel panel = NewPanel("Custom Rally", menu);
+        panel.gameObject.AddComponent<CustomButtonEvents_stageutility>();
+        Transform buttons = Node("Buttons", panel.transform).transform;
+        panel.FirstSelected = Row<CustomButtonEvents>("Area", buttons).gameObject;
+        Row<CustomButtonEvents>("StageCount", buttons).settingsType = CustomButtonEvents.RallySettingsType.StageCount;
+        Row<CustomButtonStages>("Stage1", buttons);
+        DisplayStageInfo info = Add<DisplayStageInfo>("StageInfo", panel.transform);
+        info.StageName = Label("StageName", info.transform);
+        info.Distance = Label("Distance", info.transform);
+        info.Surface = Label("Surface", info.transform);
+        info.Weather = Label("Weather", info.transform);
+        info.TrackSilhouette = Add<Image>("TrackSilhouette", info.transform);
+        info.StageBackground = Add<Image>("StageBackground", info.transform);
+        return panel;
+    }
+
+    // A daily or weekly event panel: stage info, time left, rank and the begin and leaderboard buttons.
+    public static T OnlineEvent<T>(string name, Transform menu) where T : OnlineEvent
+    {
+        Panel panel = NewPanel(name, menu);
+        T screen = panel.gameObject.AddComponent<T>();
+        screen.StageInfoGroup = Add<CanvasGroup>("StageInfo", panel.transform);
+        screen.StageInfo = Label("Text", screen.StageInfoGroup.transform);
+        screen.TimeLeftGroup = Add<CanvasGroup>("TimeLeft", panel.transform);
+        screen.TimeLeftText = Label("Text", screen.TimeLeftGroup.transform);
+        screen.TimeLeftImage = Add<Image>("Fill", screen.TimeLeftGroup.transform);
+        screen.RankGroup = Add<CanvasGroup>("Rank", panel.transform);
+        screen.Rank = Label("Text", screen.RankGroup.transform);
+        screen.NumEntries = Label("NumEntries", screen.RankGroup.transform);
+        screen.LoadingImageGroup = Add<CanvasGroup>("Loading", panel.transform);
+        screen.ButtonsGroup = Add<CanvasGroup>("Buttons", panel.transform);
+        screen.PlayButton = NewButton<CustomButton>("Play", screen.ButtonsGroup.transform);
+        screen.BeginButtonText = screen.PlayButton.transform.Find("LabelText").GetComponent<Text>();
+        screen.LeaderboardButton = NewButton<CustomButton>("Leaderboard", screen.ButtonsGroup.transform);
+        screen.DebugInfo = Label("DebugInfo", panel.transform);
+        panel.FirstSelected = screen.PlayButton.gameObject;
+        return screen;
     }
 
     // Settings: the settings menu (SettingsButtonsManager) and one page of rows per kind, each page
