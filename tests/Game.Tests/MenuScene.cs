@@ -224,9 +224,10 @@ public static class MenuScene
         helper.CarButton.navigation = new Navigation { mode = Navigation.Mode.Explicit, selectOnUp = helper.ClassButton, selectOnDown = helper.LiveryButton };
         helper.LiveryButton.navigation = new Navigation { mode = Navigation.Mode.Explicit, selectOnUp = helper.CarButton };
         Transform specs = Node("Specs", panel.transform).transform;
+        Transform performance = Node("PerformanceAndStats", specs).transform;
         foreach (string stat in new[] { "Engine", "Aspiration", "Transmission", "Odometer", "Events", "Podiums" })
         {
-            Label("Value", Node(stat, Node("PerformanceAndStats", specs).transform).transform);
+            Label("Value", Node(stat, performance).transform);
         }
         Label("History", specs);
         Add<Image>("CountryImage", specs);

@@ -61,4 +61,55 @@ public class OnlineTests : StageTest
         Assert.DoesNotContain("Error", log);
         Assert.Throws<Exception>(() => leaderboards.SetCurrentLeaderboardByName("Atlantis_Stage_1_Forward_Dry_60s"));
     }
+
+    // The main menu, then the named panel pushed as its button does.
+    private static T Open<T>(string panel) where T : Component
+    {
+        PanelManager panels = GameEntryPoint.PanelManager;
+        Panel opened = panels.MainPanel.transform.parent.Find(panel).GetComponent<Panel>();
+        panels.AddPanelAddToHistory(opened);
+        return opened.GetComponent<T>();
+    }
+
+    private static void MainMenu()
+    {
+        MenuScene.Load().OnIntroSettingsComplete();
+        GameEntryPoint.PanelManager.AddRacePanel();
+    }
+
+    // The car chooser's begin, with the class already chosen on the event's own panel.
+    private static void BeginFromCarChooser(bool hideClass)
+    {
+        CarChooserHelper chooser = Open<CarChooserHelper>("Choose Car");
+        if (hideClass)
+            chooser.InitHideClass();
+        else
+            chooser.InitDisplayClass();
+        chooser.CarButton.BeginEvent();
+        EngineHost.RunFrames(60);
+    }
+
+    [Fact]
+    public void TimeChaserKeepsTheChosenStagesBoardShowsItAndBegins()
+    {
+        MainMenu();
+        GameModeManager.SetGameMode(GameModeManager.GAME_MODES.TIME_ATTACK);
+        TimeChaserModeSetup setup = Open<TimeChaserModeSetup>("Time Attack");
+        setup.Init();
+        setup.AreaButton.DoRightSelectedEvent();
+        setup.StagesButton.DoRightSelectedEvent();
+        setup.WeatherButton.DoRightSelectedEvent();
+        setup.CarClassButton.DoLeftSelectedEvent();
+        Stage stage = GameModeManager.GetRallyDataCurrentGameMode().StageList[0];
+        Assert.Same(AreaManager.GetStagesForCurrentArea(AreaManager.Areas.FINLAND)[1], stage);
+        Platform.Get().UploadScore(stage.LeaderboardString, 90000, new[] { 0, 0 }, null, b => { }, null, null, null);
+
+        LeaderboardScreenUpdater.Instance().OnEnterScreen();
+        EngineHost.RunFrames(5);
+        Assert.Equal(stage.LeaderboardString, LeaderboardScreenUpdater.GetCurrentLeaderboard());
+        Assert.Equal(TimeFormatter.GetFormattedTimeString(90f), Row("Time Attack/", 1, "Time").text);
+
+        BeginFromCarChooser(true);
+        Assert.Equal(stage.SceneConstant, SceneLoader.Instance.NavigateToScene);
+    }
 }
