@@ -2,14 +2,40 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 // Leaderboards, time chaser, custom rally, the daily and weekly events and the car stats, from the
 // menu scene, with the store platform stand-in answering.
-public class OnlineTests : StageTest
+public class OnlineTests : StageTest, IDisposable
 {
+    private static readonly List<string> Boards = new List<string>(LeaderboardTypes.k_LeaderboardNames);
+
+    // The custom rally's save path, the board names and the known ranks and scores are statics: put
+    // back before and after.
+    private static void PutBackStatics()
+    {
+        SaveManager.customEventSeasonFilePath = Path.Combine(Application.persistentDataPath, "Demo", "customrally");
+        LeaderboardTypes.k_LeaderboardNames = new List<string>(Boards);
+        foreach (FieldInfo f in typeof(LeaderboardScreenUpdater).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+            if (f.FieldType == typeof(int[]))
+                f.SetValue(null, new int[Boards.Count]);
+        typeof(LeaderboardScreenUpdater).GetField("m_EntryCache", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+    }
+
+    public OnlineTests()
+    {
+        PutBackStatics();
+    }
+
+    public new void Dispose()
+    {
+        base.Dispose();
+        PutBackStatics();
+    }
+
     private static Text Row(string board, int row, string field)
     {
         return GameObject.Find(board + "Results/Entry" + row + "/" + field).GetComponent<Text>();
@@ -86,7 +112,7 @@ public class OnlineTests : StageTest
         else
             chooser.InitDisplayClass();
         chooser.CarButton.BeginEvent();
-        EngineHost.RunFrames(60);
+        EngineHost.RunFrames(100);
     }
 
     [Fact]
@@ -111,5 +137,49 @@ public class OnlineTests : StageTest
 
         BeginFromCarChooser(true);
         Assert.Equal(stage.SceneConstant, SceneLoader.Instance.NavigateToScene);
+    }
+
+    // The player's stage time, the AI's, the ranks and gaps, as the finish records them; then the
+    // post-stage screen's continue.
+    private static void FinishStage(float seconds)
+    {
+        Season season = GameModeManager.GetSeasonDataCurrentGameMode();
+        int stage = GameModeManager.GetRallyDataCurrentGameMode().CurrentStageIndex;
+        season.DriverList = DriverManager.SetPlayerStageTime(seconds, stage, season.DriverList);
+        season.DriverList = DriverManager.GenerateAI_StageTimes(stage, season.DriverList);
+        season.DriverList = DriverManager.CalculateStageRank(stage, season.DriverList);
+        season.DriverList = DriverManager.CalculateStageTimeGaps(stage, season.DriverList);
+        GameEntryPoint.EventManager.postStageScreen.Continue();
+        EngineHost.RunFrames(60);
+    }
+
+    [Fact]
+    public void CustomRallyRunsItsChosenStageToTheRallysEnd()
+    {
+        MainMenu();
+        GameModeManager.SetGameMode(GameModeManager.GAME_MODES.CUSTOM);
+        GameEntryPoint.PanelManager.MainPanel.transform.Find("Custom Rally").GetComponent<CheckRallyInProgress>().DoCheckFromCustomEvent();
+        Transform buttons = GameObject.Find("Custom Rally/Buttons").transform;
+        buttons.Find("Area").GetComponent<CustomButtonEvents>().Init();
+        buttons.Find("StageCount").GetComponent<CustomButtonEvents>().Init();
+        CustomButtonStages stage1 = buttons.Find("Stage1").GetComponent<CustomButtonStages>();
+        stage1.Init();
+        stage1.DoRightSelectedEvent();
+        ((IControllerEventHandler)stage1).ShuffleButtonEvent();
+        stage1.SaveAllStages();
+        BeginFromCarChooser(false);
+        RallyData rally = GameModeManager.GetRallyDataCurrentGameMode();
+        Stage stage = AreaManager.GetStagesForCurrentArea(AreaManager.Areas.FINLAND)[1];
+        Assert.Same(stage, rally.GetCurrentStage());
+        Assert.Equal(stage.SceneConstant, SceneLoader.Instance.NavigateToScene);
+
+        StageScene.Build();
+        EngineHost.RunFrames(2);
+        FinishStage(95f);
+        Assert.True(rally.PlayRallyOverAnimation);
+        Assert.Equal(Scenes.MAIN_MENU, SceneLoader.Instance.NavigateToScene);
+        Car.CarStats car = GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats;
+        Assert.Equal((int)(stage.Distance * 1000), Platform.Get().GetIntStat(car.StatsOdometer));
+        Assert.Equal(1, Platform.Get().GetIntStat(car.StatsEvents));
     }
 }
