@@ -139,18 +139,12 @@ public class OnlineTests : StageTest, IDisposable
         Assert.Equal(stage.SceneConstant, SceneLoader.Instance.NavigateToScene);
     }
 
-    // The player's stage time, the AI's, the ranks and gaps, as the finish records them; then the
-    // post-stage screen's continue.
-    private static void FinishStage(float seconds)
+    // The stage's end as the stage scene's finish records it, then the post-stage screen's continue.
+    private static void FinishStage()
     {
-        Season season = GameModeManager.GetSeasonDataCurrentGameMode();
-        int stage = GameModeManager.GetRallyDataCurrentGameMode().CurrentStageIndex;
-        season.DriverList = DriverManager.SetPlayerStageTime(seconds, stage, season.DriverList);
-        season.DriverList = DriverManager.GenerateAI_StageTimes(stage, season.DriverList);
-        season.DriverList = DriverManager.CalculateStageRank(stage, season.DriverList);
-        season.DriverList = DriverManager.CalculateStageTimeGaps(stage, season.DriverList);
+        GameModeManager.RallyManager.OnStageOver();
         GameEntryPoint.EventManager.postStageScreen.Continue();
-        EngineHost.RunFrames(60);
+        EngineHost.RunFrames(100);
     }
 
     [Fact]
@@ -175,11 +169,50 @@ public class OnlineTests : StageTest, IDisposable
 
         StageScene.Build();
         EngineHost.RunFrames(2);
-        FinishStage(95f);
+        FinishStage();
         Assert.True(rally.PlayRallyOverAnimation);
         Assert.Equal(Scenes.MAIN_MENU, SceneLoader.Instance.NavigateToScene);
         Car.CarStats car = GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats;
         Assert.Equal((int)(stage.Distance * 1000), Platform.Get().GetIntStat(car.StatsOdometer));
         Assert.Equal(1, Platform.Get().GetIntStat(car.StatsEvents));
+    }
+
+    [Fact]
+    public void AFinishedWeeklyRallysStatsShowInTheCarChooserAfterARestart()
+    {
+        MainMenu();
+        // The weekly rally as its screen leaves it: the week's save named, four stages, a Group 2 car.
+        GameModeManager.SetGameMode(GameModeManager.GAME_MODES.WEEKLY);
+        SaveManager.SetWeeklyFileName("Weekly_2026_50");
+        GameModeManager.RallyManager.InitRallyData(GameModeManager.GAME_MODES.WEEKLY, "Weekly_2026_50");
+        CarManager.SetChosenClass(Car.CarClass.GROUP_2);
+        CarManager.SetChosenCar(0);
+        RallyData rally = GameModeManager.GetRallyDataCurrentGameMode();
+        rally.SetStageCount(4);
+        for (int i = 0; i < 4; i++)
+            rally.SetStage(i, AreaManager.GetStagesForCurrentArea(AreaManager.Areas.FINLAND)[i % 2]);
+        Car car = GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar;
+        GameModeManager.RallyManager.LoadFirstStage();
+        EngineHost.RunFrames(100);
+        for (int i = 0; i < 4; i++)
+        {
+            StageScene.Build();
+            EngineHost.RunFrames(2);
+            FinishStage();
+        }
+        Assert.True(rally.PlayRallyOverAnimation);
+
+        EngineHost.Reset();
+        ResetPlatform();
+        StageScene.PutBackStatics();
+        MainMenu();
+        GameModeManager.SetGameMode(GameModeManager.GAME_MODES.CUSTOM);
+        CarChooserHelper chooser = Open<CarChooserHelper>("Choose Car");
+        chooser.InitDisplayClass();
+        Assert.Equal(car.name, GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.name);
+        float miles = MathUtilities.ConvertKilometresToMiles(rally.StageList.Sum(s => (int)(s.Distance * 1000)) / 1000f);
+        Assert.Equal(miles.ToString("n0") + " " + I2.Loc.ScriptLocalization.miles, chooser.CarButton.OdoText.text);
+        Assert.Equal("4", chooser.CarButton.EventsText.text);
+        Assert.Equal(GameStatNames.allStats.Length, GameStatNames.allStats.Select(s => s.id).Distinct().Count());
     }
 }
