@@ -14,12 +14,10 @@ namespace EventsServer
     public class EventsServer : IDisposable
     {
         public Func<DateTime> Clock = () => DateTime.UtcNow;
-        public readonly int Port;
         readonly HttpListener listener = new HttpListener();
 
         public EventsServer(int port)
         {
-            Port = port;
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
             Task.Run(Serve);
