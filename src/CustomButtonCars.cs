@@ -58,7 +58,7 @@ public class CustomButtonCars : MultiGraphicCustomButton, IControllerEventHandle
 		{
 			case CarSettingsType.Class:						//Car Class
 				{	//update the text and strings
-					index = (int)GameModeManager.GetSeasonDataCurrentGameMode().CarClass;
+					index = GameModeManager.GetSeasonDataCurrentGameMode().CarClass == Car.CarClass.GROUP_B ? 1 : 0;	// position in GetClassStrings
 					stringList = CarManager.GetClassStrings();
 					carChooserManager.InitForClassChooser ();
 
@@ -107,10 +107,10 @@ public class CustomButtonCars : MultiGraphicCustomButton, IControllerEventHandle
 						// missing one and adds nothing to SpriteList.
 						AddCarTextureToRawImageList("Prefabs/Cars/", "/Liveries/" + textureName, GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar);
 					}
-					// This runs with index 0. UpdateIndexOfLivery then replaces index with the
-					// chosen car's stored livery.
-					UpdateTextures();
+					// UpdateIndexOfLivery replaces index with the chosen car's stored livery, which
+					// UpdateTextures then shows.
 					UpdateIndexOfLivery();
+					UpdateTextures();
 					// This sets stringListLength for the livery selector, which is why this case
 					// has no looping line.
 					UpdateLiveryBonus();
