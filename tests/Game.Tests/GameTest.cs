@@ -24,7 +24,8 @@ public abstract class GameTest : IDisposable
     // The game's own statics that tests set, put back to their first values (paths follow the fresh persistentDataPath).
     protected static void ResetGameStatics()
     {
-        foreach (Type type in new[] { typeof(GameModeManager), typeof(CarManager), typeof(GameEntryPoint), typeof(SaveManager), typeof(AreaManager) })
+        foreach (Type type in new[] { typeof(GameModeManager), typeof(CarManager), typeof(GameEntryPoint), typeof(SaveManager), typeof(AreaManager),
+            typeof(LeaderboardTypes), typeof(LeaderboardScreenUpdater) })
         {
             foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
             {

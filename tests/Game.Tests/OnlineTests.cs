@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -11,29 +12,11 @@ using Xunit;
 // menu scene, with the store platform stand-in answering.
 public class OnlineTests : StageTest, IDisposable
 {
-    private static readonly List<string> Boards = new List<string>(LeaderboardTypes.k_LeaderboardNames);
-
-    // The custom rally's save path, the board names and the known ranks and scores are statics: put
-    // back before and after.
-    private static void PutBackStatics()
-    {
-        SaveManager.customEventSeasonFilePath = Path.Combine(Application.persistentDataPath, "Demo", "customrally");
-        LeaderboardTypes.k_LeaderboardNames = new List<string>(Boards);
-        foreach (FieldInfo f in typeof(LeaderboardScreenUpdater).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-            if (f.FieldType == typeof(int[]))
-                f.SetValue(null, new int[Boards.Count]);
-        typeof(LeaderboardScreenUpdater).GetField("m_EntryCache", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-    }
-
-    public OnlineTests()
-    {
-        PutBackStatics();
-    }
-
+    // The events server's host map is put back after each test.
     public new void Dispose()
     {
         base.Dispose();
-        PutBackStatics();
+        Environment.SetEnvironmentVariable("GAME_HOST_MAP", null);
     }
 
     private static Text Row(string board, int row, string field)
@@ -122,12 +105,12 @@ public class OnlineTests : StageTest, IDisposable
         GameModeManager.SetGameMode(GameModeManager.GAME_MODES.TIME_ATTACK);
         TimeChaserModeSetup setup = Open<TimeChaserModeSetup>("Time Attack");
         setup.Init();
-        setup.AreaButton.DoRightSelectedEvent();
         setup.StagesButton.DoRightSelectedEvent();
         setup.WeatherButton.DoRightSelectedEvent();
-        setup.CarClassButton.DoLeftSelectedEvent();
+        setup.CarClassButton.DoRightSelectedEvent();
         Stage stage = GameModeManager.GetRallyDataCurrentGameMode().StageList[0];
         Assert.Same(AreaManager.GetStagesForCurrentArea(AreaManager.Areas.FINLAND)[1], stage);
+        Assert.EndsWith("_GroupB", stage.LeaderboardString);
         Platform.Get().UploadScore(stage.LeaderboardString, 90000, new[] { 0, 0 }, null, b => { }, null, null, null);
 
         LeaderboardScreenUpdater.Instance().OnEnterScreen();
@@ -175,6 +158,38 @@ public class OnlineTests : StageTest, IDisposable
         Car.CarStats car = GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats;
         Assert.Equal((int)(stage.Distance * 1000), Platform.Get().GetIntStat(car.StatsOdometer));
         Assert.Equal(1, Platform.Get().GetIntStat(car.StatsEvents));
+    }
+
+    [Fact]
+    public void DailyAndWeeklyEventsComeFromTheServerShowTheTimeLeftAndBegin()
+    {
+        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        using (EventsServer.EventsServer server = new EventsServer.EventsServer(port))
+        {
+            Environment.SetEnvironmentVariable("GAME_HOST_MAP", "onlineevents.example=127.0.0.1:" + port + ";events.example=127.0.0.1:" + port);
+            MainMenu();
+            // Yesterday's event, which has expired by the time it shows: the screen fetches today's.
+            server.Clock = () => DateTime.UtcNow.AddDays(-1);
+            DailyEvent daily = Open<DailyEvent>("Daily Event");
+            daily.Init();
+            server.Clock = () => DateTime.UtcNow;
+            EngineHost.RunFrames(120);
+            Assert.Equal(JsonUtility.FromJson<DailyEventJSONFields>(server.Daily()).leaderboard, LeaderboardScreenUpdater.GetCurrentLeaderboard());
+            Assert.Matches(@"^\d\d:\d\d:\d\d$", daily.TimeLeftText.text);
+            Assert.Equal("begin", daily.BeginButtonText.text);
+
+            WeeklyEvent weekly = Open<WeeklyEvent>("Weekly Event");
+            weekly.Init();
+            EngineHost.RunFrames(120);
+            long days = (JsonUtility.FromJson<DailyEventJSONFields>(server.Weekly()).expiry - DateTimeOffset.UtcNow.ToUnixTimeSeconds()) / 86400;
+            Assert.StartsWith(days + (days == 1 ? " day " : " days "), weekly.TimeLeftText.text);
+            weekly.BeginEvent();
+            EngineHost.RunFrames(100);
+            Assert.Equal(GameModeManager.GetRallyDataCurrentGameMode().StageList[0].SceneConstant, SceneLoader.Instance.NavigateToScene);
+        }
     }
 
     [Fact]
