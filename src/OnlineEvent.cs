@@ -379,8 +379,8 @@ public class OnlineEvent : MonoBehaviour
     }
 
     /// <summary>
-    /// The whole days are those elapsed since the epoch plus the remaining seconds, e.g. 2 d 3 h
-    /// shows as "2 days 03:00:00".
+    /// The days left are the whole days from the epoch to the epoch plus the remaining seconds (the
+    /// day of the year less one), e.g. 2 d 3 h shows as "2 days 03:00:00".
     /// </summary>
     private void UpdateTimeLeftUIWeekly() {
         var timeSpan = UnixTimeStampToDateTime(TimeLeftTicks);
