@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +18,31 @@ public abstract class GameTest : IDisposable
         Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", dataPath);
         EngineHost.Reset();
         ResetPlatform();
+        ResetGameStatics();
+    }
+
+    // The game's own statics that tests set, put back to their first values (paths follow the fresh persistentDataPath).
+    protected static void ResetGameStatics()
+    {
+        foreach (Type type in new[] { typeof(GameModeManager), typeof(CarManager), typeof(GameEntryPoint), typeof(SaveManager), typeof(AreaManager),
+            typeof(LeaderboardTypes), typeof(LeaderboardScreenUpdater) })
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
+            {
+                if (!field.IsInitOnly && !field.IsLiteral)
+                {
+                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+                }
+            }
+            if (type.TypeInitializer != null)
+            {
+                // Reflection no longer reruns a type initializer; a call emitted to it does.
+                DynamicMethod rerun = new DynamicMethod("rerun", null, null, type, true);
+                rerun.GetILGenerator().Emit(OpCodes.Call, type.TypeInitializer);
+                rerun.GetILGenerator().Emit(OpCodes.Ret);
+                rerun.Invoke(null, null);
+            }
+        }
     }
 
     protected static void ResetPlatform()
@@ -30,6 +56,7 @@ public abstract class GameTest : IDisposable
     {
         EngineHost.Reset();
         ResetPlatform();
+        ResetGameStatics();
         Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", null);
         if (Directory.Exists(dataPath))
         {
