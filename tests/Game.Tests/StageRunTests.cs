@@ -9,7 +9,7 @@ public class StageRunTests : StageTest
     public void StageRunsFromTheIntroThroughBothGatesToTheResults()
     {
         StageScene.SetUpCustomRally();
-        StageScene.Build();
+        StageScene.Build(scene => scene.AddCrowd());
         EngineHost.RunFrames(60);
         EventManager stage = GameEntryPoint.EventManager;
         Assert.Equal(Status.INTRO_CINEMATIC, stage.status);
@@ -38,5 +38,7 @@ public class StageRunTests : StageTest
         Assert.All(drivers, d => Assert.True(d.GetResultsForCurrentRally().StageTimes[0] > 0f));
         Text winner = GameObject.Find("ResultsScreen/Results/Entry1/Time").GetComponent<Text>();
         Assert.NotEqual("", winner.text);
+        string board = GameModeManager.GetRallyDataCurrentGameMode().GetCurrentStage().LeaderboardString;
+        Assert.Equal(stage.stageTimerManager.GetStageTimeMSInt(), StorePlatform.StoreServices.Load().Boards[board][0].Score);
     }
 }

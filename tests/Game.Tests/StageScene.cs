@@ -303,8 +303,16 @@ public class StageScene
         return results;
     }
 
-    // Spawn points, the intro camera points, the timing gates on the z axis (start 30, finish 390), a crowd
-    // beside the road, waypoints every 10 m from 0 to 400.
+    // A crowd beside the road (its sounds go through the audio controller that AddAudio's prefab configures, so a
+    // scene loaded after the menu made an unconfigured one leaves it out).
+    public void AddCrowd()
+    {
+        Root("Crowd").tag = "Crowd";
+        Roots.Last().transform.position = new Vector3(15f, 0f, 200f);
+    }
+
+    // Spawn points, the intro camera points, the timing gates on the z axis (start 30, finish 390), waypoints
+    // every 10 m from 0 to 400.
     public void AddCourse()
     {
         GameObject spawns = Root("SpawnPositions");
@@ -321,8 +329,6 @@ public class StageScene
             gate.GetComponent<BoxCollider>().size = new Vector3(20f, 5f, 1f);
             gate.transform.position = new Vector3(0f, 0f, i == 1 ? 30f : 390f);
         }
-        Root("Crowd").tag = "Crowd";
-        Roots.Last().transform.position = new Vector3(15f, 0f, 200f);
         GameObject waypoints = Root("Waypoints Parent");
         for (int i = 0; i <= 40; i++)
             Child(waypoints, "Waypoint " + i).transform.position = new Vector3(0f, 0f, i * 10f);
