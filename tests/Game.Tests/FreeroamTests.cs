@@ -6,27 +6,30 @@ using Type = CollectableManager.Collectables;
 
 public class FreeroamTests : StageTest
 {
-    // Free roam in Finland, its intro already seen, in the first Group 2 car, as the menus leave it.
-    private static StageScene Build()
+    // Free roam in Finland, its intro already seen, in the first Group 2 car, as the menus leave it; more adds objects.
+    private static void Build(System.Action<StageScene> more)
     {
         SaveGame.SetInt(SaveConstants.HAS_PLAYED_INTRODUCTION, 1);
         GameModeManager.SetGameMode(GameModeManager.GAME_MODES.FREEROAM);
         CarManager.SetChosenClass(Car.CarClass.GROUP_2);
         CarManager.SetChosenCar(0);
-        StageScene scene = StageScene.Build();
-        scene.AddFreeroam();
-        return scene;
+        StageScene.Build(scene =>
+        {
+            scene.AddFreeroam();
+            more(scene);
+        });
     }
 
     [Fact]
     public void TwoTapesAndTheVanDrivenIntoAreCountedSavedAndShown()
     {
-        StageScene scene = Build();
-        scene.AddCollectable<CollectableControl>(Type.TAPE, 0, 50f);
-        scene.AddCollectable<CollectableControl>(Type.TAPE, 3, 100f);
-        scene.AddCollectable<CollectableControl>(Type.VAN, 0, 150f);
-        scene.Activate();
-        EventManager roam = StartStage();
+        Build(scene =>
+        {
+            scene.AddCollectable<CollectableControl>(Type.TAPE, 0, 50f);
+            scene.AddCollectable<CollectableControl>(Type.TAPE, 3, 100f);
+            scene.AddCollectable<CollectableControl>(Type.VAN, 0, 150f);
+        });
+        EventManager roam = StageScene.ToUnderway();
         Assert.IsType<FreeroamSceneManager>(roam);
         Transform car = roam.playerManager.PlayerObject.transform;
         for (int i = 0; i < 200; i++)
@@ -70,10 +73,8 @@ public class FreeroamTests : StageTest
     [Fact]
     public void ViewTakenInItsTriggerPausesIntoPhotoModeAtTheViewAndCountsIt()
     {
-        StageScene scene = Build();
-        scene.AddCollectable<ViewCollectableControl>(Type.VIEW, 2, 30f);
-        scene.Activate();
-        EventManager roam = StartStage();
+        Build(scene => scene.AddCollectable<ViewCollectableControl>(Type.VIEW, 2, 30f));
+        EventManager roam = StageScene.ToUnderway();
         Transform car = roam.playerManager.PlayerObject.transform;
         car.position = new Vector3(0f, 0f, 30f);
         EngineHost.RunFrames(30);
@@ -83,7 +84,7 @@ public class FreeroamTests : StageTest
         EngineHost.RunFrames(60);
         Assert.Equal(EventStatusEnums.EventStatus.PAUSED, roam.status);
         Assert.Equal(new Vector3(50f, 0.75f, 30f), car.position);
-        Assert.Equal(new Vector3(55f, 2f, 30f), scene.StageCamera.transform.position);
+        Assert.Equal(new Vector3(55f, 2f, 30f), GameObject.Find("Stage Camera").transform.position);
         Assert.Equal(1, GameModeManager.FreeroamManager.CollectableManager.GetTotalUnlocksOfTypeInArea(Type.VIEW, AreaManager.Areas.FINLAND));
         Assert.StartsWith("1 ", roam.hudManager.FreeroamViewHUD.viewCollected.text);
 
@@ -109,9 +110,7 @@ public class FreeroamTests : StageTest
             CarManager.SetChosenCar(0);
         }
         EngineHost.RunFrames(120);
-        StageScene scene = StageScene.Build();
-        scene.AddFreeroam();
-        scene.Activate();
+        StageScene.Build(scene => scene.AddFreeroam());
         EngineHost.RunFrames(60);
         Text text = GameObject.Find("UI/Panels/IntroductionCutscene/Text").GetComponent<Text>();
         var shown = new System.Collections.Generic.HashSet<string>();

@@ -12,10 +12,8 @@ public class RallySchoolTests : StageTest
         CarManager.SetChosenCar(0);
         SaveGame.SetInt(SaveConstants.HAS_PLAYED_INTRODUCTION, 1);
         SaveGame.SetInt(SaveConstants.TUTORIAL_NUMBER, (int)RallySchoolLesson.LessonType.Braking);
-        StageScene scene = StageScene.Build();
-        scene.AddRallySchool();
-        scene.Activate();
-        EventManager school = StartStage();
+        StageScene.Build(scene => scene.AddRallySchool());
+        EventManager school = StageScene.ToUnderway();
         Assert.IsType<RallySchoolSceneManager>(school);
         Assert.Equal(Status.UNDERWAY, school.status);
         Transform car = school.playerManager.PlayerObject.transform;

@@ -26,7 +26,7 @@ public class ReplayTests : StageTest
     {
         StageScene.SetUpCustomRally();
         StageScene.Build();
-        EventManager stage = StartStage();
+        EventManager stage = StageScene.ToUnderway();
         Transform car = stage.playerManager.PlayerObject.transform;
         while (stage.status == Status.UNDERWAY)
         {

@@ -8,11 +8,10 @@ public class SceneryTests : StageTest
     [Fact]
     public void WetStageSetsItsWeatherAndLightsTheCrowdReactsAndTheCarGetsDirty()
     {
-        StageScene.SetUpCustomRally(ConditionTypes.Weather.Rain);
-        StageScene scene = StageScene.Build();
-        Transform crowd = scene.AddCrowd(100f).transform;
-        scene.Activate();
-        EventManager stage = StartStage();
+        StageScene.SetUpCustomRally(weather: ConditionTypes.Weather.Rain);
+        Transform crowd = null;
+        StageScene scene = StageScene.Build(s => crowd = s.AddCrowd(100f).transform);
+        EventManager stage = StageScene.ToUnderway();
         Assert.Equal(Status.UNDERWAY, stage.status);
         Transform car = stage.playerManager.PlayerObject.transform;
 
@@ -55,7 +54,7 @@ public class SceneryTests : StageTest
     [InlineData(ConditionTypes.Weather.Morning, false, 1f)]
     public void HeadlightsShineInTheDarkDimmedInFogAndFadeWithEachKnock(ConditionTypes.Weather weather, bool on, float intensity)
     {
-        StageScene.SetUpCustomRally(weather);
+        StageScene.SetUpCustomRally(weather: weather);
         StageScene.AddEffect("Prefabs/CarEffects/Lights/HeadLightStock", typeof(Light), typeof(HxVolumetricLight));
         HeadlightManager headlights = StageScene.Wire(new GameObject("Headlight").AddComponent<HeadlightManager>());
         headlights.Init(weather);

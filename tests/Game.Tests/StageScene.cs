@@ -4,18 +4,18 @@ using System.Linq;
 using System.Reflection;
 using Calvoria;
 using Cinemachine;
+using Rewired;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.EventSystems;
-using UnityEngine.Playables;
 using UnityEngine.Rendering.PostProcessing;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 // The stage scene and the car prefab, made at the names and paths the game looks up, with the game's own
 // components and their serialized fields wired as the scene holds them. Build() makes every root inactive,
-// wires it, then activates the roots as a scene load does; Add...() parts can be called before Build() by
-// tests of other stage kinds. Frames then run GameEntryPoint, which builds the StageSceneManager.
+// wires it, then activates the roots as a scene load does (its argument lets tests of other stage kinds add
+// their objects first). Frames then run GameEntryPoint, which builds the EventManager.
 public class StageScene
 {
     public static readonly string[] ParticleEffects = { "GravelDust", "TarmacSmoke", "GravelWetMist", "TarmacWetMist",
@@ -28,19 +28,20 @@ public class StageScene
     public GameObject StageConfig, UI, Panels, StageCamera, Gates;
 
     // A custom rally of one stage on Finland's first stage in the first Group 2 car, as the menus leave it.
-    public static void SetUpCustomRally(ConditionTypes.Weather weather = ConditionTypes.Weather.Morning)
+    public static void SetUpCustomRally(int stages = 1, ConditionTypes.Weather weather = ConditionTypes.Weather.Morning)
     {
         SaveGame.SetInt(SaveConstants.HAS_PLAYED_INTRODUCTION, 1);
         GameModeManager.SetGameMode(GameModeManager.GAME_MODES.CUSTOM);
         CarManager.SetChosenClass(Car.CarClass.GROUP_2);
         CarManager.SetChosenCar(0);
         RallyData rally = GameModeManager.GetRallyDataCurrentGameMode();
-        rally.SetStageCount(1);
-        rally.SetStage(0, AreaManager.GetStagesForArea(AreaManager.Areas.FINLAND)[0]);
+        rally.SetStageCount(stages);
+        for (int i = 0; i < stages; i++)
+            rally.SetStage(i, AreaManager.GetStagesForArea(AreaManager.Areas.FINLAND)[0]);
         rally.SetWeatherForStage(0, weather);
         GameModeManager.RallyManager.SetLeaderboardStringsForStages();
         GameModeManager.RallyManager.isRallyInProgress = true;
-        GameModeManager.GetSeasonDataCurrentGameMode().DriverList = DriverManager.GenerateDrivers(RallyData.NUM_AI_DRIVERS, 1, 1,
+        GameModeManager.GetSeasonDataCurrentGameMode().DriverList = DriverManager.GenerateDrivers(RallyData.NUM_AI_DRIVERS, 1, stages,
             GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.name, Car.CarClass.GROUP_2, DriverSkillTables.AI_Skill.NORMAL);
     }
 
@@ -55,12 +56,14 @@ public class StageScene
         SettingsManager.MasterMixer = null;
     }
 
-    // Loads the current stage's scene, then makes its objects.
-    public static StageScene Build()
+    // Loads the current stage's scene, then makes its objects; more (if given) adds or changes objects before
+    // the scene activates.
+    public static StageScene Build(Action<StageScene> more = null)
     {
         SceneManager.LoadScene(GameModeManager.GetRallyDataCurrentGameMode().GetCurrentStage().SceneConstant);
         EngineHost.RunFrames(1);
         StageScene scene = new StageScene();
+        scene.AddAudio();
         scene.AddCarPrefab(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.prefabName);
         scene.AddStageConfig();
         scene.AddCamera();
@@ -70,12 +73,45 @@ public class StageScene
         scene.Root("Terrain").AddComponent<Terrain>();
         scene.Root("GameEntryPoint").AddComponent<GameEntryPoint>();
         scene.Root("VibrationSingleton").AddComponent<VibrationSingleton>();
-        // The audio controller prefab, its categories routed to the game's mixer and its groups.
-        AudioMixer mixer = new AudioMixer("AudioMixer", AudioMixerParameters.EngineGroup, AudioMixerParameters.EffectsGroup);
-        scene.Root("AudioController").AddComponent<AudioController>().AudioCategories = new[] { new AudioCategory
-            { Name = AudioItemIDConstants.Category_Music, audioMixerGroup = mixer.FindMatchingGroups("Master")[0] } };
+        more?.Invoke(scene);
         scene.Activate();
         return scene;
+    }
+
+    // Skips the intro, starts from the pre-stage screen and runs the countdown: the car is the player's.
+    public static EventManager ToUnderway()
+    {
+        EngineHost.RunFrames(2);
+        Press(KeyCode.Space);
+        EngineHost.RunFrames(30);
+        GameEntryPoint.EventManager.preStageScreen.StartStage();
+        EngineHost.RunFrames(60 * 4);
+        return GameEntryPoint.EventManager;
+    }
+
+    public static void Press(KeyCode key, int frames = 1)
+    {
+        ReInput.SetInput(ControllerType.Keyboard, 0, (int)key, 1f);
+        EngineHost.RunFrames(frames);
+        ReInput.SetInput(ControllerType.Keyboard, 0, (int)key, 0f);
+    }
+
+    // Moves the car along the course, as the physics would, one step a frame.
+    public static void DriveTo(float z, float step = 0.5f)
+    {
+        Transform car = GameEntryPoint.EventManager.playerManager.PlayerObject.transform;
+        while (Math.Abs(car.position.z - z) > step / 2f)
+        {
+            car.position += new Vector3(0f, 0f, Math.Sign(z - car.position.z) * step);
+            EngineHost.RunFrames(1);
+        }
+    }
+
+    // The first pad's left motor, as the stand-in holds it.
+    public static float LeftMotor()
+    {
+        Joystick pad = ReInput.players.GetPlayer(0).controllers.Joysticks[0];
+        return (float)typeof(Joystick).GetField("leftMotor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pad);
     }
 
     public void Activate()
@@ -139,6 +175,18 @@ public class StageScene
         return component;
     }
 
+    // The audio controller prefab (its music category routed to the game's mixer) and the factory that loads it.
+    public void AddAudio()
+    {
+        GameObject prefab = new GameObject("AudioController");
+        prefab.SetActive(false);
+        AudioMixer mixer = new AudioMixer("AudioMixer", AudioMixerParameters.EngineGroup, AudioMixerParameters.EffectsGroup);
+        prefab.AddComponent<AudioController>().AudioCategories = new[]
+            { new AudioCategory { Name = AudioItemIDConstants.Category_Music, audioMixerGroup = mixer.FindMatchingGroups("Master")[0] } };
+        EngineHost.AddResource("Prefabs/Audio/AudioController", prefab);
+        Root("AudioControllerFactory").AddComponent<AudioControllerFactory>();
+    }
+
     public void AddStageConfig()
     {
         StageConfig = Root("StageConfig");
@@ -165,6 +213,8 @@ public class StageScene
         StageCamera = Root("Stage Camera");
         StageCamera.AddComponent<CarCameras>();
         StageCamera.AddComponent<CinemachineBrain>();
+        StageCamera.AddComponent<EZCameraShake.CameraShaker>();
+        StageCamera.AddComponent<CalvoriaPhotoMode>();
         GameObject main = Child(StageCamera, "Camera Main", typeof(Camera));
         main.tag = "MainCamera";
         PostProcessVolume volume = main.AddComponent<PostProcessVolume>();
@@ -179,10 +229,11 @@ public class StageScene
         quality.beautify = main.AddComponent<BeautifyEffect.Beautify>();
         GameObject replayCameras = Root("ReplayCameras");
         foreach (ReplayCameraType.CameraTypeBehaviour type in Enum.GetValues(typeof(ReplayCameraType.CameraTypeBehaviour)))
-            Child(replayCameras, type + "/Camera", typeof(CinemachineVirtualCamera), typeof(ReplayCameraType), typeof(PlayableDirector))
+        {
+            Child(replayCameras, type + "/Camera", typeof(CinemachineVirtualCamera), typeof(ReplayCameraType), typeof(UnityEngine.Playables.PlayableDirector))
                 .GetComponent<ReplayCameraType>().cameraTypeBehaviour = type;
-        Child(replayCameras, "DOLLY/Path", typeof(CinemachineSmoothPath));
-        StageCamera.AddComponent<CalvoriaPhotoMode>();
+            Child(replayCameras, type + "/Path", typeof(CinemachineSmoothPath));
+        }
         foreach (string effect in new[] { "RainParticles", "SnowParticles", "AirborneDust" })
             Child(StageCamera, "WeatherParticleEffects/" + effect, typeof(ParticleSystem));
     }
@@ -205,7 +256,7 @@ public class StageScene
         Child(UI, "HUD/TimeHud/StageTime", typeof(Text));
         Child(UI, "HUD/Warnings/ResetCar/Text", typeof(Text));
 
-        Panels = UI.transform.Find("Panels")?.gameObject ?? Child(UI, "Panels");
+        Panels = Child(UI, "Panels");
         PanelManager panelManager = Wire(Panels.AddComponent<PanelManager>());
         Child(Panels, "Settings");
         Child(Panels, "Main Menu");
@@ -214,6 +265,8 @@ public class StageScene
 
         PreStageScreen preStage = Add<PreStageScreen>(Panels, "Stage/Intro/PreStageScreen");
         preStage.gameObject.AddComponent<Panel>();
+        Panel service = AddServiceScreen();
+        preStage.RepairsButton.onClick.AddListener(() => panelManager.AddPanelAddToHistory(service));
         preStage.countdownTimer = Add<CountdownTimer>(Panels, "Stage/Intro/Countdown");
         PauseScreen pause = Add<PauseScreen>(Panels, "Stage/PauseScreen");
         pause.gameObject.AddComponent<Panel>();
@@ -232,6 +285,27 @@ public class StageScene
         Entries(Child(Panels, "Leaderboard"));
     }
 
+    // The service screen: a repair wheel per system, the auto-assign button and the time slots; set up when pushed.
+    public Panel AddServiceScreen()
+    {
+        RepairsManagerUI repairs = Add<RepairsManagerUI>(Panels, "Stage/Intro/Repairs");
+        foreach (string system in new[] { "Engine", "Radiator", "Gearbox", "Turbo", "Suspension", "Cleancar" })
+        {
+            CustomButtonRepairs button = Child(repairs.gameObject, "Buttons (VerticalLayout)/" + system + "/LabelText", typeof(Text))
+                .transform.parent.gameObject.AddComponent<CustomButtonRepairs>();
+            for (int i = 0; i < 5; i++)
+                Child(button.gameObject, "Graphics/" + i, typeof(Image));
+            typeof(RepairsManagerUI).GetField(system + "Condition").SetValue(repairs, button);
+        }
+        repairs.AutoAssignRepairsButton = Child(repairs.gameObject, "Buttons (VerticalLayout)/AutoAssign/LabelText", typeof(Text))
+            .transform.parent.gameObject.AddComponent<CustomButtonAutoAssignRepairs>();
+        for (int i = 0; i < 7; i++)
+            Child(repairs.gameObject, "Buttons (VerticalLayout)/Time/Graphics/" + i, typeof(Image));
+        Panel panel = repairs.gameObject.AddComponent<Panel>();
+        panel.OnPanelPushedEvent.AddListener(repairs.Init);
+        return panel;
+    }
+
     // A results board: ten rows of texts and a flag, and the offline text beside it.
     public static GameObject Entries(GameObject screen)
     {
@@ -246,11 +320,37 @@ public class StageScene
         return results;
     }
 
-    // Spawn points, the intro camera points, the timing gates 400 m apart on the z axis and waypoints between.
+    // A crowd beside the road at z: its cheering root, a person to hit, a walking agent and the instanced crowd
+    // that its field mapper sets on the ground (its sounds go through the audio controller that AddAudio's prefab
+    // configures, so a scene loaded after the menu made an unconfigured one leaves it out).
+    public GameObject AddCrowd(float z = 200f)
+    {
+        GameObject crowd = Root("Crowd");
+        crowd.tag = "Crowd";
+        crowd.transform.position = new Vector3(3f, 0f, z);
+        GameObject person = Child(crowd, "Person", typeof(BoxCollider));
+        person.tag = "Crowd_SFX";
+        person.transform.position = new Vector3(1.5f, 0f, z);
+        Child(crowd, "Agent").AddComponent<CrowdAgent>().transform.position = new Vector3(8f, 0f, z);
+        CrowdMotivator motivator = Child(crowd, "Motivator").AddComponent<CrowdMotivator>();
+        motivator._mapper = Child(crowd, "Motivator/Field").AddComponent<FieldMapper>();
+        motivator._mapper.transform.position = new Vector3(10f, 0.5f, z - 5f);
+        motivator._crowdPeople = new[] { Child(crowd, "Motivator/People/1"), Child(crowd, "Motivator/People/2") };
+        motivator._crowdPeople[1].transform.position = new Vector3(7f, 3f, z);
+        motivator._mesh = new Mesh();
+        motivator._compute = new ComputeShader();
+        motivator._material = new Material();
+        motivator._settings = new MyCustomSettings();
+        motivator._colorSettings = new CrowdColorSettings();
+        return crowd;
+    }
+
+    // Spawn points, the intro camera points, the timing gates on the z axis (start 30, finish 390), waypoints
+    // every 10 m from 0 to 400.
     public void AddCourse()
     {
         GameObject spawns = Root("SpawnPositions");
-        Child(spawns, "SpawnPositionForward");
+        Child(spawns, "SpawnPositionForward").transform.position = new Vector3(0f, 0f, 20f);
         Child(spawns, "SpawnPositionReverse").transform.position = new Vector3(0f, 0f, 400f);
         Child(spawns, "InitialCinematicCamera");
         for (int i = 1; i <= 5; i++)
@@ -261,7 +361,7 @@ public class StageScene
             GameObject gate = Child(Gates, "TimingGateSensor" + i, typeof(BoxCollider), typeof(TimingGate));
             gate.GetComponent<BoxCollider>().isTrigger = true;
             gate.GetComponent<BoxCollider>().size = new Vector3(20f, 5f, 1f);
-            gate.transform.position = new Vector3(0f, 0f, i == 1 ? 10f : 390f);
+            gate.transform.position = new Vector3(0f, 0f, i == 1 ? 30f : 390f);
         }
         GameObject waypoints = Root("Waypoints Parent");
         for (int i = 0; i <= 40; i++)
@@ -359,30 +459,6 @@ public class StageScene
         school.AddComponent<RallySchoolOutOfBoundsCannon>();
     }
 
-    // A crowd beside the road at z: its cheering root, a person to hit, a walking agent and the instanced crowd
-    // that its field mapper sets on the ground.
-    public GameObject AddCrowd(float z)
-    {
-        GameObject crowd = Root("Crowd");
-        crowd.tag = "Crowd";
-        crowd.transform.position = new Vector3(3f, 0f, z);
-        GameObject person = Child(crowd, "Person", typeof(BoxCollider));
-        person.tag = "Crowd_SFX";
-        person.transform.position = new Vector3(1.5f, 0f, z);
-        Child(crowd, "Agent").AddComponent<CrowdAgent>().transform.position = new Vector3(8f, 0f, z);
-        CrowdMotivator motivator = Child(crowd, "Motivator").AddComponent<CrowdMotivator>();
-        motivator._mapper = Child(crowd, "Motivator/Field").AddComponent<FieldMapper>();
-        motivator._mapper.transform.position = new Vector3(10f, 0.5f, z - 5f);
-        motivator._crowdPeople = new[] { Child(crowd, "Motivator/People/1"), Child(crowd, "Motivator/People/2") };
-        motivator._crowdPeople[1].transform.position = new Vector3(7f, 3f, z);
-        motivator._mesh = new Mesh();
-        motivator._compute = new ComputeShader();
-        motivator._material = new Material();
-        motivator._settings = new MyCustomSettings();
-        motivator._colorSettings = new CrowdColorSettings();
-        return crowd;
-    }
-
     // A collectable of the type and index, its trigger across the road at z (a view's on its child, where it is
     // taken; the car's and camera's spots for the view to the side).
     public T AddCollectable<T>(CollectableManager.Collectables type, int index, float z) where T : CollectableControl
@@ -425,18 +501,5 @@ public abstract class StageTest : GameTest, IDisposable
     {
         base.Dispose();
         StageScene.PutBackStatics();
-    }
-
-    // Frames from the scene's load through the intro (skipped with a key) and the pre-stage screen to the countdown's end.
-    protected static EventManager StartStage()
-    {
-        EngineHost.RunFrames(60);
-        Rewired.ReInput.SetInput(Rewired.ControllerType.Keyboard, 0, (int)KeyCode.Space, 1f);
-        EngineHost.RunFrames(1);
-        Rewired.ReInput.SetInput(Rewired.ControllerType.Keyboard, 0, (int)KeyCode.Space, 0f);
-        EngineHost.RunFrames(30);
-        GameEntryPoint.EventManager.preStageScreen.StartStage();
-        EngineHost.RunFrames(60 * 4);
-        return GameEntryPoint.EventManager;
     }
 }

@@ -1,0 +1,96 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using Status = EventStatusEnums.EventStatus;
+
+public class PauseTests : StageTest
+{
+    [Fact]
+    public void PauseResumesRestartsAndAHeldRecoverPutsTheCarBackOnTheCourse()
+    {
+        StageScene.SetUpCustomRally();
+        StageScene.Build();
+        EventManager stage = StageScene.ToUnderway();
+        Transform car = stage.playerManager.PlayerObject.transform;
+        StageScene.DriveTo(100f);
+
+        StageScene.Press(KeyCode.Escape);
+        Assert.Equal(Status.PAUSED, stage.status);
+        float paused = stage.stageTimerManager.GetStageTimeMS();
+        EngineHost.RunFrames(30);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(paused, stage.stageTimerManager.GetStageTimeMS());
+        stage.pauseScreen.Resume();
+        EngineHost.RunFrames(1);
+        Assert.Equal(Status.UNDERWAY, stage.status);
+        Assert.True(GameEntryPoint.PanelManager.IsPanelStackEmpty());
+
+        car.position += new Vector3(10f, 0f, 0f);
+        StageScene.Press(KeyCode.R, 70);
+        EngineHost.RunFrames(150);
+        Assert.Equal(new Vector3(0f, 1f, 100f), car.position);
+        Assert.InRange(stage.stageTimerManager.GetStageTimeMS() - paused, 5f, 9f);
+        Assert.Equal("+ 5s", GameObject.Find("HUD/Warnings/ResetCar/Text").GetComponent<UnityEngine.UI.Text>().text);
+
+        StageScene.Press(KeyCode.Escape);
+        stage.pauseScreen.Restart();
+        Assert.Equal(Status.WAITING_TO_BEGIN, stage.status);
+        Assert.Equal(0f, stage.stageTimerManager.GetStageTimeMS());
+        Assert.Equal(new Vector3(0f, 0.75f, 20f), car.position);
+        Assert.True(stage.playerManager.playerRigidBody.isKinematic);
+        EngineHost.RunFrames(60 * 4);
+        Assert.Equal(Status.UNDERWAY, stage.status);
+
+        StageScene.DriveTo(50f);
+        car.position += new Vector3(10f, 0f, 0f);
+        StageScene.Press(KeyCode.Escape);
+        stage.pauseScreen.RecoverCar();
+        EngineHost.RunFrames(150);
+        Assert.Equal(Status.UNDERWAY, stage.status);
+        Assert.Equal(new Vector3(0f, 1f, 50f), car.position);
+
+        StageScene.Press(KeyCode.Escape);
+        stage.pauseScreen.Retire();
+        EngineHost.RunFrames(120);
+        Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(3, SceneLoader.Instance.NavigateToScene);
+    }
+
+    [Fact]
+    public void ACarBehindTheStartAndOffTheCourseIsResetOnceWithOnePenalty()
+    {
+        StageScene.SetUpCustomRally();
+        StageScene.Build();
+        EventManager stage = StageScene.ToUnderway();
+        float before = stage.stageTimerManager.GetStageTimeMS();
+
+        stage.playerManager.PlayerObject.transform.position = new Vector3(0f, 1f, -30f);
+        EngineHost.RunFrames(180);
+
+        Assert.Equal(new Vector3(0f, 1f, 20f), stage.playerManager.PlayerObject.transform.position);
+        Assert.InRange(stage.stageTimerManager.GetStageTimeMS() - before, 7.9f, 8.1f);
+    }
+
+    [Fact]
+    public void AHeldPunctureRepairUsesTheSpareAndAStuckCarIsRecovered()
+    {
+        StageScene.SetUpCustomRally();
+        StageScene.Build();
+        EventManager stage = StageScene.ToUnderway();
+        StageScene.DriveTo(100f);
+        Wheel wheel = stage.playerManager.axles.rearAxle.rightWheel;
+        wheel.DoTirePuncture();
+
+        StageScene.Press(KeyCode.T, 70);
+        EngineHost.RunFrames(150);
+        Assert.False(wheel.tirePuncture);
+        Assert.Equal(0, stage.playerManager.GetNumSpareTires());
+        Assert.Equal("+ 15s", GameObject.Find("HUD/Warnings/ResetCar/Text").GetComponent<UnityEngine.UI.Text>().text);
+
+        Transform car = stage.playerManager.PlayerObject.transform;
+        car.position += new Vector3(5f, 0f, 0f);
+        stage.playerManager.axles.frontAxle.leftWheel.onGroundDown = wheel.onGroundDown = false;
+        EngineHost.RunFrames(60 * 8);
+        Assert.Equal(new Vector3(0f, 1f, 100f), car.position);
+    }
+}
