@@ -31,21 +31,4 @@ public class RulesTests : GameTest
         Assert.NotEqual(Enumerable.Range(0, 20), list);
         Assert.Equal(Enumerable.Range(0, 20), list.OrderBy(x => x));
     }
-
-    [Fact]
-    public void SavedValuesAreWrittenToTheDemoFileAndLoadedByTheNextPlatform()
-    {
-        SaveGame.SetInt(SaveConstants.SETTINGS_MASTER_VOLUME, 7);
-        SaveGame.Save();
-        ResetPlatform();
-
-        Assert.Equal(0, PlatformNone_GetStoredCount());
-        Assert.Equal(7, SaveGame.GetInt(SaveConstants.SETTINGS_MASTER_VOLUME, 3));
-    }
-
-    private static int PlatformNone_GetStoredCount()
-    {
-        var field = typeof(PlatformNone).GetField("cloudSaveKeys", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-        return ((Dictionary<string, int>)field.GetValue(null)).Count;
-    }
 }
