@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class DamageTests : StageTest
+public class DamageTests : GameTest
 {
     private static Car.PerformancePartsCondition Parts
     {

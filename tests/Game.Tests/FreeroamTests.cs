@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 using Type = CollectableManager.Collectables;
 
-public class FreeroamTests : StageTest
+public class FreeroamTests : GameTest
 {
     // Free roam in Finland, its intro already seen, in the first Group 2 car, as the menus leave it; more adds objects.
     private static void Build(System.Action<StageScene> more)

@@ -43,6 +43,8 @@ public abstract class GameTest : IDisposable
                 rerun.Invoke(null, null);
             }
         }
+        // The mixer that the last scene's audio controller was found with.
+        SettingsManager.MasterMixer = null;
     }
 
     protected static void ResetPlatform()

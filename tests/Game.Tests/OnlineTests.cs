@@ -10,7 +10,7 @@ using Xunit;
 
 // Leaderboards, time chaser, custom rally, the daily and weekly events and the car stats, from the
 // menu scene, with the store platform stand-in answering.
-public class OnlineTests : StageTest, IDisposable
+public class OnlineTests : GameTest, IDisposable
 {
     // The events server's host map is put back after each test.
     public new void Dispose()
@@ -219,7 +219,7 @@ public class OnlineTests : StageTest, IDisposable
 
         EngineHost.Reset();
         ResetPlatform();
-        StageScene.PutBackStatics();
+        ResetGameStatics();
         MainMenu();
         GameModeManager.SetGameMode(GameModeManager.GAME_MODES.CUSTOM);
         CarChooserHelper chooser = Open<CarChooserHelper>("Choose Car");

@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 using Status = EventStatusEnums.EventStatus;
 
-public class PauseTests : StageTest
+public class PauseTests : GameTest
 {
     [Fact]
     public void PauseResumesRestartsAndAHeldRecoverPutsTheCarBackOnTheCourse()

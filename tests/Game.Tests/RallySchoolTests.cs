@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using Status = EventStatusEnums.EventStatus;
 
-public class RallySchoolTests : StageTest
+public class RallySchoolTests : GameTest
 {
     [Fact]
     public void SchoolSpawnsAtTheSavedLessonCyclesItsSlidesPutsBackAKnockedConeAndShootsTheStrayCarBack()

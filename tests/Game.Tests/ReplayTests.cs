@@ -6,7 +6,7 @@ using UnityEngine.Rendering.PostProcessing;
 using Xunit;
 using Status = EventStatusEnums.EventStatus;
 
-public class ReplayTests : StageTest
+public class ReplayTests : GameTest
 {
     private static float PathX(float z)
     {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using Status = EventStatusEnums.EventStatus;
 
-public class SceneryTests : StageTest
+public class SceneryTests : GameTest
 {
     [Fact]
     public void WetStageSetsItsWeatherAndLightsTheCrowdReactsAndTheCarGetsDirty()

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 using Status = EventStatusEnums.EventStatus;
 
-public class StageRunTests : StageTest
+public class StageRunTests : GameTest
 {
     [Fact]
     public void StageRunsFromTheIntroThroughBothGatesToTheResults()

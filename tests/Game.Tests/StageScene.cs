@@ -45,17 +45,6 @@ public class StageScene
             GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.name, Car.CarClass.GROUP_2, DriverSkillTables.AI_Skill.NORMAL);
     }
 
-    // Puts back the game's statics that a stage run changes.
-    public static void PutBackStatics()
-    {
-        foreach (Type type in new[] { typeof(GameModeManager), typeof(CarManager) })
-            foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
-                if (!f.IsInitOnly && !f.IsLiteral)
-                    f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-        typeof(AreaManager).GetField("areaDictionary", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-        SettingsManager.MasterMixer = null;
-    }
-
     // Loads the current stage's scene, then makes its objects; more (if given) adds or changes objects before
     // the scene activates.
     public static StageScene Build(Action<StageScene> more = null)
@@ -486,20 +475,5 @@ public class StageScene
         foreach (Type c in components)
             effect.AddComponent(c);
         EngineHost.AddResource(path, effect);
-    }
-}
-
-// A test in the stage scene: the game's statics that a stage run changes are put back before and after.
-public abstract class StageTest : GameTest, IDisposable
-{
-    protected StageTest()
-    {
-        StageScene.PutBackStatics();
-    }
-
-    public new void Dispose()
-    {
-        base.Dispose();
-        StageScene.PutBackStatics();
     }
 }

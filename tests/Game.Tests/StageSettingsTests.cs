@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Rendering.PostProcessing;
 using Xunit;
 
-public class StageSettingsTests : StageTest
+public class StageSettingsTests : GameTest
 {
     [Fact]
     public void TheStageCameraTakesTheSavedQualityLevelAndTheChoicesThatOverrideIt()

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class VibrationTests : StageTest
+public class VibrationTests : GameTest
 {
     [Fact]
     public void MotorsRunAgainAfterLeavingAPausedStage()
