@@ -566,10 +566,9 @@ public class CarChooserManager : MonoBehaviour {
     public void DisplayCarInRallyCompleteScreen(Car.CarClass carclass, int index, Livery livery) {
         DisplayCarInLocation(carclass, index, true, Vector3.zero);
         SelectCarInClass(GameModeManager.GetSeasonDataCurrentGameMode().CarClass, GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carNameIndex);
-        int liveryIndex;
-        // TryParse sets liveryIndex to 0 when the livery name is not a number. The texture still
-        // comes from TextureFileName.
-        Int32.TryParse(livery.Name, out liveryIndex);
+        // The livery's name is its generic texture's name, so its position in GenericTextures is
+        // the index. A name that is not there gives index 0; the texture still comes from TextureFileName.
+        int liveryIndex = Math.Max(0, LiveryManager.GenericTextures.IndexOf(livery.Name));
         ChangeLivery(liveryIndex, "Prefabs/Cars/" + GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.prefabName + "/Liveries/" + livery.TextureFileName);
     }
 

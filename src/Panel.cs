@@ -12,6 +12,8 @@ public class Panel : MonoBehaviour
     public bool CanMakeSound = true;
     public GameObject FirstSelected;
     private GameObject LastSelected;
+    // Set by Show and cleared by Hide: a panel pushed without being shown has no selection of its own to keep.
+    private bool isShown;
     private CanvasGroup canvasGroup;
     public bool IsBasePanel;
 
@@ -38,6 +40,7 @@ public class Panel : MonoBehaviour
             canvasGroup = GetComponent<CanvasGroup>();
         }
 
+        isShown = true;
         // Make the gameobject slowly fade in
         LeanTween.alphaCanvas(canvasGroup, 1, 0.3f).setEaseInExpo().setIgnoreTimeScale(true);
 
@@ -104,12 +107,13 @@ public class Panel : MonoBehaviour
        
         // LastSelected is never written when this flag is set, so it stays null and Show always
         // falls back to FirstSelected.
-        if (!AlwaysResetLastSelected)
+        if (!AlwaysResetLastSelected && isShown)
         {
             // Must be read before the next panel's Show changes the selection; PanelManager hides
             // the old top before showing the new one.
             LastSelected = EventSystem.current.currentSelectedGameObject;
         }
+        isShown = false;
 
     }
    

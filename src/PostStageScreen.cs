@@ -146,6 +146,8 @@ public class PostStageScreen : StageScreen
     {
         // Cleared before any load so UpdateMe stops reading leaderboard and stage data.
         UpdateRank = false;
+        // The replay behind this screen rebuilds the dirt from the stage's start; the next stage gets the finish's.
+        GameEntryPoint.EventManager.playerManager.dirtynessManager.SetCarDirtinessToEndOfStage();
 
         switch (GameModeManager.GameMode)
         {

@@ -110,6 +110,7 @@ public class RallyCompleteScreen : MonoBehaviour
         if (GameModeManager.GameMode == GameModeManager.GAME_MODES.CAREER)
         {
             //Display the players overall knowing the position of the player
+            GameModeManager.CareerManager.GetCurrentSeason().RefreshRallyAndOverallStandings();
             yield return ShowRallyStanding(GameModeManager.CareerManager.GetCurrentSeason().OverallStandingPlayer);
         }
         else if (GameModeManager.GameMode == GameModeManager.GAME_MODES.CUSTOM)

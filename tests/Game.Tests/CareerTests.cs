@@ -65,6 +65,7 @@ public class CareerTests : GameTest
             panels = MenuScene.Load();
             EngineHost.RunFrames(60 * 7);
             Assert.Equal("100 % ", panels.RallyCompleteScreen.StageWinsText.text);
+            Assert.Equal("1", panels.RallyCompleteScreen.OverallText.text);
             GameEntryPoint.StageResults.OnRallyCompleteButtonSubmit();
             Assert.Equal("1", Text("SeasonStandings/Drivers/Driver1/OverallStanding"));
             Assert.Equal(rally == 0 ? " 1 / ---" : " 1 / 1", Text("SeasonStandings/Drivers/Driver1/Standings").TrimEnd(' '));
@@ -78,6 +79,7 @@ public class CareerTests : GameTest
         Assert.False(GameObject.Find(MenuScene.Panels + "/Main Menu/SeasonDashboard/Group3/Seasons/Season1/LockedIcon").GetComponent<Image>().enabled);
         Assert.EndsWith(" | 100 % ", Text("SeasonDashboard/Group2/Seasons/Season5/StageWins"));
         Assert.False(GameModeManager.CareerManager.CheckDisplayEndOfSeasonAnimation());
+        Assert.Same(GameObject.Find(MenuScene.Panels + "/Main Menu/SeasonDashboard/Group2/Seasons/Season5"), EventSystem.current.currentSelectedGameObject);
     }
 
     [Fact]
@@ -149,6 +151,7 @@ public class CareerTests : GameTest
     {
         BaselineLeaderboardTimes.LoadTimes();
         StageScene.SetUpCustomRally();
+        CarManager.SetChosenLivery(6);
         Season season = GameModeManager.GetSeasonDataCurrentGameMode();
         season.DriverList.ForEach(d => d.GetResultsForCurrentRally().StageTimes[0] = d.isPlayer ? 300f : 200f + season.DriverList.IndexOf(d));
         season.DriverList = DriverManager.CalculateStageRank(0, season.DriverList);
@@ -164,5 +167,11 @@ public class CareerTests : GameTest
         Assert.Equal(1, panels.GetPanelStackCount());
         Assert.Same(panels.MainPanel.FirstSelected, EventSystem.current.currentSelectedGameObject);
         Assert.Equal(GameModeManager.GAME_MODES.NULL, GameModeManager.GameMode);
+
+        // The next chooser offers the livery that was driven.
+        StageScene.SetUpCustomRally();
+        panels.AddPanelAddToHistory(panels.CarChooserPanel);
+        panels.CarChooserPanel.GetComponent<CarChooserHelper>().InitDisplayClass();
+        Assert.Equal(6, panels.CarChooserPanel.GetComponent<CarChooserHelper>().LiveryButton.index);
     }
 }

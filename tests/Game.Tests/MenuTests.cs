@@ -84,6 +84,10 @@ public class MenuTests : GameTest
         Assert.Equal(3, panels.GetPanelStackCount());
         Assert.Same(panels.ExitPanel.FirstSelected, Selected);
         Assert.Equal(0f, panels.CarChooserPanel.GetComponent<CanvasGroup>().alpha);
+        // Back to the panel that was pushed unshown: its own first control, not another panel's.
+        panels.AddPanelAddToHistory(panels.ExitPanel);
+        Press(KeyCode.Escape);
+        Assert.Same(panels.CarChooserPanel.FirstSelected, Selected);
     }
 
     [Fact]

@@ -48,6 +48,24 @@ public class SceneryTests : GameTest
         Assert.False(scene.StageCamera.GetComponent<Cinemachine.CinemachineBrain>().enabled);
     }
 
+    [Fact]
+    public void DirtAtTheFinishGoesOnToTheNextStageAndTheSaveHoweverLongTheReplayPlays()
+    {
+        StageScene.SetUpCustomRally(2);
+        StageScene.Build();
+        EventManager stage = StageScene.ToUnderway();
+        stage.playerManager.playerRigidBody.velocity = new Vector3(0f, 0f, 30f);
+        StageScene.DriveTo(400f);
+        float finish = stage.playerManager.dirtynessManager.GetDirtyness();
+        Assert.True(finish > 0.005f);
+
+        EngineHost.RunFrames(60 * 5);
+        stage.postStageScreen.Continue();
+        EngineHost.RunFrames(1);
+        Assert.Equal(finish, GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.performancePartsCondition.Dirtyness, 0.0002f);
+        Assert.Equal(finish, SaveManager.LoadSeasonData(SaveManager.customEventSeasonFilePath).SelectedCar.performancePartsCondition.Dirtyness, 0.0002f);
+    }
+
     [Theory]
     [InlineData(ConditionTypes.Weather.Night, true, 1f)]
     [InlineData(ConditionTypes.Weather.Fog, true, 0.4f)]

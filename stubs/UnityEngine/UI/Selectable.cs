@@ -42,8 +42,12 @@ namespace UnityEngine.UI
             get { return isInteractable; }
             set
             {
+                if (isInteractable == value)
+                {
+                    return;
+                }
                 isInteractable = value;
-                // A control made non-interactable while selected loses the selection.
+                // A control made non-interactable while selected loses the selection; setting the same value does nothing.
                 EventSystem system = EventSystem.current;
                 if (!value && system != null && system.currentSelectedGameObject == gameObject)
                 {
