@@ -40,7 +40,7 @@ public class BonusUnlockScreen : MonoBehaviour
             {
                 // Drops 45 units over 3 s. The landing sound at 2.9 s plays just before the tween
                 // ends.
-                LeanTween.moveLocalY(BonusUnlockBox1, BonusUnlockBox1.transform.position.y - 45, 3);
+                LeanTween.moveLocalY(BonusUnlockBox1, BonusUnlockBox1.transform.localPosition.y - 45, 3);
                 yield return new WaitForSeconds(2.9f); //just before the end
                 AudioController.Play(AudioItemIDConstants.SFX_Jump_Landing);
             }
@@ -68,11 +68,11 @@ public class BonusUnlockScreen : MonoBehaviour
 
                     yield return new WaitForSeconds(1);
 
-                    LeanTween.moveLocalY(BonusUnlockBox1, BonusUnlockBox1.transform.position.y + 45, 3);
+                    LeanTween.moveLocalY(BonusUnlockBox1, BonusUnlockBox1.transform.localPosition.y + 45, 3);
                 }
                 else
                 {
-                    LeanTween.moveLocalY(BonusUnlockBox2, BonusUnlockBox2.transform.position.y - 45, 3);
+                    LeanTween.moveLocalY(BonusUnlockBox2, BonusUnlockBox2.transform.localPosition.y - 45, 3);
                     yield return new WaitForSeconds(2.9f); //just before the end
                     AudioController.Play(AudioItemIDConstants.SFX_Jump_Landing);
                     yield return new WaitForSeconds(1); //delay till the box has opened
@@ -82,7 +82,7 @@ public class BonusUnlockScreen : MonoBehaviour
 
                     yield return new WaitForSeconds(1);
 
-                    LeanTween.moveLocalY(BonusUnlockBox2, BonusUnlockBox2.transform.position.y + 45, 3);
+                    LeanTween.moveLocalY(BonusUnlockBox2, BonusUnlockBox2.transform.localPosition.y + 45, 3);
                 }
 
                 UnlockStatusText.text = I2.Loc.ScriptLocalization.unlocked_bonus + " " + BonusUnlockCars[i].name;
