@@ -84,12 +84,12 @@ public class CameraMoverMainMenu : MonoBehaviour
     /// </summary>
     public void ZoomOut(bool showDiorama)
     {
-        this.TheCamera.fieldOfView = this.InitialZoomLevel;
+        float currentZoom = this.TheCamera.fieldOfView;
         if (LeanTween.isTweening(this.TheCamera.gameObject))
         {
             LeanTween.cancel(this.TheCamera.gameObject);
         }
-        LeanTween.value(this.TheCamera.gameObject, this.TheCamera.orthographicSize, this.InitialZoomLevel, 1f).setEaseInOutQuad().setIgnoreTimeScale(true).setOnUpdate(delegate(float flt)
+        LeanTween.value(this.TheCamera.gameObject, currentZoom, this.InitialZoomLevel, 1f).setEaseInOutQuad().setIgnoreTimeScale(true).setOnUpdate(delegate(float flt)
         {
             this.TheCamera.fieldOfView = flt;
         });
