@@ -238,7 +238,7 @@ public class Car
             // Comparisons are exact, so a listed part at 0.9999f already counts as needing
             // repairs. SteeringAlignment and Dirtyness never make this return true.
             if(Engine == 1f && Radiator == 1f && Turbo == 1 && Transmission == 1 &&
-               Aerodynamics == 1 && Steering == 1)
+               Aerodynamics == 1 && Brakes == 1 && Steering == 1)
             {
                 return false;
             }

@@ -56,6 +56,18 @@ public class DamageTests : GameTest
     }
 
     [Fact]
+    public void WornBrakesAloneAskForTheServiceBeforeItsStage()
+    {
+        StageScene.SetUpCustomRally(3);
+        Parts.Brakes = 0.5f;
+        GameModeManager.GetRallyDataCurrentGameMode().CurrentStageIndex = 2;
+        StageScene.Build();
+        EventManager stage = StageScene.ToUnderway();
+        Assert.Equal(EventStatusEnums.EventStatus.IN_PRE_STAGE_SCREEN, stage.status);
+        Assert.True(stage.preStageScreen.RepairsPromptPanel.gameObject.activeSelf);
+    }
+
+    [Fact]
     public void AKnockOnlyRumblesACrashDamagesAndAVeryHardOneEndsTheStage()
     {
         SaveGame.SetInt(SaveConstants.SETTINGS_CUSTOM_RALLY_DAMAGE_LEVEL, 2);

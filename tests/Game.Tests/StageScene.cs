@@ -256,6 +256,7 @@ public class StageScene
         preStage.gameObject.AddComponent<Panel>();
         Panel service = AddServiceScreen();
         preStage.RepairsButton.onClick.AddListener(() => panelManager.AddPanelAddToHistory(service));
+        preStage.RepairsPromptPanel = Add<Panel>(Panels, "Stage/Intro/RepairsPrompt");
         preStage.countdownTimer = Add<CountdownTimer>(Panels, "Stage/Intro/Countdown");
         PauseScreen pause = Add<PauseScreen>(Panels, "Stage/PauseScreen");
         pause.gameObject.AddComponent<Panel>();
