@@ -564,7 +564,7 @@ public class CarChooserManager : MonoBehaviour {
     /// Passing Vector3.zero with local positioning puts the group back at its parent's origin.
     /// </summary>
     public void DisplayCarInRallyCompleteScreen(Car.CarClass carclass, int index, Livery livery) {
-        DisplayCarInLocation(carclass, index, true, Vector3.zero);
+        DisplayCarInLocation(GameModeManager.GetSeasonDataCurrentGameMode().CarClass, index, true, Vector3.zero);
         SelectCarInClass(GameModeManager.GetSeasonDataCurrentGameMode().CarClass, GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carNameIndex);
         // The livery's name is its generic texture's name, so its position in GenericTextures is
         // the index. A name that is not there gives index 0; the texture still comes from TextureFileName.
@@ -597,9 +597,9 @@ public class CarChooserManager : MonoBehaviour {
 
     public void DisplayCarInLocation(Car.CarClass carclass, int index, bool setLocalPosition, Vector3 position)
     {
-        // The group moved is picked by the current game mode's class, not by the carclass
-        // argument. setLocalPosition chooses parent-relative or world coordinates.
-        switch (GameModeManager.GetSeasonDataCurrentGameMode().CarClass)
+        // The group moved is picked by the carclass argument. setLocalPosition chooses
+        // parent-relative or world coordinates.
+        switch (carclass)
         {
             case Car.CarClass.GROUP_2:
                 if (setLocalPosition)
