@@ -249,7 +249,7 @@ public class CrowdMotivator : MonoBehaviour
 		   return new Vector4(a.x * b.x, a.y * b.y, a.z * b.z,a.w * b.w);
 		}
 
-    void OnDisable()
+    void OnDestroy()
     {
         // All GPU buffers created in Start and InitializeBuffers are released here.
         if (_meshPropertiesBuffer != null)
