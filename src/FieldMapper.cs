@@ -106,7 +106,7 @@ public class FieldMapper : MonoBehaviour
         {
             //lerp at sides only
             int zFloor = Mathf.FloorToInt(ZValue * _divisions);
-            int zCeil = Mathf.CeilToInt(ZValue * _divisions);
+            int zCeil = Mathf.Min(Mathf.CeilToInt(ZValue * _divisions), _divisions - 1);
             float sLerp = ZValue * _divisions - zFloor;
             w = Mathf.Lerp(_yValues[Mathf.Clamp(zFloor * _divisions + clearX, 0, _divisions * _divisions - 1)],
             _yValues[Mathf.Clamp(zCeil * _divisions + clearX, 0, _divisions * _divisions - 1)], sLerp);
@@ -115,7 +115,7 @@ public class FieldMapper : MonoBehaviour
         {
             //lerp at top bottom
             int xFloor = Mathf.FloorToInt(XValue * _divisions);
-            int xCeil = Mathf.CeilToInt(XValue * _divisions);
+            int xCeil = Mathf.Min(Mathf.CeilToInt(XValue * _divisions), _divisions - 1);
             float sLerp = XValue * _divisions - xFloor;
             w = Mathf.Lerp(_yValues[Mathf.Clamp(clearZ * _divisions + xFloor, 0, _divisions * _divisions - 1)],
                    _yValues[Mathf.Clamp(clearZ * _divisions + xCeil, 0, _divisions * _divisions - 1)], sLerp);
@@ -124,12 +124,12 @@ public class FieldMapper : MonoBehaviour
         {
             //lerp all
             int zFloor = Mathf.FloorToInt(ZValue * _divisions);
-            int zCeil = Mathf.CeilToInt(ZValue * _divisions);
+            int zCeil = Mathf.Min(Mathf.CeilToInt(ZValue * _divisions), _divisions - 1);
             float zLerp = ZValue * _divisions - zFloor;
             //4points
             //x is top,z is left
             int xFloor = Mathf.FloorToInt(XValue * _divisions);
-            int xCeil = Mathf.CeilToInt(XValue * _divisions);
+            int xCeil = Mathf.Min(Mathf.CeilToInt(XValue * _divisions), _divisions - 1);
             float xLerp = XValue * _divisions - xFloor;
 
             float a0 = _yValues[Mathf.Clamp(zCeil * _divisions + xFloor, 0, _divisions * _divisions - 1)];
@@ -150,11 +150,12 @@ public class FieldMapper : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs in edit mode too, re-sampling when _update is set and snapping _target every frame.
+    /// Runs in edit mode too, re-sampling when _update is set or nothing is sampled yet,
+    /// and snapping _target every frame.
     /// </summary>
     void Update()
     {
-        if (_update)
+        if (_update || _yValues == null)
             GenerateField();
         if (_target != null)
             AdjustYPosition(_target);
