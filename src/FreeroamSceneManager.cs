@@ -72,7 +72,7 @@ public class FreeroamSceneManager : EventManager
                 ControlSchemeManager.EnableDefaultMap(true);
             }
         }
-        else if (SaveGame.GetInt(SaveConstants.PLAY_COMPLETE_CUTSCENE, 0) == 1)
+        else if (SaveGame.GetInt(SaveConstants.PLAY_COMPLETE_CUTSCENE, 0) == 1 && _gameIntroduction != null)
         {
             Debug.Log("Show Game Complete------------------------------------------------------------");
 
