@@ -86,7 +86,7 @@ public class HeadlightManager : MonoBehaviour
         if (this.headlightsOn)
         {
             StockLight.intensity = Mathf.Clamp(StockLight.intensity * 0.9f, OriginalIntensity_StockHeadlight * 0.1f, OriginalIntensity_StockHeadlight);
-            VolumetricLightEffect.Intensity = Mathf.Clamp(VolumetricLightEffect.Intensity * 0.9f, 0.1f, OriginalIntensity_VolumetricLightEffect);
+            VolumetricLightEffect.Intensity = Mathf.Clamp(VolumetricLightEffect.Intensity * 0.9f, OriginalIntensity_VolumetricLightEffect * 0.1f, OriginalIntensity_VolumetricLightEffect);
             print("new StockLight intensity: " + StockLight.intensity);
             print("new VolumetricLightEffect intensity: " + VolumetricLightEffect.Intensity);
         }
