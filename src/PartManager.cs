@@ -102,13 +102,13 @@ public class PartManager : MonoBehaviour
         {
             if (PartList.Count > 0)
             {
-                // With 10 parts this starts at 5, and reattaching stops once it reaches 1, so at
-                // most 4 parts come back.
+                // With 10 parts this starts at 5, and reattaching stops once it reaches 0, so at
+                // most 5 parts come back.
                 int totalPartsToRepair = PartList.Count / 2;
 
                 foreach (KeyValuePair<Damage.Car_Parts, Damage> part in PartList)
                 {
-                    if (totalPartsToRepair > 1)
+                    if (totalPartsToRepair > 0)
                     {
                         if (!part.Value.IsAttachedToCar)
                         {
@@ -152,7 +152,7 @@ public class PartManager : MonoBehaviour
 
                 foreach (KeyValuePair<Damage.Car_Parts, Damage> part in PartList)
                 {
-                    if (totalPartsToUndoRepair > 1)
+                    if (totalPartsToUndoRepair > 0)
                     {
                         if (part.Value.IsAttachedToCar)
                         {
