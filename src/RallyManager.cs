@@ -391,13 +391,13 @@ public class RallyManager{
         // carStats is refreshed from CarManager first, since the stat keys used below are read
         // from it.
         GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats = CarManager.GetCarStatsForCar(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar);
+        Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsOdometer, distanceFoot);
         // Computed once before the switch; only CUSTOM and CAREER count a podium.
         bool didPlayerPodium = GameModeManager.GetSeasonDataCurrentGameMode().DidPlayerPodiumCurrentStage();
         switch (GameModeManager.GameMode)
         {
             case GameModeManager.GAME_MODES.CUSTOM:
                 GameEntryPoint.StageResults.UpdateStageResults();
-                Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsOdometer, distanceFoot);
                 Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsEvents, 1);
                 if (didPlayerPodium)
                 {
@@ -413,7 +413,6 @@ public class RallyManager{
 
             case GameModeManager.GAME_MODES.CAREER:
                 GameEntryPoint.StageResults.UpdateStageResults();
-                Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsOdometer, distanceFoot);
                 Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsEvents, 1);
                 if (didPlayerPodium)
                     Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsPodiums, 1);
@@ -421,24 +420,21 @@ public class RallyManager{
 
             case GameModeManager.GAME_MODES.TIME_ATTACK:
                 GameEntryPoint.StageResults.HideStageResults();
-                Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsOdometer, distanceFoot);
                 Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsEvents, 1);
                 break;
 
             case GameModeManager.GAME_MODES.DAILY:
                 GameEntryPoint.StageResults.UpdateDailyChallengeResults();
-                Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsOdometer, distanceFoot);
                 Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsEvents, 1);
                 break;
 
             case GameModeManager.GAME_MODES.WEEKLY:
 				Debug.LogWarning("UpdateStageResults here, may need to change this");
                 GameEntryPoint.StageResults.UpdateStageResults();
-                Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsOdometer, distanceFoot);
                 Platform.Get().IncrementStat(GameModeManager.GetSeasonDataCurrentGameMode().SelectedCar.carStats.StatsEvents, 1);
                 break;
 
-            // FREEROAM and unknown modes add nothing.
+            // FREEROAM and unknown modes add nothing beyond the odometer update above.
             case GameModeManager.GAME_MODES.FREEROAM:
                 break;
 
