@@ -82,7 +82,7 @@ public class ReplayControlsOverlay : MonoBehaviour
 			timeUntilAutohiding += Time.unscaledDeltaTime;
 			// Any key or button shows the overlay and restarts the timer. Slow motion and select
 			// are excluded.
-			if ((Input.anyKeyDown || Rewired.ReInput.players.GetPlayer(0).GetAnyButton())
+			if ((Input.anyKeyDown || Rewired.ReInput.players.GetPlayer(0).GetAnyButtonDown())
 				&& !Rewired.ReInput.players.GetPlayer(0).GetButtonDown((int) EventActionsManager.PlayerActions.SlowMotionKey) && !Rewired.ReInput.players.GetPlayer(0).GetButtonDown((int) EventActionsManager.PlayerActions.Select)) //Don't show if slow motion or select was pressed.
 			{
 				timeUntilAutohiding = 0;
