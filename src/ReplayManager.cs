@@ -313,9 +313,9 @@ public class ReplayManager : MonoBehaviour
             return;
         }
 
-        // Any underway step that isn't recording starts a new recording. A pending ghost starts
+        // Any underway step that isn't recording or playing back a set replay starts a new recording. A pending ghost starts
         // only once per manager, guarded by startedGhost, and only if no playback is set.
-        if(GameEntryPoint.EventManager.status == EventStatusEnums.EventStatus.UNDERWAY && CurrentState != ReplayState.Recording)
+        if(GameEntryPoint.EventManager.status == EventStatusEnums.EventStatus.UNDERWAY && CurrentState != ReplayState.Recording && !(CurrentState == ReplayState.Playback && currentReplay != null))
         {
             Debug.Log("Starting recording.");
             ResetReplay();
