@@ -78,7 +78,7 @@ public class ShortcutManager
 
 	private bool UpdateHeldButtons()
 	{
-		if (ReInput.players.GetPlayer(0).GetButton("RecoverCar") || ReInput.players.GetPlayer(0).GetButton("RepairPuncture"))
+		if (ReInput.players.GetPlayer(0).GetButton("RecoverCar") || (ReInput.players.GetPlayer(0).GetButton("RepairPuncture") && CurrentlyHeldButton == ShortcutManager.HELD_BUTTON.REPAIR_PUNCTURE && GameEntryPoint.EventManager.playerManager.GetNumPuncturedTires() >= 1 && GameEntryPoint.EventManager.playerManager.GetNumSpareTires() > 0))
 		{
 			return true;
 		}

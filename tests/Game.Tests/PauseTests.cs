@@ -72,12 +72,20 @@ public class PauseTests : GameTest
     }
 
     [Fact]
-    public void AHeldPunctureRepairUsesTheSpareAndAStuckCarIsRecovered()
+    public void AHeldPunctureRepairUsesTheSpareDoesNothingWithoutAPunctureAndAStuckCarIsRecovered()
     {
         StageScene.SetUpCustomRally();
         StageScene.Build();
         EventManager stage = StageScene.ToUnderway();
         StageScene.DriveTo(100f);
+        Transform car = stage.playerManager.PlayerObject.transform;
+        car.position += new Vector3(5f, 0f, 0f);
+        float before = stage.stageTimerManager.GetStageTimeMS();
+        StageScene.Press(KeyCode.T, 70);
+        EngineHost.RunFrames(150);
+        Assert.Equal(new Vector3(5f, 1f, 100f), car.position);
+        Assert.InRange(stage.stageTimerManager.GetStageTimeMS() - before, 3f, 4.5f);
+
         Wheel wheel = stage.playerManager.axles.rearAxle.rightWheel;
         wheel.DoTirePuncture();
 
@@ -87,7 +95,6 @@ public class PauseTests : GameTest
         Assert.Equal(0, stage.playerManager.GetNumSpareTires());
         Assert.Equal("+ 15s", GameObject.Find("HUD/Warnings/ResetCar/Text").GetComponent<UnityEngine.UI.Text>().text);
 
-        Transform car = stage.playerManager.PlayerObject.transform;
         car.position += new Vector3(5f, 0f, 0f);
         stage.playerManager.axles.frontAxle.leftWheel.onGroundDown = wheel.onGroundDown = false;
         EngineHost.RunFrames(60 * 8);
