@@ -51,7 +51,7 @@ public class CarUnlockScreen : MonoBehaviour
             BonusUnlockBox2 = carChooserManager.BonusUnlockBox2;
         }
 
-        Vector3 origCarUnlockBoxPosition = CarUnlockBox.transform.position;
+        Vector3 origCarUnlockBoxPosition = CarUnlockBox.transform.localPosition;
         Vector3 origBonusUnlockBox1Position = BonusUnlockBox1.transform.position;
         Vector3 origBonusUnlockBox2Position = BonusUnlockBox2.transform.position;
 
@@ -76,7 +76,7 @@ public class CarUnlockScreen : MonoBehaviour
         AudioController.Play(AudioItemIDConstants.Car_Unlock_Cheer);
 
         // The box keeps rising for 5 s while the name and stats fade in underneath.
-        LeanTween.moveLocalY(CarUnlockBox, CarUnlockBox.transform.position.y + 55, 5);
+        LeanTween.moveLocalY(CarUnlockBox, CarUnlockBox.transform.localPosition.y + 55, 5);
 
         yield return new WaitForSeconds(1);
         CarNameText.text = car.name;
