@@ -194,10 +194,10 @@ public class CrowdMotivator : MonoBehaviour
         // Indirect args are index count, instance count, start index, base vertex and start
         // instance; only submesh 0 is drawn.
         uint[] lArgs = new uint[5] { 0, 0, 0, 0, 0 };
-        lArgs[0] = (uint)_mesh.GetIndexCount(0);
+        lArgs[0] = _mesh.GetIndexCount(0);
         lArgs[1] = (uint)_crowdSize;
-        lArgs[2] = (uint)_mesh.GetIndexStart(0);
-        lArgs[3] = (uint)_mesh.GetBaseVertex(0);
+        lArgs[2] = _mesh.GetIndexStart(0);
+        lArgs[3] = _mesh.GetBaseVertex(0);
         _argsBuffer = new ComputeBuffer(1, lArgs.Length * sizeof(uint), ComputeBufferType.IndirectArguments);
         _argsBuffer.SetData(lArgs);
 

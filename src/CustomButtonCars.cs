@@ -182,7 +182,7 @@ public class CustomButtonCars : MultiGraphicCustomButton, IControllerEventHandle
 
 		// Career, custom, time attack, daily and weekly all start at the first rally stage. Other
 		// modes load nothing.
-		if((int)GameModeManager.GameMode ==  (int)GameModeManager.GAME_MODES.FREEROAM)
+		if(GameModeManager.GameMode == GameModeManager.GAME_MODES.FREEROAM)
 		{
 			GameModeManager.FreeroamManager.LoadFreeRoam();
 		}

@@ -66,7 +66,7 @@ public class FieldMapper : MonoBehaviour
                 {
                     // Recovers the row and column from the flat index, matching GenerateField's
                     // layout.
-                    int z = (int)i / _divisions;
+                    int z = i / _divisions;
                     int x = i % _divisions;
                     Vector3 pos = transform.position + Vector3.left * x * _space + z * Vector3.forward * _space;
                     pos.y = _yValues[i];

@@ -348,7 +348,7 @@ public class OnlineEvent : MonoBehaviour
             return;
         }
 
-        TimeLeftImage.fillAmount = (float)TimeLeftTicks / (float)(ExpiryTimeTicks - eventFields.seed);
+        TimeLeftImage.fillAmount = TimeLeftTicks / (float)(ExpiryTimeTicks - eventFields.seed);
     }
 
     private void UpdateTimeUI() {
@@ -375,7 +375,7 @@ public class OnlineEvent : MonoBehaviour
     private void UpdateTimeLeftUIDaily() {
         var timeSpan = UnixTimeStampToDateTime(TimeLeftTicks);
         TimeLeftText.text = timeSpan.ToString("HH:mm:ss");
-        TimeLeftImage.fillAmount = (float)TimeLeftTicks / (float)(ExpiryTimeTicks - eventFields.seed);
+        TimeLeftImage.fillAmount = TimeLeftTicks / (float)(ExpiryTimeTicks - eventFields.seed);
     }
 
     /// <summary>
@@ -387,7 +387,7 @@ public class OnlineEvent : MonoBehaviour
         string dayOrDays = timeSpan.DayOfYear - 1 == 1 ? " day " : " days ";
         TimeLeftText.text = (timeSpan.DayOfYear - 1) + dayOrDays;
         TimeLeftText.text += timeSpan.ToString("HH:mm:ss");
-        TimeLeftImage.fillAmount = (float)TimeLeftTicks / (float)(ExpiryTimeTicks - eventFields.seed);
+        TimeLeftImage.fillAmount = TimeLeftTicks / (float)(ExpiryTimeTicks - eventFields.seed);
     }
 
     System.DateTime UnixTimeStampToDateTime(long unixTimeStamp) {

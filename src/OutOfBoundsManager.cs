@@ -114,7 +114,7 @@ public class OutOfBoundsManager : MonoBehaviour
     {
         // Example: start 10, last 58 and current 34 give 24 / 48 = 0.5. The clamp keeps the value
         // in 0..1 when the car drops behind the start or passes the end.
-        float progress = (float)(CurrentWaypointIndex - StartingWaypointIndex) / (float)(LastWaypointIndex - StartingWaypointIndex);
+        float progress = (CurrentWaypointIndex - StartingWaypointIndex) / (float)(LastWaypointIndex - StartingWaypointIndex);
         GameEntryPoint.EventManager.hudManager.UpdateStageProgress(Mathf.Clamp01(progress));
     }
     public void ToggleDisabled()

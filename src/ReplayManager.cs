@@ -127,7 +127,7 @@ public class ReplayManager : MonoBehaviour
         {
             // Frame 300 of 1200 keys gives 0.25. Playback ends at the last key, so the value peaks
             // at (Count − 1) / Count.
-            float var = ((float)currentReplay.currentFrame) / ((float)currentReplay.data.keys.Count);
+            float var = currentReplay.currentFrame / ((float)currentReplay.data.keys.Count);
 
             return var;
 
@@ -949,9 +949,9 @@ public struct RotationApproximate
     public RotationApproximate(Quaternion q)
     {
         Vector3 euler = q.eulerAngles;
-        x = (byte)(((float)255) * euler.x / 360f);
-        y = (byte)(((float)255) * euler.y / 360f);
-        z = (byte)(((float)255) * euler.z / 360f);
+        x = (byte)(255 * euler.x / 360f);
+        y = (byte)(255 * euler.y / 360f);
+        z = (byte)(255 * euler.z / 360f);
     }
 
     /// <summary>

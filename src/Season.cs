@@ -201,7 +201,7 @@ public class Season
     public int GetRestartsLeftPercentage()
     {
         // Example: 2 left of 5 gives 40.
-        return (int)(((float)RestartsRemaining / (float)InitialRestarts) * 100);
+        return (int)((RestartsRemaining / (float)InitialRestarts) * 100);
     }
 
     public int GetNumberOfStagesInSeason()
@@ -231,18 +231,18 @@ public class Season
     {
         // Divides the current rally's wins by that rally's stages. For example, 3 wins of 4 stages
         // give 75.
-        return Mathf.Clamp((int)(((float)GetStageWinsForCurrentRally() / (float)Rallies[CurrentRallyIndex].StageCount) * 100), 0, 100);
+        return Mathf.Clamp((int)((GetStageWinsForCurrentRally() / (float)Rallies[CurrentRallyIndex].StageCount) * 100), 0, 100);
     }
 
     // How many stage wins were achieved in the season. 
     public int GetSeasonStageWinsPercentage()
     {
-        return Mathf.Clamp((int)(((float)StageWins / (float)GetNumberOfStagesInSeason()) * 100), 0, 100);
+        return Mathf.Clamp((int)((StageWins / (float)GetNumberOfStagesInSeason()) * 100), 0, 100);
     }
 
     public int GetTotalRestartsPercentage()
     {
-        return Mathf.Clamp((int)(((float)RestartsRemaining / (float)InitialRestarts) * 100), 0, 100);
+        return Mathf.Clamp((int)((RestartsRemaining / (float)InitialRestarts) * 100), 0, 100);
     }
 
     public string GetFormattedOverallPlayerStanding()

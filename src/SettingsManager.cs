@@ -97,7 +97,7 @@ public class SettingsManager : MonoBehaviour
     {
         // Skipped in the main menu scene. The stage camera settings are only loaded in other
         // scenes.
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != (int)Scenes.MAIN_MENU)
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU)
         {
             GameEntryPoint.EventManager.cameraManager.cameraQualitySettings.LoadSettings();
         }
@@ -309,7 +309,7 @@ public class SettingsManager : MonoBehaviour
 
     public static void SetSteeringSensitivity()
     {
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != (int)Scenes.MAIN_MENU)
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU)
         {
             GameEntryPoint.EventManager.playerManager.carcontroller.steerTime = GetSteeringSensitivityTime();
             // Release is 46% of the steer time. For example, setting 20 gives 0.1 and 0.046, and
@@ -321,7 +321,7 @@ public class SettingsManager : MonoBehaviour
 
     public static void SetThrottleSensitivity()
     {
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != (int)Scenes.MAIN_MENU)
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU)
         {
             // Throttle press and release use the same time.
             GameEntryPoint.EventManager.playerManager.carcontroller.throttleTime = GameEntryPoint.EventManager.playerManager.carcontroller.throttleReleaseTime = GetThrottleSensitivity();
@@ -330,7 +330,7 @@ public class SettingsManager : MonoBehaviour
 
     public static void SetBrakingSensitivity()
     {
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != (int)Scenes.MAIN_MENU)
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU)
         {
             GameEntryPoint.EventManager.playerManager.carcontroller.brakesTime = GetBrakingSensitivity();
         }
@@ -342,7 +342,7 @@ public class SettingsManager : MonoBehaviour
     /// </summary>
     public static void SetSteerAssist()
     {
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != (int)Scenes.MAIN_MENU)
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU)
         {
             GameEntryPoint.EventManager.playerManager.carcontroller.steerAssistance = (SaveGame.GetInt(SaveConstants.SETTINGS_STEER_ASSIST, SettingsDefaultValues.STEERASSIST) == ON);
         }
@@ -350,7 +350,7 @@ public class SettingsManager : MonoBehaviour
 
     public static void SetStabilityAssist()
     {
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != (int)Scenes.MAIN_MENU)
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU)
         {
             GameEntryPoint.EventManager.playerManager.arcader.RefreshStabilityHelperStrength();
         }
@@ -358,7 +358,7 @@ public class SettingsManager : MonoBehaviour
 
     public static void SetSteerCorrection()
     {
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != (int)Scenes.MAIN_MENU)
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU)
         {
             GameEntryPoint.EventManager.playerManager.carcontroller.SetSteerCorrectionFactor(GetSteeringCorrection());
         }
@@ -380,7 +380,7 @@ public class SettingsManager : MonoBehaviour
     }
     public static void SetHudOptions()
     {
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != (int)Scenes.MAIN_MENU && GameEntryPoint.EventManager != null)
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU && GameEntryPoint.EventManager != null)
             GameEntryPoint.EventManager.hudManager.RefreshHudElements();
     }
     public static void SetStageCameraFOV()
@@ -391,7 +391,7 @@ public class SettingsManager : MonoBehaviour
     {
         // Each link is checked because this may run before the event manager or player drivetrain
         // exists.
-        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != (int)Scenes.MAIN_MENU &&
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU &&
             GameEntryPoint.EventManager != null &&
             GameEntryPoint.EventManager.playerManager != null &&
             GameEntryPoint.EventManager.playerManager.drivetrain != null)

@@ -207,7 +207,7 @@ public class StageTimerManager : MonoBehaviour {
                 {
                     // The sum is checked in float before the int cast, so it clamps at
                     // Int32.MaxValue instead of wrapping, and once clamped it stays clamped.
-                    if ((float)additiveScore + (GameModeManager.GetSeasonDataCurrentGameMode().DriverList[0].RallyResults[0].StageTimes[i] * 1000.0f) >= Int32.MaxValue)
+                    if (additiveScore + (GameModeManager.GetSeasonDataCurrentGameMode().DriverList[0].RallyResults[0].StageTimes[i] * 1000.0f) >= Int32.MaxValue)
                     {
                         additiveScore = Int32.MaxValue;//if we are already at the in32 max the rest dont really matter
                     }

@@ -10,7 +10,7 @@ public class VersionText : MonoBehaviour
 		text = GetComponent<Text>();
 		// Reads the text asset Resources/Data/version; the label shows "v: " followed by its
 		// contents.
-		TextAsset versionData = (TextAsset)Resources.Load("Data/version") as TextAsset;
+		TextAsset versionData = (TextAsset)Resources.Load("Data/version");
 		text.text = "v: " + versionData.text;
 	}
 }

@@ -52,7 +52,7 @@ public class VibrationSingleton : MonoBehaviour
     {
         // The setting is saved as a whole number, so a saved 7 becomes a 0.7 multiplier on every
         // motor value.
-        VibrationStrength = ((float)SaveGame.GetInt(SaveConstants.SETTINGS_VIBRATION, SettingsDefaultValues.VIBRATION)) / (float)10;
+        VibrationStrength = SaveGame.GetInt(SaveConstants.SETTINGS_VIBRATION, SettingsDefaultValues.VIBRATION) / (float)10;
     }
 
     private void Update()

@@ -236,7 +236,7 @@ public class Wing : MonoBehaviour
             {
                 // Downforce is always angleOfAttack times dragForce. For a Group B rear wing with
                 // airDensity 1.2 at 20 units/s: 0.5*7*6*0.04*1.2*400 = 403.2, and drag is 67.2.
-                this.downForce = 0.5f * this.area * (float)this.angleOfAttack * this.dragCoefficient * this.cardynamics.airDensity * num;
+                this.downForce = 0.5f * this.area * angleOfAttack * this.dragCoefficient * this.cardynamics.airDensity * num;
                 this.dragForce = 0.5f * this.dragCoefficient * this.area * this.cardynamics.airDensity * num;
                 // Both forces act at the wing's own position, so they turn the body as well as
                 // push it. Downforce points along the wing's -up and drag along its -forward.

@@ -90,7 +90,7 @@ namespace Rewired
 
         internal static ControllerMap Create(Controller controller, int categoryId, int layoutId)
         {
-            ControllerMap map = controller.type == ControllerType.Keyboard ? new KeyboardMap() : (ControllerMap)new JoystickMap();
+            ControllerMap map = controller.type == ControllerType.Keyboard ? new KeyboardMap() : new JoystickMap();
             map.id = ++nextId;
             map.controller = controller;
             map.categoryId = categoryId;
