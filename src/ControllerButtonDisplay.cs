@@ -45,7 +45,7 @@ public class ControllerButtonDisplay : MonoBehaviour
     {
         // In other scenes, while an event is underway, the prompt stops refreshing and keeps its
         // last glyph.
-        if(SceneManager.GetActiveScene().buildIndex == 3 ||
+        if(SceneManager.GetActiveScene().buildIndex == Scenes.MAIN_MENU ||
                GameEntryPoint.EventManager.status != EventStatusEnums.EventStatus.UNDERWAY)
         {
             UpdateGlyph();

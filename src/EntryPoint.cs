@@ -9,8 +9,7 @@ public class EntryPoint : MonoBehaviour
         SettingsManager.SetFramerateCap();
         BaselineLeaderboardTimes.LoadTimes();
         
-        // Runs after save, framerate and leaderboard setup; 2 is SPLASH_SCREEN in
-        // DemoScenesToBuild.
-        SceneLoader.LoadLevel(2);
+        // Runs after save, framerate and leaderboard setup.
+        SceneLoader.LoadLevel(Scenes.SPLASH_SCREEN);
     }
 }

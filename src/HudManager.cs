@@ -81,7 +81,7 @@ public class HudManager : MonoBehaviour
     void Update()
     {
         // normal control
-        if (SceneManager.GetActiveScene().buildIndex != 3)
+        if (SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU)
         {
             if (GameEntryPoint.EventManager.status == EventStatusEnums.EventStatus.UNDERWAY)
             {

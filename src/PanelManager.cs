@@ -638,7 +638,7 @@ public class PanelManager : MonoBehaviour
     {
         // The camera is only moved in the scene with build index 3; elsewhere the call does
         // nothing.
-        if (SceneManager.GetActiveScene().buildIndex == 3)
+        if (SceneManager.GetActiveScene().buildIndex == Scenes.MAIN_MENU)
         {
             if (cameraMoverMainMenu == null)
             {
@@ -651,7 +651,7 @@ public class PanelManager : MonoBehaviour
 
     public void MoveCameraToDefault()
     {
-        if (SceneManager.GetActiveScene().buildIndex == 3)
+        if (SceneManager.GetActiveScene().buildIndex == Scenes.MAIN_MENU)
         {
             if (cameraMoverMainMenu == null)
             {

@@ -36,7 +36,7 @@ public class PauseScreen : StageScreen
         // Nothing here runs in the scene at build index 3, the index every Retire path loads. In
         // that scene panel stays null, no disconnect handler is added and calvoriaPhotoMode stays
         // unset.
-        if (SceneManager.GetActiveScene().buildIndex != 3)
+        if (SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU)
         {
             DisableButtonsPerGameMode();
             // Starts hidden so the activeSelf guards in the repair-button helpers begin from a
@@ -413,11 +413,11 @@ public class PauseScreen : StageScreen
         switch (GameModeManager.GameMode)
         {
             case GameModeManager.GAME_MODES.FREEROAM:
-                SceneLoader.LoadLevel(3);
+                SceneLoader.LoadLevel(Scenes.MAIN_MENU);
                 break;
 
             case GameModeManager.GAME_MODES.CUSTOM:
-                SceneLoader.LoadLevel(3);
+                SceneLoader.LoadLevel(Scenes.MAIN_MENU);
                 break;
 
             case GameModeManager.GAME_MODES.CAREER:
@@ -426,17 +426,17 @@ public class PauseScreen : StageScreen
                     //if its not a failed re-start then we can decrement
                     GameModeManager.CareerManager.GetCurrentSeason().DecrementRestarts();
                 }
-                SceneLoader.LoadLevel(3);
+                SceneLoader.LoadLevel(Scenes.MAIN_MENU);
 
                 break;
 
             case GameModeManager.GAME_MODES.TIME_ATTACK:
-                SceneLoader.LoadLevel(3);
+                SceneLoader.LoadLevel(Scenes.MAIN_MENU);
                 break;
 
             case GameModeManager.GAME_MODES.DAILY:
                 GameEntryPoint.EventManager.stageTimerManager.UploadAbortedScoreToLeaderboard(false);
-                SceneLoader.LoadLevel(3);
+                SceneLoader.LoadLevel(Scenes.MAIN_MENU);
                 break;
 
             case GameModeManager.GAME_MODES.WEEKLY:
@@ -444,7 +444,7 @@ public class PauseScreen : StageScreen
                 {
                     GameEntryPoint.EventManager.stageTimerManager.UploadAbortedScoreToLeaderboard(false);
                 }
-                SceneLoader.LoadLevel(3);
+                SceneLoader.LoadLevel(Scenes.MAIN_MENU);
                 break;
 
             default: Debug.LogError("unknown game mode");

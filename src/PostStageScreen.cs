@@ -109,7 +109,7 @@ public class PostStageScreen : StageScreen
         if (UpdateRank == false)
             return;
 
-        if (SceneManager.GetActiveScene().buildIndex != 3)
+        if (SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU)
         {
             if (GameModeManager.GameMode != GameModeManager.GAME_MODES.FREEROAM)
             {
@@ -161,12 +161,12 @@ public class PostStageScreen : StageScreen
 
             case GameModeManager.GAME_MODES.TIME_ATTACK:
                 GameModeManager.RallyManager.UploadStats();
-                SceneLoader.LoadLevel(3);
+                SceneLoader.LoadLevel(Scenes.MAIN_MENU);
                 break;
 
             case GameModeManager.GAME_MODES.DAILY:
                 GameModeManager.RallyManager.UploadStats();
-                SceneLoader.LoadLevel(3);
+                SceneLoader.LoadLevel(Scenes.MAIN_MENU);
                 break;
 
             case GameModeManager.GAME_MODES.WEEKLY:
@@ -231,7 +231,7 @@ public class PostStageScreen : StageScreen
         switch (GameModeManager.GameMode)
         {
             case GameModeManager.GAME_MODES.FREEROAM:
-                SceneLoader.LoadLevel(3);
+                SceneLoader.LoadLevel(Scenes.MAIN_MENU);
                 break;
 
             case GameModeManager.GAME_MODES.CUSTOM:
@@ -240,14 +240,14 @@ public class PostStageScreen : StageScreen
                 GameModeManager.RallyManager.UpdatePoints();
                 GameModeManager.GetRallyDataCurrentGameMode().IncrementCurrentStageIndex();
                 GameModeManager.RallyManager.Save();
-                SceneLoader.LoadLevel(3);
+                SceneLoader.LoadLevel(Scenes.MAIN_MENU);
                 break;
 
             case GameModeManager.GAME_MODES.CAREER:
                 GameModeManager.RallyManager.UpdatePoints();
                 GameModeManager.GetRallyDataCurrentGameMode().IncrementCurrentStageIndex();
                 GameModeManager.RallyManager.Save();
-                SceneLoader.LoadLevel(3);
+                SceneLoader.LoadLevel(Scenes.MAIN_MENU);
                 break;
 
             case GameModeManager.GAME_MODES.TIME_ATTACK:
@@ -264,7 +264,7 @@ public class PostStageScreen : StageScreen
                 // Weekly advances and saves without updating points.
                 GameModeManager.GetRallyDataCurrentGameMode().IncrementCurrentStageIndex();
                 GameModeManager.RallyManager.Save();
-                SceneLoader.LoadLevel(3);
+                SceneLoader.LoadLevel(Scenes.MAIN_MENU);
                 break;
 
             default: Debug.LogError("unknown game mode");

@@ -34,7 +34,7 @@ public class PreStageScreen : StageScreen {
 
 	void Start() {
 		// In scene 3 none of the setup below runs.
-		if(SceneManager.GetActiveScene().buildIndex == 3) {
+		if(SceneManager.GetActiveScene().buildIndex == Scenes.MAIN_MENU) {
 			return;
 		}
 

@@ -328,7 +328,7 @@ public class RallyManager{
 			}
 
 
-			SceneLoader.LoadLevel(3);	//Return to main menu
+			SceneLoader.LoadLevel(Scenes.MAIN_MENU);	//Return to main menu
 		}
 		//Go to next Stage
 		else

@@ -14,7 +14,7 @@ public class SettingsButtonsManager : MonoBehaviour
     public void InitButtons()
     {
         // Profile and Credits stay visible only in the scene with build index 3.
-        if (SceneManager.GetActiveScene().buildIndex != 3)
+        if (SceneManager.GetActiveScene().buildIndex != Scenes.MAIN_MENU)
         {
             ButtonUtilities.HideButtonAndUpdateNavigation(ProfileButton);
             ButtonUtilities.HideButtonAndUpdateNavigation(CreditsButton);

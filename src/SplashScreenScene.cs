@@ -35,7 +35,7 @@ public class SplashScreenScene : MonoBehaviour
             StopAllCoroutines();
             LeanTween.cancel(currentTweenID);
             videoPlayer.Stop();
-            SceneLoader.LoadLevel(3);
+            SceneLoader.LoadLevel(Scenes.MAIN_MENU);
         }
     }
 
@@ -48,7 +48,7 @@ public class SplashScreenScene : MonoBehaviour
         videoPlayer.Play();
         // Clip length is in seconds, so the scene loads when the video ends.
         yield return new WaitForSeconds((float)videoPlayer.clip.length);
-        SceneLoader.LoadLevel(3);
+        SceneLoader.LoadLevel(Scenes.MAIN_MENU);
     }
 
 

@@ -170,7 +170,7 @@ public class StageResults : MonoBehaviour
 		if (showButton == false)
 		{
 			int buildIndex = SceneManager.GetActiveScene().buildIndex;
-			if (buildIndex == 3)
+			if (buildIndex == Scenes.MAIN_MENU)
 			{
 				EventSystem.current.SetSelectedGameObject(null);
 				EventSystem.current.SetSelectedGameObject(ButtonForRallyCompleteScreen);
@@ -202,7 +202,7 @@ public class StageResults : MonoBehaviour
 	public void OnRallyCompleteButtonSubmit()
 	{
 		// Acts only on build index 3. There, any mode other than career or custom event throws.
-		if (SceneManager.GetActiveScene().buildIndex == 3)
+		if (SceneManager.GetActiveScene().buildIndex == Scenes.MAIN_MENU)
 		{
 			if (GameEntryPoint.PanelManager.RallyCompleteScreen.IsShowingAnimationForCareer)
 			{

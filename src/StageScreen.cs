@@ -62,6 +62,6 @@ public class StageScreen : MonoBehaviour {
 		// Clears every in-progress season, not only the current one, before loading scene 3.
 		GameModeManager.CareerManager.ResetAllInProgressSeasons();
 
-		SceneLoader.LoadLevel(3); //mainmenu
+		SceneLoader.LoadLevel(Scenes.MAIN_MENU); //mainmenu
 	}
 }

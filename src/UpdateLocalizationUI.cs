@@ -22,7 +22,7 @@ public class UpdateLocalizationUI : MonoBehaviour
         print("UpdateLocalizationForUI");
 
         // These two buttons are only refreshed in the scene with build index 3.
-        if (SceneManager.GetActiveScene().buildIndex == 3)
+        if (SceneManager.GetActiveScene().buildIndex == Scenes.MAIN_MENU)
         {
             CustomButtonEvents_TimeChaser.Refresh(true);
             CustomButtonFreeRoam.Refresh(true);
