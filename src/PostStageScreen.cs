@@ -129,7 +129,7 @@ public class PostStageScreen : StageScreen
                     float playerBestTime = LeaderboardScreenUpdater.Instance().GetBestPlayerScore(GameModeManager.GetRallyDataCurrentGameMode().GetCurrentStage().LeaderboardString) / 1000F;
 					// Shows the current stage time when it is at or under the stored best,
 					// otherwise the stored best.
-					if (GameEntryPoint.EventManager.stageTimerManager.GetStageTimeMS() <= playerBestTime)
+					if (GameEntryPoint.EventManager.stageTimerManager.GetStageTimeSeconds() <= playerBestTime)
 					{
                         BestTime.text = GameEntryPoint.EventManager.stageTimerManager.GetFormattedStageTimeString();
                     }

@@ -112,7 +112,7 @@ public class StageTimerManager : MonoBehaviour {
         return TimeFormatter.GetFormattedTimeString(StageTime);
     }
 
-    public float GetStageTimeMS()
+    public float GetStageTimeSeconds()
     {
         // Returns the stored time unchanged, in seconds as accumulated from deltaTime.
         return (float)StageTime;

@@ -92,7 +92,7 @@ public class DamageTests : GameTest
         Assert.Equal(EventStatusEnums.EventStatus.FINISHING_STAGE_ANIMATION, stage.status);
         EngineHost.RunFrames(120);
         Assert.StartsWith(I2.Loc.ScriptLocalization.terminal_damage, stage.hudManager.TimeText.text);
-        Assert.Equal(StageTimerManager.DNF_TIME, stage.stageTimerManager.GetStageTimeMS());
+        Assert.Equal(StageTimerManager.DNF_TIME, stage.stageTimerManager.GetStageTimeSeconds());
         Assert.False(stage.postStageScreen.ContinueButton.interactable);
     }
 }

@@ -16,10 +16,10 @@ public class PauseTests : GameTest
 
         StageScene.Press(KeyCode.Escape);
         Assert.Equal(Status.PAUSED, stage.status);
-        float paused = stage.stageTimerManager.GetStageTimeMS();
+        float paused = stage.stageTimerManager.GetStageTimeSeconds();
         EngineHost.RunFrames(30);
         Assert.Equal(0f, Time.timeScale);
-        Assert.Equal(paused, stage.stageTimerManager.GetStageTimeMS());
+        Assert.Equal(paused, stage.stageTimerManager.GetStageTimeSeconds());
         stage.pauseScreen.Resume();
         EngineHost.RunFrames(1);
         Assert.Equal(Status.UNDERWAY, stage.status);
@@ -29,13 +29,13 @@ public class PauseTests : GameTest
         StageScene.Press(KeyCode.R, 70);
         EngineHost.RunFrames(150);
         Assert.Equal(new Vector3(0f, 1f, 100f), car.position);
-        Assert.InRange(stage.stageTimerManager.GetStageTimeMS() - paused, 5f, 9f);
+        Assert.InRange(stage.stageTimerManager.GetStageTimeSeconds() - paused, 5f, 9f);
         Assert.Equal("+ 5s", GameObject.Find("HUD/Warnings/ResetCar/Text").GetComponent<UnityEngine.UI.Text>().text);
 
         StageScene.Press(KeyCode.Escape);
         stage.pauseScreen.Restart();
         Assert.Equal(Status.WAITING_TO_BEGIN, stage.status);
-        Assert.Equal(0f, stage.stageTimerManager.GetStageTimeMS());
+        Assert.Equal(0f, stage.stageTimerManager.GetStageTimeSeconds());
         Assert.Equal(new Vector3(0f, 0.75f, 20f), car.position);
         Assert.True(stage.playerManager.playerRigidBody.isKinematic);
         EngineHost.RunFrames(60 * 4);
@@ -62,13 +62,13 @@ public class PauseTests : GameTest
         StageScene.SetUpCustomRally();
         StageScene.Build();
         EventManager stage = StageScene.ToUnderway();
-        float before = stage.stageTimerManager.GetStageTimeMS();
+        float before = stage.stageTimerManager.GetStageTimeSeconds();
 
         stage.playerManager.PlayerObject.transform.position = new Vector3(0f, 1f, -30f);
         EngineHost.RunFrames(180);
 
         Assert.Equal(new Vector3(0f, 1f, 20f), stage.playerManager.PlayerObject.transform.position);
-        Assert.InRange(stage.stageTimerManager.GetStageTimeMS() - before, 7.9f, 8.1f);
+        Assert.InRange(stage.stageTimerManager.GetStageTimeSeconds() - before, 7.9f, 8.1f);
     }
 
     [Fact]
@@ -80,11 +80,11 @@ public class PauseTests : GameTest
         StageScene.DriveTo(100f);
         Transform car = stage.playerManager.PlayerObject.transform;
         car.position += new Vector3(5f, 0f, 0f);
-        float before = stage.stageTimerManager.GetStageTimeMS();
+        float before = stage.stageTimerManager.GetStageTimeSeconds();
         StageScene.Press(KeyCode.T, 70);
         EngineHost.RunFrames(150);
         Assert.Equal(new Vector3(5f, 1f, 100f), car.position);
-        Assert.InRange(stage.stageTimerManager.GetStageTimeMS() - before, 3f, 4.5f);
+        Assert.InRange(stage.stageTimerManager.GetStageTimeSeconds() - before, 3f, 4.5f);
 
         Wheel wheel = stage.playerManager.axles.rearAxle.rightWheel;
         wheel.DoTirePuncture();

@@ -24,14 +24,14 @@ public class StageRunTests : GameTest
         Assert.Equal(Status.UNDERWAY, stage.status);
 
         StageScene.DriveTo(200f);
-        float halfway = stage.stageTimerManager.GetStageTimeMS();
+        float halfway = stage.stageTimerManager.GetStageTimeSeconds();
         Assert.True(halfway > 0f);
         StageScene.DriveTo(400f);
         Assert.Equal(Status.FINISHING_STAGE_ANIMATION, stage.status);
         EngineHost.RunFrames(120);
         Assert.Equal(Status.REPLAY, stage.status);
         Assert.Equal(1f, stage.postStageScreen.GetComponent<CanvasGroup>().alpha);
-        float time = stage.stageTimerManager.GetStageTimeMS();
+        float time = stage.stageTimerManager.GetStageTimeSeconds();
         Assert.Equal(TimeFormatter.GetFormattedTimeString(time), stage.hudManager.TimeText.text);
         var drivers = GameModeManager.GetSeasonDataCurrentGameMode().DriverList;
         Assert.Equal(time, drivers.Find(d => d.isPlayer).GetResultsForCurrentRally().StageTimes[0]);
