@@ -52,8 +52,6 @@ public class CarUnlockScreen : MonoBehaviour
         }
 
         Vector3 origCarUnlockBoxPosition = CarUnlockBox.transform.localPosition;
-        Vector3 origBonusUnlockBox1Position = BonusUnlockBox1.transform.position;
-        Vector3 origBonusUnlockBox2Position = BonusUnlockBox2.transform.position;
 
         // All three boxes are raised 45 units so the car box can drop back over 3 s.
         CarUnlockBox.transform.position = new Vector3(CarUnlockBox.transform.position.x, CarUnlockBox.transform.position.y + 45, CarUnlockBox.transform.position.z);

@@ -10,7 +10,6 @@ public class ClickToShoot : MonoBehaviour
         {
             Vector3 dir = transform.position - Sphere.position;
             dir = Vector3.Normalize(dir);
-            Quaternion quat = Quaternion.Euler(0, 0, 45);
             // Height is dropped, then the vector is tilted 45 degrees about world X and scaled,
             // giving an impulse of at most 50.
             Vector3 shootDir = new Vector3(dir.x, 0, dir.z);

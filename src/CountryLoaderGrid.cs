@@ -20,7 +20,7 @@ public class CountryLoaderGrid : UnityEngine.MonoBehaviour
         for (int i = 0; i < numberToCreate; i++)
         {
             // Runs once from Start; numberToCreate of zero or less creates nothing.
-            UnityEngine.GameObject country = Instantiate(prefab, gameObject.transform);
+            Instantiate(prefab, gameObject.transform);
         }
     }
 }

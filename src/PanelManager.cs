@@ -202,7 +202,6 @@ public class PanelManager : MonoBehaviour
 
                 //Enable/Disable Introduction Button
                 EnableIntroductionButton();
-                int test = SaveGame.GetInt(SaveConstants.SHOW_INTRO_MAIN_MENU, 0);
 
                 // SHOW_INTRO_MAIN_MENU stays 0 until OnIntroSettingsComplete saves 1.
                 if (SaveGame.GetInt(SaveConstants.SHOW_INTRO_MAIN_MENU, 0) == 0)

@@ -127,9 +127,7 @@ public class ReplayManager : MonoBehaviour
         {
             // Frame 300 of 1200 keys gives 0.25. Playback ends at the last key, so the value peaks
             // at (Count − 1) / Count.
-            float var = currentReplay.currentFrame / ((float)currentReplay.data.keys.Count);
-
-            return var;
+            return currentReplay.currentFrame / ((float)currentReplay.data.keys.Count);
 
         }
     }
@@ -217,7 +215,6 @@ public class ReplayManager : MonoBehaviour
         {
             AxisCarController axisCarController = playerGameobject.GetComponent<AxisCarController>();
             Drivetrain drivetrain = playerGameobject.GetComponent<Drivetrain>();
-            CarDynamics carDynamics = playerGameobject.GetComponent<CarDynamics>();
             playerGameobject.GetComponent<Setup>().enabled = false;
             playerGameobject.GetComponent<Arcader>().enabled = false;
             playerGameobject.GetComponent<Drivetrain>().canStall = false;

@@ -132,9 +132,7 @@ public class SaveGame: MonoBehaviour
 		// The values are boxed ints, so the JSON holds plain numbers.
 		var jsonString = Newtonsoft.Json.JsonConvert.SerializeObject(serializeable, Newtonsoft.Json.Formatting.Indented, new Newtonsoft.Json.JsonSerializerSettings { CheckAdditionalContent = false});
 		
-		byte[] output = System.Text.Encoding.UTF8.GetBytes(jsonString);
-		
-		return output;
+		return System.Text.Encoding.UTF8.GetBytes(jsonString);
 	}
 
 	static string encryptDecrypt(string input)

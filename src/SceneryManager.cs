@@ -192,8 +192,6 @@ public class SceneryManager : MonoBehaviour
 
     void InitializeRoadForPuddles()
     {
-        GameObject RoadObject = GameObject.Find("Road Network");
-
         // Both containers must exist. Only their direct children are collected, and each is
         // expected to have a Renderer.
         GameObject roadObjects = GameObject.Find("Road Network/Road Objects");

@@ -121,8 +121,7 @@ public class StageTimerManager : MonoBehaviour {
     public int GetStageTimeMSInt()
     {
         // For example, 83.456 s gives 83456; the cast truncates toward zero.
-        int ms = (int)((float)StageTime * 1000.0f);
-        return ms;
+        return (int)((float)StageTime * 1000.0f);
     }
 
     public virtual void OnStageOver(bool isTerminalDamage, bool endStageDebug = false)
