@@ -498,7 +498,7 @@ public class RallyManager{
 	{
         // Order matters: rank needs both the player's and the AI times for this stage, and gaps
         // are worked out after ranking. Each DriverManager call returns the list that the next one
-        // reads. The timer value is in milliseconds.
+        // reads. The timer value is in seconds.
         GameModeManager.GetSeasonDataCurrentGameMode().DriverList = DriverManager.SetPlayerStageTime(GameEntryPoint.EventManager.stageTimerManager.GetStageTimeSeconds(), RallyData.CurrentStageIndex, GameModeManager.GetSeasonDataCurrentGameMode().DriverList);
         GameModeManager.GetSeasonDataCurrentGameMode().DriverList = DriverManager.GenerateAI_StageTimes(RallyData.CurrentStageIndex, GameModeManager.GetSeasonDataCurrentGameMode().DriverList);
         GameModeManager.GetSeasonDataCurrentGameMode().DriverList = DriverManager.CalculateStageRank(RallyData.CurrentStageIndex, GameModeManager.GetSeasonDataCurrentGameMode().DriverList);
