@@ -46,13 +46,10 @@ public class CustomButtonFreeRoam : MultiGraphicCustomButton, IControllerEventHa
                 break;
 
             case RallySettingsType_v3.Weather:
-                // With onlyRefreshStrings the weather list stays empty, which makes the length -1.
-                if (onlyRefreshStrings == false)
+                // The weather names are rebuilt with onlyRefreshStrings too, as nothing is written here.
+                foreach (ConditionTypes.Weather weather in AreaManager.GetWeatherForCurrentArea(GameModeManager.GetRallyDataCurrentGameMode().CurrentArea))
                 {
-                    foreach (ConditionTypes.Weather weather in AreaManager.GetWeatherForCurrentArea(GameModeManager.GetRallyDataCurrentGameMode().CurrentArea))
-                    {
-                        stringList.Add( Location.GetWeatherString(weather).ToLower());
-                    }
+                    stringList.Add( Location.GetWeatherString(weather).ToLower());
                 }
                 break;
             default:

@@ -53,7 +53,7 @@ public class FreeroamTests : GameTest
     }
 
     [Fact]
-    public void MenuOffersOnlyTheLocationsWhoseAreaIsRegisteredWithTheirWeathersThenLoadsTheChosenOne()
+    public void MenuOffersOnlyTheLocationsWhoseAreaIsRegisteredWithTheirWeathersKeptOnALanguageRefreshThenLoadsTheChosenOne()
     {
         MenuScene.Load().SetFreeRoamGameMode();
         CustomButtonFreeRoam area = GameObject.Find(MenuScene.Panels + "/Main Menu/Free Roam/Buttons/Area").GetComponent<CustomButtonFreeRoam>();
@@ -61,6 +61,7 @@ public class FreeroamTests : GameTest
         area.Refresh();
         area.DoRightSelectedEvent();
         weather.Refresh();
+        weather.Refresh(onlyRefreshStrings: true);
         Assert.Single(area.stringList);
         Assert.Equal(AreaManager.Areas.FINLAND, GameModeManager.GetRallyDataCurrentGameMode().CurrentArea);
         Assert.Equal(AreaManager.GetWeatherForCurrentArea(AreaManager.Areas.FINLAND).Count, weather.stringList.Count);
