@@ -8,7 +8,8 @@ public class ResetOutOfBoundsCar : MonoBehaviour
 {
     /// <summary>
     /// Any collider entering fires this. Only a car during a running event gets the penalised
-    /// reset. Any other entry sends the car to the default spawn.
+    /// reset. A car entering at any other time goes to the default spawn; other colliders reset
+    /// nothing.
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {
@@ -19,7 +20,7 @@ public class ResetOutOfBoundsCar : MonoBehaviour
             {
                 GameEntryPoint.EventManager.outOfBoundsManager.HardReset();
             }
-            else
+            else if (other.CompareTag("Car"))
             {
                 GameEntryPoint.EventManager.playerManager.ResetCarToDefaultSpawnPosition();
             }

@@ -57,7 +57,7 @@ public class PauseTests : GameTest
     }
 
     [Fact]
-    public void ACarBehindTheStartAndOffTheCourseIsResetOnceWithOnePenalty()
+    public void ACarBehindTheStartAndOffTheCourseIsResetOnceWithOnePenaltyAndAPropOutOfBoundsMovesNoCar()
     {
         StageScene.SetUpCustomRally();
         StageScene.Build();
@@ -69,6 +69,18 @@ public class PauseTests : GameTest
 
         Assert.Equal(new Vector3(0f, 1f, 20f), stage.playerManager.PlayerObject.transform.position);
         Assert.InRange(stage.stageTimerManager.GetStageTimeSeconds() - before, 7.9f, 8.1f);
+
+        // A prop falling into the out-of-bounds zone below the map leaves the car where it is.
+        GameObject zone = new GameObject("OutOfBoundsZone");
+        zone.AddComponent<BoxCollider>().isTrigger = true;
+        zone.AddComponent<ResetOutOfBoundsCar>();
+        zone.transform.position = new Vector3(0f, -50f, 20f);
+        GameObject prop = new GameObject("Prop");
+        prop.AddComponent<Rigidbody>();
+        prop.AddComponent<BoxCollider>();
+        prop.transform.position = zone.transform.position;
+        EngineHost.RunFrames(5);
+        Assert.Equal(new Vector3(0f, 1f, 20f), stage.playerManager.PlayerObject.transform.position);
     }
 
     [Fact]
