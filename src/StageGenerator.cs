@@ -88,7 +88,7 @@ public class StageGenerator {
 
     /// <summary>
     /// Two independent draws in 0–100. The first decides whether to keep or start a weather, the
-    /// second decides which change applies.
+    /// second decides which change applies; a third, only for unfavourable weather, picks which.
     /// </summary>
     private static ConditionTypes.Weather GenerateNextStageWeather(AreaManager.Areas Area, RallyData rallydata, int slot) {
         var WeatherForArea = AreaManager.GetWeatherForCurrentArea(Area);
@@ -96,8 +96,8 @@ public class StageGenerator {
         var randomNumberWeather = UnityEngine.Random.Range(0f, 100f);
         var randomNumberShouldChangeWeather = UnityEngine.Random.Range(0f, 100f);
 
-        // No previous stage, or a previous weather of None, falls back to the base table below.
-        if (slot == 0 || rallydata.StageList[slot - 1].Weather == ConditionTypes.Weather.None) //If the first stage, pick any weather
+        // No previous stage, or a previous weather of None or Sunset, falls back to the base table below.
+        if (slot == 0 || rallydata.StageList[slot - 1].Weather == ConditionTypes.Weather.None || rallydata.StageList[slot - 1].Weather == ConditionTypes.Weather.Sunset) //If the first stage, pick any weather
         {
             if (randomNumberWeather < 5) //5% Chance of this
                 weatherToReturn = ConditionTypes.Weather.Fog;
@@ -124,7 +124,7 @@ public class StageGenerator {
         else {
             // Keep the last weather with its listed chance. Otherwise 70% of the rest goes to the
             // named change and 30% to unfavourable weather. Example for Morning: 0.3 × 0.7 = 21%
-            // and 0.3 × 0.3 = 9%. Sunset has no branch here, so it logs an error and returns None.
+            // and 0.3 × 0.3 = 9%.
             ConditionTypes.Weather LastStageWeather = rallydata.StageList[slot - 1].Weather;
             //desired weather
 
@@ -134,7 +134,7 @@ public class StageGenerator {
                 else if (randomNumberShouldChangeWeather < 70)
                     weatherToReturn = ConditionTypes.Weather.Afternoon;// %21 chance of Afternoon
                 else
-                    weatherToReturn = GenerateUnfavorableWeather(Area, WeatherForArea, randomNumberShouldChangeWeather); // 9% chance uf something unfav
+                    weatherToReturn = GenerateUnfavorableWeather(Area, WeatherForArea, UnityEngine.Random.Range(0f, 100f)); // 9% chance uf something unfav
             }
             else if (LastStageWeather == ConditionTypes.Weather.Afternoon) {
                 if (randomNumberWeather < 75)
@@ -142,7 +142,7 @@ public class StageGenerator {
                 else if (randomNumberShouldChangeWeather < 70)
                     weatherToReturn = ConditionTypes.Weather.Night;// %17.5 chance of Night
                 else
-                    weatherToReturn = GenerateUnfavorableWeather(Area, WeatherForArea, randomNumberShouldChangeWeather); // 7.5% chance uf something unfav
+                    weatherToReturn = GenerateUnfavorableWeather(Area, WeatherForArea, UnityEngine.Random.Range(0f, 100f)); // 7.5% chance uf something unfav
             }
             else if (LastStageWeather == ConditionTypes.Weather.Night) {
                 if (randomNumberWeather < 40)
@@ -150,7 +150,7 @@ public class StageGenerator {
                 else if (randomNumberShouldChangeWeather < 70)
                     weatherToReturn = ConditionTypes.Weather.Morning;// %42 chance of Morning
                 else
-                    weatherToReturn = GenerateUnfavorableWeather(Area, WeatherForArea, randomNumberShouldChangeWeather); // 18% chance uf something unfav
+                    weatherToReturn = GenerateUnfavorableWeather(Area, WeatherForArea, UnityEngine.Random.Range(0f, 100f)); // 18% chance uf something unfav
             }
             else if (LastStageWeather == ConditionTypes.Weather.Rain) {
                 if (randomNumberWeather < 40)
@@ -158,7 +158,7 @@ public class StageGenerator {
                 else if (randomNumberShouldChangeWeather < 70)
                     weatherToReturn = ConditionTypes.Weather.Afternoon;// %42 chance afternoon
                 else
-                    weatherToReturn = GenerateUnfavorableWeather(Area, WeatherForArea, randomNumberShouldChangeWeather); // 18% chance uf something unfav
+                    weatherToReturn = GenerateUnfavorableWeather(Area, WeatherForArea, UnityEngine.Random.Range(0f, 100f)); // 18% chance uf something unfav
             }
             else if (LastStageWeather == ConditionTypes.Weather.Snow) {
                 if (randomNumberWeather < 40)
@@ -166,7 +166,7 @@ public class StageGenerator {
                 else if (randomNumberShouldChangeWeather < 70)
                     weatherToReturn = ConditionTypes.Weather.Afternoon;// %42 chance afternoon
                 else
-                    weatherToReturn = GenerateUnfavorableWeather(Area, WeatherForArea, randomNumberShouldChangeWeather); // 18% chance uf something unfav
+                    weatherToReturn = GenerateUnfavorableWeather(Area, WeatherForArea, UnityEngine.Random.Range(0f, 100f)); // 18% chance uf something unfav
             }
             else if (LastStageWeather == ConditionTypes.Weather.Fog) {
                 if (randomNumberWeather < 20)
@@ -174,7 +174,7 @@ public class StageGenerator {
                 else if (randomNumberShouldChangeWeather < 70)
                     weatherToReturn = ConditionTypes.Weather.Afternoon;// %56 chance afternoon
                 else
-                    weatherToReturn = GenerateUnfavorableWeather(Area, WeatherForArea, randomNumberShouldChangeWeather); // 24% chance uf something unfav
+                    weatherToReturn = GenerateUnfavorableWeather(Area, WeatherForArea, UnityEngine.Random.Range(0f, 100f)); // 24% chance uf something unfav
             }
             else
                 Debug.LogError("unknown weather");

@@ -83,10 +83,11 @@ public class CareerTests : GameTest
     }
 
     [Fact]
-    public void GeneratorDrawsOnlyRegisteredDataAndGivesEachSlotItsOwnStage()
+    public void GeneratorDrawsOnlyRegisteredDataAndGivesEachSlotItsOwnStageAndAWeatherAfterTheLast()
     {
         List<Stage> registered = AreaManager.AreaDictionary[AreaManager.Areas.FINLAND].stageList;
         GameModeManager.SetGameMode(GameModeManager.GAME_MODES.DAILY);
+        List<ConditionTypes.Weather> afterMorning = new List<ConditionTypes.Weather>();
         for (int seed = 0; seed < 200; seed++)
         {
             UnityEngine.Random.InitState(seed);
@@ -100,11 +101,15 @@ public class CareerTests : GameTest
                 Assert.Equal(4, stages.Distinct().Count());
                 Assert.All(stages, s => Assert.DoesNotContain(s, registered));
                 Assert.All(stages, s => Assert.Contains(s.Name, registered.Select(r => r.Name)));
-                // After a morning stage the weather stays, turns to afternoon or turns for the worse.
-                Assert.All(stages.Zip(stages.Skip(1)).Where(p => p.First.Weather == ConditionTypes.Weather.Morning),
-                    p => Assert.Contains(p.Second.Weather, new[] { ConditionTypes.Weather.Morning, ConditionTypes.Weather.Afternoon, ConditionTypes.Weather.Fog, ConditionTypes.Weather.Rain, ConditionTypes.Weather.Night }));
+                afterMorning.AddRange(stages.Zip(stages.Skip(1)).Where(p => p.First.Weather == ConditionTypes.Weather.Morning).Select(p => p.Second.Weather));
+                // A sunset stage too is followed by a weather.
+                Assert.DoesNotContain(ConditionTypes.Weather.None, stages.Select(s => s.Weather));
             }
         }
+        // After a morning stage the weather stays, turns to afternoon or turns for the worse: fog, rain or night.
+        Assert.Empty(afterMorning.Except(new[] { ConditionTypes.Weather.Morning, ConditionTypes.Weather.Afternoon, ConditionTypes.Weather.Fog, ConditionTypes.Weather.Rain, ConditionTypes.Weather.Night }));
+        Assert.Contains(ConditionTypes.Weather.Fog, afterMorning);
+        Assert.Contains(ConditionTypes.Weather.Rain, afterMorning);
     }
 
     [Fact]
