@@ -590,6 +590,9 @@ public class ControlsRemapper : MonoBehaviour
         }
         break;
       case(ControlType.JOYSTICK):
+        //no joystick assigned to the player: nothing to store, and Poll ends the polling
+        if(joystick == null)
+          break;
         foreach(JoystickMap map in player.controllers.maps.GetMaps<JoystickMap>(joystick.id))
         {
           if(targetAction.type == InputActionType.Button)
@@ -611,8 +614,8 @@ public class ControlsRemapper : MonoBehaviour
   //make the current controller revert to the way it was when it started polling
   void RevertCurrentActionMap()
   {
-    //revert joystick maps
-    if(joystickCount != 0)
+    //revert joystick maps (only a joystick assigned to the player has maps to revert)
+    if(joystick != null)
       {
         foreach(JoystickMap map in player.controllers.maps.GetMaps<JoystickMap>(joystick.id))
         {
